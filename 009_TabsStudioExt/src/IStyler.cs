@@ -1,0 +1,10 @@
+namespace TabsStudioExt
+{
+    /// <summary>
+    /// Returns namespace declarations for the resource dictionary holding styles.
+    /// </summary>
+    public interface IStyler
+    {
+        string GetNamespacesForResourceDictionary();
+    }
+}

@@ -1,0 +1,828 @@
+#pragma warning disable 1591
+
+namespace TabsStudio
+{
+
+  internal partial class Module1
+  {
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::TabsStudio.ITabsUserControl soi(bjr* a)
+    {
+      // The first word holds a GCHandle as a 32-bit value. It must be a live handle and must not
+      // have been freed by sok.
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::TabsStudio.ITabsUserControl)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe bjr* soj(bjr* a, global::TabsStudio.ITabsUserControl t)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      // The handle is reused and only its target changes, so no new handle is allocated and the
+      // old target stops being held by it.
+      handle.Target = (object)t;
+      return a;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe void sok(bjr* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      // After Free the stored value is set to zero so the freed handle cannot be read back from
+      // this slot.
+      handle.Free();
+      *(int*)a = 0;
+    }
+
+    [global::System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe bjr* sol(bjr* a, bjr* r)
+    {
+      // The copy gets its own handle to the same target. Each slot therefore frees its own handle
+      // and freeing one leaves the other valid.
+      global::System.Runtime.InteropServices.GCHandle source = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)r));
+      global::System.IntPtr copy = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(source.Target));
+      *(int*)a = copy.ToInt32();
+      return a;
+    }
+
+    [global::System.Security.SecuritySafeCritical, global::System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe bjr* sol(bjr* a)
+    {
+      // A handle to null is allocated up front so that later setters can change its target without
+      // allocating.
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      *(int*)a = handle.ToInt32();
+      return a;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::EnvDTE.Window som(bga* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::EnvDTE.Window)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe bga* son(bga* a, global::EnvDTE.Window t)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Target = (object)t;
+      return a;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
+    internal static unsafe bga* sev(bga* a)
+    {
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      *(int*)a = handle.ToInt32();
+      return a;
+    }
+
+    internal static unsafe void sop(std.bjq* a, TabsToolWindows.ToolWindowInfo* _First, TabsToolWindows.ToolWindowInfo* _Last)
+      { global::TabsStudio.Module1.sos(_First, _Last, (std.bjs*)a); }
+
+    internal static unsafe uint sow(std.bjq* a, uint _Newsize)
+    {
+      // The element count is (end - begin) / 8, read from the first and third words. For example,
+      // a span of 80 bytes gives a capacity of 10.
+      uint capacity = (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3);
+      // Growth is geometric by one half. A capacity of 10 proposes 15, and the result is never
+      // less than _Newsize.
+      uint half = capacity >> 1;
+      // If adding half would exceed the 536870911 element limit, growth is abandoned and exactly
+      // _Newsize is returned. This keeps the sum from passing the limit.
+      if (capacity > 536870911U - half)
+        return _Newsize;
+      uint geometric = half + capacity;
+      // A capacity of 10 with _Newsize 12 gives 15. With _Newsize 20 it gives 20, because the
+      // requested size wins when it is larger.
+      return geometric >= _Newsize ? geometric : _Newsize;
+    }
+
+    internal static unsafe TabsToolWindows.ToolWindowInfo* sox(std.bjs* a, uint _Count)
+    {
+      // Each element is 8 bytes. For example, 600 elements need 4800 bytes.
+      uint size = _Count << 3;
+      // Counts above 536870911 would wrap the byte size. The size is set to uint.MaxValue instead,
+      // so the request asks for the largest possible block rather than a small wrapped one.
+      if (536870911U < _Count)
+        size = uint.MaxValue;
+      void* memory;
+      // Requests of 4096 bytes or more go through pgv and smaller ones through @new. A block must
+      // be released by the routine matching the path that allocated it.
+      if (size >= 4096U)
+        memory = (void*)global::TabsStudio.Module1.pgv(size);
+      else if (size != 0U)
+        memory = (void*)global::TabsStudio.Module1.@new(size);
+      else
+        memory = null;
+      return (TabsToolWindows.ToolWindowInfo*)memory;
+    }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool soz(std.bfx* a, uint _Newcapacity)
+    {
+      *(int*)a = 0;
+      *(int*)((nint)a + 4) = 0;
+      *(int*)((nint)a + 8) = 0;
+      // A zero capacity keeps the empty vector and reports that nothing was allocated.
+      if (_Newcapacity == 0U)
+        return false;
+      // Above the 536870911 element limit, sep is called before any allocation is tried.
+      if (_Newcapacity > 536870911U)
+        global::TabsStudio.Module1.sep();
+      // Afterwards begin and last both point at the new block, and end sits _Newcapacity * 8 bytes
+      // past it. For example, 4 elements put end 32 bytes after begin.
+      EnumWindowFrames.WindowFrame* wndFramePtr = global::TabsStudio.Module1.ses((std.bgb*)a, _Newcapacity);
+      *(int*)a = (int)wndFramePtr;
+      *(int*)((nint)a + 4) = (int)wndFramePtr;
+      *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 8 + (nint)wndFramePtr);
+      return true;
+    }
+
+    internal static unsafe void spc(std.bjy* a)
+      { global::TabsStudio.Module1.sos(*(int*)a, *(int*)((nint)a + 4), *(int*)((nint)a + 8)); }
+
+    internal static unsafe std.bjx* spd(std.bjq* a, std.bjx* b)
+    {
+      *(int*)b = *(int*)((nint)a + 4);
+      return b;
+    }
+
+    internal static unsafe std.bjx* spe(std.bjq* a, std.bjx* b)
+    {
+      *(int*)b = *(int*)a;
+      return b;
+    }
+
+    internal static unsafe std.bjw* spf(std.bfx* a, std.bjw* b)
+    {
+      *(int*)b = *(int*)((nint)a + 4);
+      return b;
+    }
+
+    internal static unsafe std.bjw* spg(std.bfx* a, std.bjw* b)
+    {
+      *(int*)b = *(int*)a;
+      return b;
+    }
+
+    internal static unsafe void spp(TabsWindowManager2010.VSTabControls* controls, global::System.Windows.Visibility visibility)
+    {
+      // The three controls sit at offsets 0, 4 and 8. Null entries are skipped, so a partly filled
+      // set can still be shown or hidden.
+      if ((object)global::TabsStudio.Module1.rds((ahg*)controls) != null)
+        global::TabsStudio.Module1.rdr((ahg*)controls).Visibility = visibility;
+      TabsWindowManager2010.VSTabControls* vsTabControlsPtr1 = (TabsWindowManager2010.VSTabControls*)((nint)controls + 4);
+      if ((object)global::TabsStudio.Module1.rds((ahg*)vsTabControlsPtr1) != null)
+        global::TabsStudio.Module1.rdr((ahg*)vsTabControlsPtr1).Visibility = visibility;
+      TabsWindowManager2010.VSTabControls* vsTabControlsPtr2 = (TabsWindowManager2010.VSTabControls*)((nint)controls + 8);
+      if ((object)global::TabsStudio.Module1.rds((ahg*)vsTabControlsPtr2) != null)
+        global::TabsStudio.Module1.rdr((ahg*)vsTabControlsPtr2).Visibility = visibility;
+    }
+
+    internal static unsafe TabsWindowManager2010.VSTabControls* spu(TabsWindowManager2010.VSTabControls* a, TabsWindowManager2010.VSTabControls* A_0)
+    {
+      // Each of the four handles already in a gets the target read from the matching slot of A_0,
+      // at offsets 0, 4, 8 and 12. a must already hold four live handles.
+      global::System.Windows.FrameworkElement first = global::TabsStudio.Module1.rds((ahg*)A_0);
+      global::System.Runtime.InteropServices.GCHandle firstHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      firstHandle.Target = (object)first;
+      global::System.Windows.FrameworkElement second = global::TabsStudio.Module1.rds((ahg*)((nint)A_0 + 4));
+      global::System.Runtime.InteropServices.GCHandle secondHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)((nint)a + 4)));
+      secondHandle.Target = (object)second;
+      global::System.Windows.FrameworkElement third = global::TabsStudio.Module1.rds((ahg*)((nint)A_0 + 8));
+      global::System.Runtime.InteropServices.GCHandle thirdHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)((nint)a + 8)));
+      thirdHandle.Target = (object)third;
+      global::System.Windows.Controls.Grid grid = global::TabsStudio.Module1.prm((ahj*)((nint)A_0 + 12));
+      global::System.Runtime.InteropServices.GCHandle gridHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)((nint)a + 12)));
+      gridHandle.Target = (object)grid;
+      return a;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::System.Windows.Controls.Grid spx(ahj* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::System.Windows.Controls.Grid)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe ahj* spy(ahj* a, global::System.Windows.Controls.Grid t)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Target = (object)t;
+      return a;
+    }
+
+    [global::System.Security.SecuritySafeCritical, global::System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe ahj* spz(ahj* a)
+    {
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      *(int*)a = handle.ToInt32();
+      return a;
+    }
+
+    internal static unsafe global::System.Windows.FrameworkElement sqf(VS2010Group* a)
+      { return global::TabsStudio.Module1.rds((ahg*)((nint)a + 4)); }
+
+    internal static void sqg(global::System.Windows.Media.Visual v, global::System.Collections.Generic.List<global::System.Windows.FrameworkElement> groups_list)
+    {
+      // The walk is depth-first. An element named InsertTabPreviewDockTarget is collected, and its
+      // own children are not searched, so nested targets under it are never added.
+      for (int index = 0; index < global::System.Windows.Media.VisualTreeHelper.GetChildrenCount((System.Windows.DependencyObject)v); ++index)
+      {
+        global::System.Windows.Media.Visual child = global::System.Windows.Media.VisualTreeHelper.GetChild((System.Windows.DependencyObject)v, index) as global::System.Windows.Media.Visual;
+        if (child != null)
+        {
+          global::System.Windows.FrameworkElement node = child as global::System.Windows.FrameworkElement;
+          // Non-framework visuals have no Name, so they are only descended into.
+          if (node != null && node.Name.Equals("InsertTabPreviewDockTarget"))
+          {
+            groups_list.Add(node);
+          }
+          else
+          {
+            global::TabsStudio.Module1.sqg(child, groups_list);
+          }
+        }
+      }
+    }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool sqn(VS2010GroupsWithWindows* a)
+      { return true; }
+
+    internal static unsafe void sqr(VS2010GroupsWithWindows* a, object A_0, global::System.EventArgs A_1)
+      { global::TabsStudio.Module1.rfx(*(int*)((nint)a + 12)); }
+
+    internal static unsafe void sqt(std.bkl* a)
+    {
+      // Zero means no block is held, so pfz is called only for a nonzero value.
+      uint block = (uint)*(int*)((nint)a + 4);
+      if (block != 0U)
+        global::TabsStudio.Module1.pfz(block);
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::System.EventHandler squ(bkm* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::System.EventHandler)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe void sqv(bkm* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Free();
+      *(int*)a = 0;
+    }
+
+    internal static unsafe void sqw(std.bkk* a, IVSGroupsWithWindows.GroupWithWindows* b)
+    {
+      // The third word is end of storage and the second is last. When they differ there is room,
+      // so the element is built in place at last, which then advances by one 32-byte slot.
+      uint last = (uint)*(int*)((nint)a + 4);
+      if (*(int*)((nint)a + 8) != (int)last)
+      {
+        global::TabsStudio.Module1.sqp(last, b);
+        *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + 32;
+      }
+      else
+        global::TabsStudio.Module1.srj(a, last, b);
+    }
+
+    internal static unsafe void sqx(std.bkk* a)
+      { global::TabsStudio.Module1.sra(a); }
+
+    /// <summary>
+    /// This is a move. The three words are copied and the source is zeroed, so only one vector owns
+    /// the block and releasing the moved-from one touches nothing.
+    /// </summary>
+    internal static unsafe std.bkk* sqy(std.bkk* a, std.bkk* _Right)
+    {
+      *(int*)a = *(int*)_Right;
+      *(int*)((nint)a + 4) = *(int*)((nint)_Right + 4);
+      *(int*)((nint)a + 8) = *(int*)((nint)_Right + 8);
+      *(int*)_Right = 0;
+      *(int*)((nint)_Right + 4) = 0;
+      *(int*)((nint)_Right + 8) = 0;
+      return a;
+    }
+
+    internal static unsafe void sqz(std.ls* a, std.lt* b)
+    {
+      // The same in-place append applies to 8-byte elements. When last equals end, srk handles the
+      // insertion.
+      uint groups_there_start = (uint)*(int*)((nint)a + 4);
+      if (*(int*)((nint)a + 8) != (int)groups_there_start)
+      {
+        global::TabsStudio.Module1.zsy(groups_there_start, b);
+        *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + 8;
+      }
+      else
+        global::TabsStudio.Module1.srk(a, groups_there_start, b);
+    }
+
+    internal static unsafe void srb(std.ls* a, std.lt* A_0, std.lt* A_1)
+    {
+    }
+
+    internal static unsafe void srd(std.bkk* a, IVSGroupsWithWindows.GroupWithWindows* _First, IVSGroupsWithWindows.GroupWithWindows* _Last)
+    {
+      // Each element is 32 bytes. Every element in [_First, _Last) gets sqq, and an empty range
+      // does nothing.
+      for (IVSGroupsWithWindows.GroupWithWindows* item = _First; item != _Last; item = (IVSGroupsWithWindows.GroupWithWindows*)((nint)item + 32))
+      {
+        global::TabsStudio.Module1.sqq(item);
+      }
+    }
+
+    internal static unsafe uint srn(std.bkk* a, uint _Newsize)
+    {
+      // Elements here are 32 bytes, so the count is (end - begin) / 32 and the limit is 134217727.
+      uint capacity = (uint)(*(int*)((nint)a + 8) - *(int*)a >> 5);
+      uint half = capacity >> 1;
+      // If adding half would pass the limit, only _Newsize is returned. For example, a capacity of
+      // 8 proposes 12.
+      if (capacity > 134217727U - half)
+        return _Newsize;
+      uint geometric = half + capacity;
+      return geometric >= _Newsize ? geometric : _Newsize;
+    }
+
+    internal static unsafe IVSGroupsWithWindows.GroupWithWindows* sro(std.bkn* a, uint _Count)
+    {
+      // Each element is 32 bytes. For example, 200 elements need 6400 bytes, which goes through
+      // pgv.
+      uint size = _Count * 32U;
+      // Counts above 134217727 would wrap. Saturating to uint.MaxValue keeps the request from
+      // turning into a small allocation.
+      if (134217727U < _Count)
+        size = uint.MaxValue;
+      void* memory;
+      if (size >= 4096U)
+        memory = (void*)global::TabsStudio.Module1.pgv(size);
+      else if (size != 0U)
+        memory = (void*)global::TabsStudio.Module1.@new(size);
+      else
+        memory = null;
+      return (IVSGroupsWithWindows.GroupWithWindows*)memory;
+    }
+
+    internal static unsafe uint srr(std.ls* a, uint _Newsize)
+    {
+      // Same rule as the 8-byte vectors: the count is (end - begin) / 8, it grows by one half, and
+      // the limit is 536870911.
+      uint capacity = (uint)(*(int*)((nint)a + 8) - *(int*)a >> 3);
+      uint half = capacity >> 1;
+      if (capacity > 536870911U - half)
+        return _Newsize;
+      uint geometric = half + capacity;
+      return geometric >= _Newsize ? geometric : _Newsize;
+    }
+
+    internal static unsafe std.lt* srs(std.ls* a, std.lt* _First, std.lt* _Last, std.lt* _Dest)
+    {
+      return global::TabsStudio.Module1.srz(_First, _Last, _Dest, (std.nj*)a);
+    }
+
+    internal static unsafe uint srt(std.ls* a)
+      { return 536870911U; }
+
+    internal static unsafe std.lt* srv(std.nj* a, uint _Count)
+    {
+      // Each element is 8 bytes. Counts above 536870911 saturate to uint.MaxValue instead of
+      // wrapping.
+      uint size = _Count << 3;
+      if (536870911U < _Count)
+        size = uint.MaxValue;
+      void* memory;
+      if (size >= 4096U)
+        memory = (void*)global::TabsStudio.Module1.pgv(size);
+      else if (size != 0U)
+        memory = (void*)global::TabsStudio.Module1.@new(size);
+      else
+        memory = null;
+      return (std.lt*)memory;
+    }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool srw(std.ls* a, uint _Newcapacity)
+    {
+      *(int*)a = 0;
+      *(int*)((nint)a + 4) = 0;
+      *(int*)((nint)a + 8) = 0;
+      if (_Newcapacity == 0U)
+        return false;
+      // srp is called for a capacity above 536870911 before any memory is requested.
+      if (_Newcapacity > 536870911U)
+        global::TabsStudio.Module1.srp();
+      // begin and last start together, and end is placed _Newcapacity * 8 bytes later.
+      std.lt* index = global::TabsStudio.Module1.srv((std.nj*)a, _Newcapacity);
+      *(int*)a = (int)index;
+      *(int*)((nint)a + 4) = (int)index;
+      *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 8 + (nint)index);
+      return true;
+    }
+
+    internal static unsafe void ssd(std.bkq* a)
+    {
+    }
+
+    internal static unsafe void ssh(std.yb* a)
+      { global::TabsStudio.Module1.pur(*(int*)a, *(int*)((nint)a + 4), *(int*)((nint)a + 8)); }
+
+    internal static unsafe void ssi(std.bkr* a)
+    {
+      // The walk runs from the first word to the second word in 32-byte steps, calling sqq on each
+      // element.
+      IVSGroupsWithWindows.GroupWithWindows* groupWithWindowsPtr = (IVSGroupsWithWindows.GroupWithWindows*)*(int*)((nint)a + 4);
+      for (IVSGroupsWithWindows.GroupWithWindows* item = (IVSGroupsWithWindows.GroupWithWindows*)*(int*)a; item != groupWithWindowsPtr; item = (IVSGroupsWithWindows.GroupWithWindows*)((nint)item + 32))
+      {
+        global::TabsStudio.Module1.sqq(item);
+      }
+    }
+
+    internal static unsafe std.bkp* spf(std.bfx* a, std.bkp* b)
+    {
+      *(int*)b = *(int*)((nint)a + 4);
+      return b;
+    }
+
+    internal static unsafe std.bkp* spg(std.bfx* a, std.bkp* b)
+    {
+      *(int*)b = *(int*)a;
+      return b;
+    }
+
+    internal static unsafe void ssm(std.bks* a)
+    {
+    }
+
+    internal static unsafe void ssn(std.yb* a, std.lt* b)
+    {
+      // The two words of b are moved into the slot at last, and b is zeroed so only the new slot
+      // owns them. last then advances by 8 bytes.
+      std.lt* iteratorPtr1 = (std.lt*)*(int*)((nint)a + 4);
+      *(int*)iteratorPtr1 = 0;
+      *(int*)((nint)iteratorPtr1 + 4) = 0;
+      *(int*)iteratorPtr1 = *(int*)b;
+      *(int*)((nint)iteratorPtr1 + 4) = *(int*)((nint)b + 4);
+      *(int*)b = 0;
+      *(int*)((nint)b + 4) = 0;
+      *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + 8;
+    }
+
+    /// <summary>
+    /// This is a move like sqy: copy the three words, then clear the source so the block has a
+    /// single owner.
+    /// </summary>
+    internal static unsafe std.ls* zun(std.ls* a, std.ls* _Right)
+    {
+      *(int*)a = *(int*)_Right;
+      *(int*)((nint)a + 4) = *(int*)((nint)_Right + 4);
+      *(int*)((nint)a + 8) = *(int*)((nint)_Right + 8);
+      *(int*)_Right = 0;
+      *(int*)((nint)_Right + 4) = 0;
+      *(int*)((nint)_Right + 8) = 0;
+      return a;
+    }
+
+    internal static unsafe void sss(boost.biy* a)
+      { global::TabsStudio.Module1.stw((boost.bja*)a); }
+
+    internal static unsafe void sst(boost.bix* a)
+      { global::TabsStudio.Module1.stu((boost.biz*)a); }
+
+    internal static unsafe void ssw(VSDirectory* a, global::EnvDTE.Project project)
+      { global::TabsStudio.Module1.ssx(a, project.ProjectItems); }
+
+    internal static unsafe void ssx(VSDirectory* a, global::EnvDTE.ProjectItems project_items)
+    {
+      // A project with no items is ignored instead of failing on enumeration.
+      if (project_items == null)
+        return;
+      global::System.Collections.IEnumerator enumerator = project_items.GetEnumerator();
+      try
+      {
+        while (enumerator.MoveNext())
+        {
+          global::EnvDTE.ProjectItem current = (global::EnvDTE.ProjectItem)enumerator.Current;
+          // Null entries in the collection are skipped.
+          if (current != null)
+            global::TabsStudio.Module1.ssy(a, current);
+        }
+      }
+      finally
+      {
+        // The COM enumerator is disposed even when ssy throws.
+        if (enumerator is global::System.IDisposable disposable)
+          disposable.Dispose();
+      }
+    }
+
+    internal static unsafe void ssz(VSDirectory* a)
+      { *(sbyte*)((nint)a + 20) = (sbyte)0; }
+
+    internal static unsafe void stc(VSDirectory* a, PDTFiles* old_files, PDTFiles* new_files)
+    {
+      // Old files are handled by stb before new files are handled by sta.
+      global::TabsStudio.Module1.stb(a, old_files);
+      global::TabsStudio.Module1.sta(a, new_files);
+    }
+
+    internal static unsafe void ste(boost.biz* a)
+      { global::TabsStudio.Module1.stu(a); }
+
+    internal static unsafe void stf(boost.bja* a)
+      { global::TabsStudio.Module1.stw(a); }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsSolution stg(bkz* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::Microsoft.VisualStudio.Shell.Interop.IVsSolution)handle.Target;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsSolution sth(bkz* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::Microsoft.VisualStudio.Shell.Interop.IVsSolution)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe bkz* sti(bkz* a, global::Microsoft.VisualStudio.Shell.Interop.IVsSolution t)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Target = (object)t;
+      return a;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe void stj(bkz* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Free();
+      *(int*)a = 0;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
+    internal static unsafe bkz* stk(bkz* a)
+    {
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      *(int*)a = handle.ToInt32();
+      return a;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 stl(bla* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2)handle.Target;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 stm(bla* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe bla* stn(bla* a, global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 t)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Target = (object)t;
+      return a;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe void sto(bla* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Free();
+      *(int*)a = 0;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
+    internal static unsafe bla* stp(bla* a)
+    {
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      *(int*)a = handle.ToInt32();
+      return a;
+    }
+
+    internal static unsafe std.wj* stt(std.wj* a)
+    {
+      *(int*)a = 0;
+      *(int*)((nint)a + 4) = 0;
+      *(int*)a = (int)global::TabsStudio.Module1.pdl((std.xo*)a);
+      return a;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe SolutionEventsListener stz(ble* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (SolutionEventsListener)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe void sua(ble* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Free();
+      *(int*)a = 0;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe ProjectDocumentsTracker sub(blf* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (ProjectDocumentsTracker)handle.Target;
+    }
+
+    [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
+    internal static unsafe void suc(blf* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      handle.Free();
+      *(int*)a = 0;
+    }
+
+    internal static unsafe std.xo* suf(std.xo* a, std.ye* _Parg)
+    {
+      *(int*)a = 0;
+      *(int*)((nint)a + 4) = 0;
+      *(int*)a = (int)global::TabsStudio.Module1.pdl(a);
+      return a;
+    }
+
+    internal static unsafe void suj(boost.signals2.detail.bhb* a)
+      { global::TabsStudio.Module1.LeaveCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
+
+    internal static unsafe void suk(boost.signals2.detail.bhb* a)
+      { global::TabsStudio.Module1.EnterCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
+
+    internal static unsafe void sur(boost.signals2.detail.bhf* a)
+      { global::TabsStudio.Module1.LeaveCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
+
+    internal static unsafe void sus(boost.signals2.detail.bhf* a)
+      { global::TabsStudio.Module1.EnterCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
+
+    internal static unsafe void sux(boost.bhj* a)
+    {
+      // A zero value means nothing to release, so pgc is called only when the value is set.
+      uint counter = (uint)*(int*)((nint)a + 4);
+      if (counter != 0U)
+        global::TabsStudio.Module1.pgc(counter);
+    }
+
+    internal static unsafe void suz(boost.bhm* a)
+    {
+      uint counter = (uint)*(int*)((nint)a + 4);
+      if (counter != 0U)
+        global::TabsStudio.Module1.pgc(counter);
+    }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool svj(boost.signals2.detail.bgu* a, std.pd* arg1, std.pd* arg2)
+    {
+      int num1 = *(int*)arg1;
+      int num2 = *(int*)arg2;
+      // Kind 1 entries are ordered by the value at offset 8. Different kinds are ordered by kind
+      // alone.
+      bool firstLess = num1 != num2 ? num1 < num2 : num1 == 1 && *(int*)((nint)arg1 + 8) < *(int*)((nint)arg2 + 8);
+      if (firstLess)
+        return false;
+      bool secondLess = num2 != num1 ? num2 < num1 : num2 == 1 && *(int*)((nint)arg2 + 8) < *(int*)((nint)arg1 + 8);
+      // Two entries count as equal when neither orders before the other under the same rule.
+      return !secondLess;
+    }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool svl(boost.signals2.detail.bgw* a, std.pd* arg1, std.pd* arg2)
+    {
+      int num1 = *(int*)arg1;
+      int num2 = *(int*)arg2;
+      bool firstLess = num1 != num2 ? num1 < num2 : num1 == 1 && *(int*)((nint)arg1 + 8) < *(int*)((nint)arg2 + 8);
+      if (firstLess)
+        return false;
+      bool secondLess = num2 != num1 ? num2 < num1 : num2 == 1 && *(int*)((nint)arg2 + 8) < *(int*)((nint)arg1 + 8);
+      return !secondLess;
+    }
+
+    internal static unsafe void smw(std.bgn* a, std._Not_a_node_tag A_0)
+    {
+    }
+
+    internal static unsafe void smz(std.bgp* a, std._Not_a_node_tag A_0)
+    {
+    }
+
+    internal static unsafe void swf(std.xj* a, std._Not_a_node_tag A_0)
+    {
+    }
+
+    internal static unsafe void* swq(boost.detail.blj* a)
+      { return (void*)null; }
+
+    internal static unsafe void* swr(boost.detail.blj* a, type_info* A_0)
+      { return (void*)null; }
+
+    internal static unsafe void sws(boost.detail.blj* a)
+      { global::TabsStudio.Module1.sxs(*(int*)((nint)a + 12)); }
+
+    internal static unsafe void* swt(boost.detail.blk* a)
+      { return (void*)null; }
+
+    internal static unsafe void* swu(boost.detail.blk* a, type_info* A_0)
+      { return (void*)null; }
+
+    internal static unsafe void swv(boost.detail.blk* a)
+      { global::TabsStudio.Module1.sxr(*(int*)((nint)a + 12)); }
+
+    internal static unsafe void* sww(boost.detail.bll* a)
+      { return (void*)null; }
+
+    internal static unsafe void* swx(boost.detail.bll* a, type_info* A_0)
+      { return (void*)null; }
+
+    internal static unsafe void* swz(boost.detail.blm* a)
+      { return (void*)null; }
+
+    internal static unsafe void* sxa(boost.detail.blm* a, type_info* A_0)
+      { return (void*)null; }
+
+    internal static unsafe void sxt(boost._bi.bkw* a, boost.signals2.detail.tracked_objects_visitor* v)
+    {
+    }
+
+    internal static unsafe void sxu(boost._bi.bkx* a, boost.signals2.detail.tracked_objects_visitor* v)
+    {
+    }
+
+    internal static unsafe void sxv(boost._bi.bky* a, boost.signals2.detail.tracked_objects_visitor* v)
+    {
+    }
+
+    internal static unsafe void syb(std.xo* a, std.xr* _Pnode)
+    {
+      global::TabsStudio.Module1.oxt((std.xs*)a, _Pnode);
+    }
+
+    internal static unsafe void syj(boost.detail.function.function_buffer* function_obj_ptr, PDTFiles* a0, PDTFiles* a1)
+      { global::TabsStudio.Module1.syp((boost._bi.bkx*)function_obj_ptr, a0, a1); }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool syu(VSDocument* a)
+    {
+      try
+      {
+        // Only COMException is caught, and it returns false. Any other exception reaches the
+        // caller.
+        return global::TabsStudio.Module1.nnw((km*)((nint)a + 4)).SaveDocument(global::TabsStudio.Module1.szc((bls*)((nint)a + 8)), (uint)*(int*)((nint)a + 12), 0U);
+      }
+      catch (global::System.Runtime.InteropServices.COMException)
+      {
+      }
+      return false;
+    }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool syv(VSDocument* a)
+    {
+      try
+      {
+        // The result is inverted, so true means no unsaved changes. Any exception also yields
+        // true, so a failed query counts as having no unsaved changes.
+        return !global::TabsStudio.Module1.nnw((km*)((nint)a + 4)).IsDocumentDirty(global::TabsStudio.Module1.szc((bls*)((nint)a + 8)), (uint)*(int*)((nint)a + 12));
+      }
+      catch (global::System.Exception)
+      {
+      }
+      return true;
+    }
+
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool syw(VSDocument* a)
+      { return global::TabsStudio.Module1.nnw((km*)((nint)a + 4)).IsDocumentReadOnly(global::TabsStudio.Module1.szc((bls*)((nint)a + 8)), (uint)*(int*)((nint)a + 12)); }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::EnvDTE.ProjectItem syz(blr* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::EnvDTE.ProjectItem)handle.Target;
+    }
+
+    [global::System.Security.SecuritySafeCritical]
+    internal static unsafe global::EnvDTE.ProjectItem sza(blr* a)
+    {
+      global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
+      return (global::EnvDTE.ProjectItem)handle.Target;
+    }
+  }
+}
