@@ -61,5 +61,11 @@ namespace TabsStudioExt
         List<string> GetCorrespondingFiles(TabItem tab);
 
         string GetAddinSettingsDirectory();
+
+        /// <summary>
+        /// Gives the host's EnvDTE interop, which answers document queries on the running
+        /// document table.
+        /// </summary>
+        ITabsStudio2010Helper.IEnvDTEInteropService GetInterop();
     }
 }

@@ -21,7 +21,7 @@ namespace FenreRix.TabsStudioE
     {
         private ViewManager view_manager;
 
-        public event EventHandler WindowProfileChanged;
+        public event System.EventHandler WindowProfileChanged;
 
         public TabGroupsService()
         {
