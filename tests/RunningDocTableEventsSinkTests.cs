@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Shell.Interop;
 using Moq;
@@ -8,8 +9,10 @@ using Xunit;
 
 namespace Tests
 {
-    public class RunningDocTableEventsSinkTests
+    public class RunningDocTableEventsSinkTests : IDisposable
     {
+        private delegate uint Release(IntPtr self);
+
         private const uint KnownCookie = 7;
         private const uint UnknownCookie = 8;
 
@@ -17,22 +20,42 @@ namespace Tests
         private readonly List<string> closed = new List<string>();
         private readonly RunningDocTableEventsSink sink;
 
+        // The document data that GetDocumentInfo hands out is a COM object with one reference
+        // added for the caller; only Release, the third entry of its table, is filled and counted.
+        private readonly Release release;
+        private readonly IntPtr vtable = Marshal.AllocHGlobal(3 * IntPtr.Size);
+        private readonly IntPtr docDataObject = Marshal.AllocHGlobal(IntPtr.Size);
+        private int releases;
+
         public RunningDocTableEventsSinkTests()
         {
             var rdt = new Mock<IVsRunningDocumentTable>();
             uint flags, readLocks, editLocks, itemId;
             string path = null;
             IVsHierarchy hierarchy;
+            release = self => (uint)++releases;
+            Marshal.WriteIntPtr(vtable, 0, IntPtr.Zero);
+            Marshal.WriteIntPtr(vtable, IntPtr.Size, IntPtr.Zero);
+            Marshal.WriteIntPtr(vtable, 2 * IntPtr.Size, Marshal.GetFunctionPointerForDelegate(release));
+            Marshal.WriteIntPtr(docDataObject, vtable);
+
             IntPtr docData;
             rdt.Setup(r => r.GetDocumentInfo(It.IsAny<uint>(), out flags, out readLocks, out editLocks, out path, out hierarchy, out itemId, out docData))
                 .Returns(VSConstants.E_INVALIDARG);
             path = @"C:\shop\Program.cs";
+            docData = docDataObject;
             rdt.Setup(r => r.GetDocumentInfo(KnownCookie, out flags, out readLocks, out editLocks, out path, out hierarchy, out itemId, out docData))
                 .Returns(VSConstants.S_OK);
 
             sink = new RunningDocTableEventsSink(rdt.Object);
             sink.DocDataChanged += (file, a) => changed.Add(file + " " + a);
             sink.DocClosed += file => closed.Add(file);
+        }
+
+        public void Dispose()
+        {
+            Marshal.FreeHGlobal(docDataObject);
+            Marshal.FreeHGlobal(vtable);
         }
 
         [Fact]
@@ -46,6 +69,7 @@ namespace Tests
                 @"C:\shop\Program.cs RDTA_DocDataIsDirty",
                 @"C:\shop\Program.cs RDTA_DocDataIsNotDirty",
                 @"C:\shop\Program.cs RDTA_DocDataReloaded" }, changed);
+            Assert.Equal(3, releases);
         }
 
         [Fact]
@@ -67,6 +91,7 @@ namespace Tests
 
             sink.OnBeforeLastDocumentUnlock(KnownCookie, 0, 0, 0);
             Assert.Equal(new[] { @"C:\shop\Program.cs" }, closed);
+            Assert.Equal(1, releases);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace TabsStudioCloseClick
 {
 	/// <summary>
 	/// Add-in that closes a tab on double-click; handlers are attached per tab as the engine
-	/// creates it and detached when the engine destroys it.
+	/// creates it and detached when the engine destroys it or the add-in disconnects.
 	/// </summary>
 	public class CloseClick : ITabsStudioAddin
 	{
@@ -36,6 +36,9 @@ namespace TabsStudioCloseClick
 		{
 			engine.TabCreated -= OnTabCreated;
 			engine.TabDestroyed -= OnTabDestroyed;
+			foreach (Tabs tabs in engine.GetTabs())
+				foreach (Tab tab in tabs.TabList)
+					tab.TabItem.MouseDoubleClick -= OnTabDoubleClick;
 		}
 
 		void OnTabCreated(object sender, TabEventArgs e)

@@ -105,10 +105,10 @@ namespace SuperCommands
             try {
                 List<Window> windows = new List<Window>();
                 // Two ranges around the group, each skipped when the group already touches that
-                // end of the panel.
+                // end of the panel, and both when the tab is no longer in the panel.
                 if (FirstIndex() > 0)
                     AddRange(windows, 0, FirstIndex() - 1);
-                if (LastIndex() < storedTabs.TabPanel2.Children.Count - 1)
+                if (LastIndex() >= 0 && LastIndex() < storedTabs.TabPanel2.Children.Count - 1)
                     AddRange(windows, LastIndex() + 1, storedTabs.TabPanel2.Children.Count - 1);
                 CloseWindows(windows);
             }

@@ -134,9 +134,9 @@ namespace FenreRix.TabsStudioE
             if (f.DataContext is ViewGroup)
                 return f.DataContext as ViewGroup;
             // Climbs three visual parents to reach the TabControl. If that tree layout changes, tc
-            // becomes null and the next line throws.
+            // becomes null and so does the result.
             TabControl tc = System.Windows.Media.VisualTreeHelper.GetParent(System.Windows.Media.VisualTreeHelper.GetParent(System.Windows.Media.VisualTreeHelper.GetParent(f))) as TabControl;//3 levels up
-            return tc.DataContext as ViewGroup;
+            return tc?.DataContext as ViewGroup;
         }
 
         void OnWindowProfileChanging(object sender, EventArgs e)

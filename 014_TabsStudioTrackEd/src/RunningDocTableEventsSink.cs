@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Shell.Interop;
 
@@ -160,10 +161,14 @@ namespace TabsStudioTrackEd
             IVsHierarchy h;
             uint id;
             IntPtr data;
-            // Only the path output is used. On failure null is returned so callers can skip the
-            // document.
+            // Only the path output is used; the reference added to the document data is released.
+            // On failure null is returned so callers can skip the document.
             if (rdt.GetDocumentInfo(docCookie, out a, out b, out c, out path, out h, out id, out data) == VSConstants.S_OK)
             {
+                if (data != IntPtr.Zero)
+                {
+                    Marshal.Release(data);
+                }
                 return path;
             }
             return null;

@@ -101,12 +101,16 @@ namespace TabsStudioA
                         controller.Close();
                     }
                 }
-                // Errors during shutdown are swallowed, since no dialog should show while the
-                // shell is closing.
-                base.Dispose(disposing);
             }
             catch (Exception)
             {
+                // Errors during shutdown are swallowed, since no dialog should show while the
+                // shell is closing.
+            }
+            finally
+            {
+                // The base package is disposed even when closing the controller failed.
+                base.Dispose(disposing);
             }
         }
     }

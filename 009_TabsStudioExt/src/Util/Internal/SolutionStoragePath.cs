@@ -83,7 +83,10 @@ namespace TabsStudioExt.Util.Internal
             {
                 // A missing key makes OpenSubKey return null, and the resulting exception is
                 // caught, giving null.
-                return Registry.CurrentUser.OpenSubKey(@"Software\Example Vendor\Tabs Studio").GetValue("SolutionSettingsDir") as string;
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Example Vendor\Tabs Studio"))
+                {
+                    return key.GetValue("SolutionSettingsDir") as string;
+                }
             }
             catch (System.Exception)
             {
