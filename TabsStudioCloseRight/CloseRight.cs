@@ -12,7 +12,7 @@ namespace TabsStudioCloseRight
 {
     public class CloseRight : ITabsStudioAddin
     {
-        private const uint CloseFrameFlags = 66560u;
+        private const uint CloseFrameFlags = (uint)__FRAMECLOSE.FRAMECLOSE_PromptSave;
 
         private ITabsStudioEngine engine;
         private Tab storedTab;
