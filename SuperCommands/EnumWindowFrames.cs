@@ -15,10 +15,9 @@ namespace SuperCommands
     {
         private IVsUIShell uiShell;
         /// <summary>
-        /// Never assigned, so it stays 0, which is the COM success code all results are compared
-        /// against.
+        /// The COM success code all results are compared against.
         /// </summary>
-        private int S_OK;
+        private const int S_OK = 0;
 
         public EnumWindowFrames(DTE2 dte)
         {
@@ -50,22 +49,22 @@ namespace SuperCommands
         {
             if (enumFrames.Reset() != S_OK)
                 return;
-            IVsWindowFrame[] psa = new IVsWindowFrame[1];
-            bool b;
+            IVsWindowFrame[] frames = new IVsWindowFrame[1];
+            bool continueEnum;
             do {
                 uint pceltFetched;
                 // A fetch count other than 1 ends the loop along with a failed Next.
-                b = enumFrames.Next(1U, psa, out pceltFetched) == S_OK && pceltFetched == 1U;
+                continueEnum = enumFrames.Next(1U, frames, out pceltFetched) == S_OK && pceltFetched == 1U;
                 object pvar;
                 // Frames without an automation Window object are left out, so they can never be
                 // matched later.
-                if (b && psa[0] != null && psa[0].GetProperty((int)__VSFPROPID.VSFPROPID_ExtWindowObject, out pvar) == S_OK && pvar != null) {
+                if (continueEnum && frames[0] != null && frames[0].GetProperty((int)__VSFPROPID.VSFPROPID_ExtWindowObject, out pvar) == S_OK && pvar != null) {
                     Window window = pvar as Window;
                     if (window != null)
-                        result.Add(new WindowFrame(window, psa[0]));
+                        result.Add(new WindowFrame(window, frames[0]));
                 }
             }
-            while (b);
+            while (continueEnum);
         }
     }
 }
