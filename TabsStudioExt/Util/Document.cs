@@ -33,7 +33,7 @@ namespace TabsStudioExt.Util
                 var cookie = (uint)(int)docInternal;
                 // Any failure in the cookie lookup or the running document table query falls to
                 // the empty catch and returns null.
-                var rdt = ((System.IServiceProvider)new ServiceProvider((Microsoft.VisualStudio.OLE.Interop.IServiceProvider)w.DTE)).GetService(typeof(SVsRunningDocumentTable));
+                var rdt = new ServiceProvider((Microsoft.VisualStudio.OLE.Interop.IServiceProvider)w.DTE).GetService(typeof(SVsRunningDocumentTable));
                 return engine.GetInterop().GetDocumentMoniker(rdt, cookie);
             }
             catch (Exception)
