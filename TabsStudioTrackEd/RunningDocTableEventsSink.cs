@@ -156,14 +156,14 @@ namespace TabsStudioTrackEd
         /// <returns>File name of document</returns>
         private string GetDocumentPath(uint docCookie)
         {
-            uint a, b, c;
+            uint flags, readLocks, editLocks;
             string path;
-            IVsHierarchy h;
+            IVsHierarchy hierarchy;
             uint id;
             IntPtr data;
             // Only the path output is used; the reference added to the document data is released.
             // On failure null is returned so callers can skip the document.
-            if (rdt.GetDocumentInfo(docCookie, out a, out b, out c, out path, out h, out id, out data) == VSConstants.S_OK)
+            if (rdt.GetDocumentInfo(docCookie, out flags, out readLocks, out editLocks, out path, out hierarchy, out id, out data) == VSConstants.S_OK)
             {
                 if (data != IntPtr.Zero)
                 {
