@@ -22,7 +22,7 @@ namespace FenreRix.TabsStudioE
                 // Each lambda captures its own copy of i, because all of them share the single
                 // loop variable.
                 int locali = i; 
-                CommandID commandId = new CommandID(GuidList.guidTabsStudioECmdSet, (int)locali);
+                CommandID commandId = new CommandID(GuidList.guidTabsStudioECmdSet, locali);
                 MenuCommand item = new MenuCommand((sender, args) => { ItemCallback(locali); }, commandId);
                 vs.GetMenuCommandService().AddCommand(item);
             }
@@ -50,9 +50,7 @@ namespace FenreRix.TabsStudioE
 
         private string GetCommandName(int ID)
         {
-            // This GUID must stay equal to GuidList.guidTabsStudioECmdSet so the lookups find the
-            // commands registered above.
-            Command command = commands.Item("fd2c2cd0-a76e-415a-9a1a-d40a0ef195b7", ID);
+            Command command = commands.Item(GuidList.guidTabsStudioECmdSetString, ID);
             return command.Name;
         }
     }

@@ -11,11 +11,7 @@ using FenreRix.TabsStudioE;
 
 namespace TabsStudioA
 {
-    /// <summary>
-    /// The GUID must stay equal to GuidList.guidTabsStudioEPkgString, which repeats it as a
-    /// constant.
-    /// </summary>
-    [Guid("6ec0120e-d035-4ad7-89d8-629a89f4e4b0")]
+    [Guid(GuidList.guidTabsStudioEPkgString)]
     [ProvideBindingPath]
     [ProvideAutoLoad(Microsoft.VisualStudio.Shell.Interop.UIContextGuids80.SolutionExists, PackageAutoLoadFlags.BackgroundLoad)]
     [ProvideAutoLoad(Microsoft.VisualStudio.VSConstants.UICONTEXT.NoSolution_string, PackageAutoLoadFlags.BackgroundLoad)]
@@ -129,7 +125,7 @@ namespace TabsStudioA
         {
             // Asking the shell for the service can make it load this package while it is still
             // only registered. The result is not used.
-            IServiceProvider serviceProvider = Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(ITabsStudio2010Helper.STabWindowsService)) as IServiceProvider;
+            Microsoft.VisualStudio.Shell.Package.GetGlobalService(typeof(ITabsStudio2010Helper.STabWindowsService));
         }
 
         public void TextViewCreated(IWpfTextView textView)
