@@ -1,24 +1,4 @@
-using System;
 using System.Runtime.InteropServices;
-
-namespace Imaging
-{
-	/// <summary>
-	/// Derives from AxHost only to reach its protected static GetIPictureDispFromPicture; the
-	/// private constructor keeps the type from being created.
-	/// </summary>
-	class AxHostConverter : System.Windows.Forms.AxHost
-	{
-		AxHostConverter() : base("") { }
-		/// <summary>
-		/// Converts a GDI+ image into an OLE picture usable as a toolbar image.
-		/// </summary>
-		public static stdole.StdPicture ImageToPictureDisp( System.Drawing.Image image )
-		{
-			return (stdole.StdPicture)System.Windows.Forms.AxHost.GetIPictureDispFromPicture( image );
-		}
-	}
-}
 
 namespace AddIns
 {
@@ -71,27 +51,4 @@ namespace AddIns
 		/// </summary>
 		public object OptionsParameter { get { return optionsParameter; } }
 	}
-}
-
-namespace WindowHooks
-{
-	/// <summary>
-	/// A delegate for use with WindowProcWrapper.
-	/// </summary>
-	/// <param name="hwnd">
-	/// Handle to a window.
-	/// </param>
-	/// <param name="uMsg">
-	/// Windows message.
-	/// </param>
-	/// <param name="wParam">
-	/// Wide parameter of the message.
-	/// </param>
-	/// <param name="lParam">
-	/// Long parameter of the message.
-	/// </param>
-	/// <returns>
-	/// The return value.
-	/// </returns>
-    delegate int Win32WindowProcDelegate( IntPtr hwnd, uint uMsg, uint wParam, int lParam );
 }
