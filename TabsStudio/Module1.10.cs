@@ -353,7 +353,7 @@ internal partial class Module1
 		return 214748364U;
 	}
 	/// <summary>
-	/// Allocation size rule: requests of 4096 bytes or more go through pgv, smaller non-zero
+	/// Allocation size rule: requests of 4096 bytes or more go through AllocateLargeBlock, smaller non-zero
 	/// requests through new, and zero bytes yields null. A count above the limit asks for
 	/// uint.MaxValue bytes instead of the wrapped product _Count * 20.
 	/// </summary>
@@ -363,11 +363,11 @@ internal partial class Module1
 		void* memory;
 		if (214748364U < _Count)
 		{
-			memory = pgv(uint.MaxValue);
+			memory = AllocateLargeBlock(uint.MaxValue);
 		}
 		else if (cb >= 4096u)
 		{
-			memory = pgv(cb);
+			memory = AllocateLargeBlock(cb);
 		}
 		else if (cb != 0u)
 		{
@@ -514,11 +514,11 @@ internal partial class Module1
 		void* memory;
 		if (357913941U < _Count)
 		{
-			memory = pgv(uint.MaxValue);
+			memory = AllocateLargeBlock(uint.MaxValue);
 		}
 		else if (cb >= 4096u)
 		{
-			memory = pgv(cb);
+			memory = AllocateLargeBlock(cb);
 		}
 		else if (cb != 0u)
 		{

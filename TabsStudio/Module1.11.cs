@@ -740,11 +740,11 @@ internal partial class Module1
             size = uint.MaxValue;
         }
         void* block;
-        // Requests of 4096 bytes or more take the pgv path and smaller ones use plain new. A count
+        // Requests of 4096 bytes or more take the AllocateLargeBlock path and smaller ones use plain new. A count
         // of zero allocates nothing and returns null.
         if (size >= 4096)
         {
-            block = pgv(size);
+            block = AllocateLargeBlock(size);
         }
         else if (size != (default(uint)))
         {

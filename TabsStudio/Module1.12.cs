@@ -1090,7 +1090,7 @@ internal partial class Module1
             }
             return (FindFileData*)@new(num);
         }
-        return (FindFileData*)pgv(num);
+        return (FindFileData*)AllocateLargeBlock(num);
     }
 
     /// <summary>

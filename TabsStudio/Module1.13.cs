@@ -20,11 +20,11 @@ internal partial class Module1
             zvb((AddinUpdateResolver.MoveFileCommand*)(*(int*)visitor), (AddinUpdateResolver.MoveFileCommand*)storage);
             break;
         default:
-            // Logical indexes 2 through 19 call pfv once per step up to 21, so index 2 makes 19
+            // Logical indexes 2 through 19 call InvalidAlternative once per step up to 21, so index 2 makes 19
             // calls and index 19 makes 2; any other value makes a single call.
             int failureCalls = logical_which >= 2 && logical_which <= 19 ? 21 - logical_which : 1;
             for (int i = 0; i < failureCalls; i++)
-                pfv();
+                InvalidAlternative();
             break;
         }
     }
@@ -136,10 +136,10 @@ internal partial class Module1
         if (134217727u < _Count)
             byteCount = uint.MaxValue;
         void* memory;
-        // Blocks of 4096 bytes or more go through pgv and smaller ones through new. A zero count
+        // Blocks of 4096 bytes or more go through AllocateLargeBlock and smaller ones through new. A zero count
         // allocates nothing and yields null.
         if (byteCount >= 4096u)
-            memory = pgv(byteCount);
+            memory = AllocateLargeBlock(byteCount);
         else if (byteCount != 0u)
             memory = @new(byteCount);
         else
@@ -661,7 +661,7 @@ internal partial class Module1
             byteCount = uint.MaxValue;
         void* memory;
         if (byteCount >= 4096u)
-            memory = pgv(byteCount);
+            memory = AllocateLargeBlock(byteCount);
         else if (byteCount != 0u)
             memory = @new(byteCount);
         else
@@ -715,7 +715,7 @@ internal partial class Module1
             byteCount = uint.MaxValue;
         void* memory;
         if (byteCount >= 4096u)
-            memory = pgv(byteCount);
+            memory = AllocateLargeBlock(byteCount);
         else if (byteCount != 0u)
             memory = @new(byteCount);
         else

@@ -279,7 +279,7 @@ internal partial class Module1
                 break;
             // Any index other than 0 or 1 is not a valid alternative and goes to pfv.
             default:
-                pfv();
+                InvalidAlternative();
                 break;
         }
     }
@@ -761,10 +761,10 @@ internal partial class Module1
             size = uint.MaxValue;
         }
         void* memory;
-        // Blocks of 4096 bytes or more go through pgv; smaller ones use plain new.
+        // Blocks of 4096 bytes or more go through AllocateLargeBlock; smaller ones use plain new.
         if (size >= 4096u)
         {
-            memory = pgv(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0u)
         {

@@ -201,7 +201,7 @@ unsafe internal partial class Module1
             return (boost.io.detail.bad*)(bytes != 0U ? @new(bytes) : null);
         }
 
-        return (boost.io.detail.bad*)pgv(bytes);
+        return (boost.io.detail.bad*)AllocateLargeBlock(bytes);
     }
 
     internal static unsafe std.ban* BitIteratorAt(std.azz* bits, std.ban* result, uint _Off)
@@ -400,7 +400,7 @@ unsafe internal partial class Module1
             return (uint*)(bytes != 0U ? @new(bytes) : null);
         }
 
-        return (uint*)pgv(bytes);
+        return (uint*)AllocateLargeBlock(bytes);
     }
 
     internal static unsafe uint* UninitializedCopyWords(uint* _First, uint* _Last, uint* _Dest, std.bah* _Al)
@@ -513,22 +513,22 @@ unsafe internal partial class Module1
 
             if (before != 0L)
             {
-                pgi(res, (uint)before, fill_char);
+                AssignString(res, (uint)before, fill_char);
             }
 
             if (prefix_space != 0)
             {
-                pgi(res, 1U, prefix_space);
+                AssignString(res, 1U, prefix_space);
             }
 
             if (size != 0U)
             {
-                pgi(res, beg, size);
+                AssignString(res, beg, size);
             }
 
             if (after != 0L)
             {
-                pgi(res, (uint)after, fill_char);
+                AssignString(res, (uint)after, fill_char);
             }
             return;
         }
@@ -538,12 +538,12 @@ unsafe internal partial class Module1
 
         if (prefix_space != 0)
         {
-            pgi(res, 1U, prefix_space);
+            AssignString(res, 1U, prefix_space);
         }
 
         if (size != 0U)
         {
-            pgi(res, beg, size);
+            AssignString(res, beg, size);
         }
     }
 
@@ -1016,7 +1016,7 @@ unsafe internal partial class Module1
         {
             return (AbsolutePath*)((num != 0u) ? @new(num) : null);
         }
-        return (AbsolutePath*)pgv(num);
+        return (AbsolutePath*)AllocateLargeBlock(num);
     }
 
     internal static unsafe boost.algorithm.detail.bds* MakeSearchRange(boost.algorithm.detail.bds* range, k.da* Search)

@@ -518,7 +518,7 @@ internal partial class Module1
 		if (has_room)
 		{
 			// Constructs the 4-byte handle in place, then advances the end pointer by one slot.
-			pdg(end, value);
+			CopyPanelHandle(end, value);
 			*(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 4;
 		}
 		else
@@ -666,7 +666,7 @@ internal partial class Module1
 		void* result;
 		if (size >= 4096)
 		{
-			result = pgv(size);
+			result = AllocateLargeBlock(size);
 		}
 		else if (size != 0)
 		{

@@ -311,7 +311,7 @@ internal partial class Module1
         // allocation.
         if (size >= 4096u)
         {
-            ptr = pgv(size);
+            ptr = AllocateLargeBlock(size);
         }
         else if (size != 0u)
         {
@@ -595,7 +595,7 @@ internal partial class Module1
         void* ptr;
         if (size >= 4096u)
         {
-            ptr = pgv(size);
+            ptr = AllocateLargeBlock(size);
         }
         else if (size != 0u)
         {
@@ -619,7 +619,7 @@ internal partial class Module1
         void* ptr;
         if (size >= 4096u)
         {
-            ptr = pgv(size);
+            ptr = AllocateLargeBlock(size);
         }
         else if (size != 0u)
         {
@@ -643,7 +643,7 @@ internal partial class Module1
         void* ptr;
         if (size >= 4096u)
         {
-            ptr = pgv(size);
+            ptr = AllocateLargeBlock(size);
         }
         else if (size != 0u)
         {
@@ -667,7 +667,7 @@ internal partial class Module1
         void* ptr;
         if (size >= 4096u)
         {
-            ptr = pgv(size);
+            ptr = AllocateLargeBlock(size);
         }
         else if (size != 0u)
         {

@@ -134,7 +134,7 @@ internal partial class Module1 {
 			num = uint.MaxValue;
 		}
 		if (num >= 4096u) {
-			ptr = pgv(num);
+			ptr = AllocateLargeBlock(num);
 		}
 		else if (num != 0) {
 			ptr = @new(num);
@@ -185,7 +185,7 @@ internal partial class Module1 {
 			num = uint.MaxValue;
 		}
 		if (num >= 4096u) {
-			ptr = pgv(num);
+			ptr = AllocateLargeBlock(num);
 		}
 		else if (num != 0) {
 			ptr = @new(num);
@@ -790,7 +790,7 @@ internal partial class Module1 {
 			num = uint.MaxValue;
 		}
 		if (num >= 4096u) {
-			ptr = pgv(num);
+			ptr = AllocateLargeBlock(num);
 		}
 		else if (num != 0) {
 			ptr = @new(num);

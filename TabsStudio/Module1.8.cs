@@ -43,7 +43,7 @@ partial class Module1
     {
       uint byteCount = _Count * 84U;
       // 51130563 * 84 = 4294967292 is the last count that fits in a uint. Above it the size is
-      // pinned to uint.MaxValue so pgv gets a size that cannot be met, rather than a wrapped small
+      // pinned to uint.MaxValue so AllocateLargeBlock gets a size that cannot be met, rather than a wrapped small
       // one.
       if (_Count > 51130563U)
         byteCount = uint.MaxValue;
@@ -58,7 +58,7 @@ partial class Module1
           voidPtr = null;
         return (boost.bwj*)voidPtr;
       }
-      return (boost.bwj*)pgv(byteCount);
+      return (boost.bwj*)AllocateLargeBlock(byteCount);
     }
 
     internal static unsafe AddinUpdateResolver.Triplet* uih(std.bwp* allocator, uint _Count)
@@ -77,7 +77,7 @@ partial class Module1
           voidPtr = null;
         return (AddinUpdateResolver.Triplet*)voidPtr;
       }
-      return (AddinUpdateResolver.Triplet*)pgv(byteCount);
+      return (AddinUpdateResolver.Triplet*)AllocateLargeBlock(byteCount);
     }
 
     internal static unsafe void uis(std.bwv* vector)
@@ -176,12 +176,12 @@ partial class Module1
         case 1:
           return (AddinUpdateResolver.DeleteFileCommand*) null;
         default:
-          // Any other index runs pfv repeatedly: 21 - index times for indices 2 to 19 (for
+          // Any other index runs InvalidAlternative repeatedly: 21 - index times for indices 2 to 19 (for
           // example, index 2 runs it 19 times), and once for anything outside that range. A null
-          // is returned only if pfv comes back.
+          // is returned only if InvalidAlternative comes back.
           int failureCount = logical_which >= 2 && logical_which <= 19 ? 21 - logical_which : 1;
           for (int i = 0; i < failureCount; i++)
-            pfv();
+            InvalidAlternative();
           return (AddinUpdateResolver.DeleteFileCommand*) null;
       }
     }
@@ -198,7 +198,7 @@ partial class Module1
         default:
           int failureCount = logical_which >= 2 && logical_which <= 19 ? 21 - logical_which : 1;
           for (int i = 0; i < failureCount; i++)
-            pfv();
+            InvalidAlternative();
           return (AddinUpdateResolver.MoveFileCommand*) null;
       }
     }
@@ -234,10 +234,10 @@ partial class Module1
           uhc((AddinUpdateResolver.MoveFileCommand*) *(int*) visitor, (AddinUpdateResolver.MoveFileCommand*) storage);
           return 1;
         default:
-          // Same fallback as ujj. It returns 0 only if pfv comes back.
+          // Same fallback as ujj. It returns 0 only if InvalidAlternative comes back.
           int failureCount = logical_which >= 2 && logical_which <= 19 ? 21 - logical_which : 1;
           for (int i = 0; i < failureCount; i++)
-            pfv();
+            InvalidAlternative();
           return 0;
       }
     }
@@ -311,7 +311,7 @@ partial class Module1
     [SpecialName]
     internal static unsafe boost._bi.byy* ukb(boost._bi.byy* self, boost._bi.byy* other)
     {
-      pdf((jj*) self, (jj*) other);
+      CopyTabItemHandle((jj*) self, (jj*) other);
       return self;
     }
 
@@ -447,7 +447,7 @@ partial class Module1
 
     internal static unsafe EnvDTE.AddIn ulf(TabsStudioEngineWrapper* wrapper)
     {
-      return pky((ko*) checked ((nint) wrapper + 8));
+      return GetAddIn((ko*) checked ((nint) wrapper + 8));
     }
 
     internal static unsafe ITabsStudio2010Helper.IEnvDTEInteropService ulr(TabsStudioEngineWrapper* wrapper)

@@ -238,7 +238,7 @@ internal partial class Module1
 		}
 		if (size >= 4096u)
 		{
-			block = pgv(size);
+			block = AllocateLargeBlock(size);
 		}
 		else if (size != 0u)
 		{
@@ -408,7 +408,7 @@ internal partial class Module1
 		void* block;
 		if (_Newcapacity >= 4096u)
 		{
-			block = pgv(_Newcapacity);
+			block = AllocateLargeBlock(_Newcapacity);
 		}
 		else
 		{
@@ -434,7 +434,7 @@ internal partial class Module1
 		{
 			vql();
 		}
-		char* block = pgw((std.no*)self, _Newcapacity);
+		char* block = AllocateChars((std.no*)self, _Newcapacity);
 		*(int*)self = (int)block;
 		*(int*)((nint)self + 4) = (int)block;
 		*(int*)((nint)self + 8) = (int)((int)_Newcapacity * 2 + (nint)block);
@@ -656,7 +656,7 @@ internal partial class Module1
 	/// string.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool pll(std.ia* self, char* _Ptr)
+	internal static unsafe bool StringsEqual(std.ia* self, char* _Ptr)
 	{
 		char* end = _Ptr;
 		if (*(short*)_Ptr != 0)

@@ -108,10 +108,10 @@ namespace TabsStudio
       if (536870911U < _Count)
         size = uint.MaxValue;
       void* memory;
-      // Requests of 4096 bytes or more go through pgv and smaller ones through @new. A block must
+      // Requests of 4096 bytes or more go through AllocateLargeBlock and smaller ones through @new. A block must
       // be released by the routine matching the path that allocated it.
       if (size >= 4096U)
-        memory = (void*)global::TabsStudio.Module1.pgv(size);
+        memory = (void*)global::TabsStudio.Module1.AllocateLargeBlock(size);
       else if (size != 0U)
         memory = (void*)global::TabsStudio.Module1.@new(size);
       else
@@ -363,7 +363,7 @@ namespace TabsStudio
         size = uint.MaxValue;
       void* memory;
       if (size >= 4096U)
-        memory = (void*)global::TabsStudio.Module1.pgv(size);
+        memory = (void*)global::TabsStudio.Module1.AllocateLargeBlock(size);
       else if (size != 0U)
         memory = (void*)global::TabsStudio.Module1.@new(size);
       else
@@ -400,7 +400,7 @@ namespace TabsStudio
         size = uint.MaxValue;
       void* memory;
       if (size >= 4096U)
-        memory = (void*)global::TabsStudio.Module1.pgv(size);
+        memory = (void*)global::TabsStudio.Module1.AllocateLargeBlock(size);
       else if (size != 0U)
         memory = (void*)global::TabsStudio.Module1.@new(size);
       else
@@ -771,7 +771,7 @@ namespace TabsStudio
 
     internal static unsafe void syb(std.xo* a, std.xr* _Pnode)
     {
-      global::TabsStudio.Module1.oxt((std.xs*)a, _Pnode);
+      global::TabsStudio.Module1.DeallocateListNode((std.xs*)a, _Pnode);
     }
 
     internal static unsafe void syj(boost.detail.function.function_buffer* function_obj_ptr, PDTFiles* a0, PDTFiles* a1)

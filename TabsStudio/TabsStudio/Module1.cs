@@ -56,11 +56,11 @@ internal partial class Module1
 			size = uint.MaxValue;
 		}
 		void* memory;
-		// Requests of 4096 bytes or more go through pgv and smaller ones through @new. A zero size
+		// Requests of 4096 bytes or more go through AllocateLargeBlock and smaller ones through @new. A zero size
 		// allocates nothing and returns null, so callers must accept null for count 0.
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -100,7 +100,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -277,7 +277,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -296,7 +296,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -356,7 +356,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -869,7 +869,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1032,7 +1032,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1052,7 +1052,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1071,7 +1071,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1090,7 +1090,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1109,7 +1109,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1128,7 +1128,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1147,7 +1147,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
@@ -1166,7 +1166,7 @@ internal partial class Module1
 		void* memory;
 		if (size >= 4096u)
 		{
-			memory = pgv(size);
+			memory = AllocateLargeBlock(size);
 		}
 		else
 		{
