@@ -2,7 +2,7 @@ using System;
 
 internal partial class Module1
 {
-    internal static unsafe void qoz(boost.signals2.detail.aoz* connectionBody, boost.signals2.detail.nr* lockArg)
+    internal static unsafe void Disconnect(boost.signals2.detail.aoz* connectionBody, boost.signals2.detail.nr* lockArg)
     {
         // The word at +20 must be nonzero and accepted by pek before the flag at +12 is even read.
         uint slot = (uint)(*(int*)((nint)connectionBody + 20));
@@ -17,7 +17,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qpc(boost.signals2.detail.apd* connectionBody, boost.signals2.detail.nr* lockArg)
+    internal static unsafe void Disconnect(boost.signals2.detail.apd* connectionBody, boost.signals2.detail.nr* lockArg)
     {
         uint slot = (uint)(*(int*)((nint)connectionBody + 20));
         if (slot != 0u && pek(slot) && *(byte*)((nint)connectionBody + 12) != 0)
@@ -27,28 +27,28 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qpd(std.ard* allocator, std.aqf* node)
+    internal static unsafe void DeallocateMapNode(std.ard* allocator, std.aqf* node)
     {
         // Every node of these maps is 32 bytes.
         delete((void*)node, 32u);
     }
 
-    internal static unsafe void qpg(std.ari* allocator, std.aql* node)
+    internal static unsafe void DeallocateMapNode(std.ari* allocator, std.aql* node)
     {
         delete((void*)node, 32u);
     }
 
-    internal static unsafe void qpj(std.arm* allocator, std.aqr* node)
+    internal static unsafe void DeallocateMapNode(std.arm* allocator, std.aqr* node)
     {
         delete((void*)node, 32u);
     }
 
-    internal static unsafe void qpm(std.arq* allocator, std.aqx* node)
+    internal static unsafe void DeallocateMapNode(std.arq* allocator, std.aqx* node)
     {
         delete((void*)node, 32u);
     }
 
-    internal static unsafe std.aqf* qpp(std.ang* tree, std.pd* keyval)
+    internal static unsafe std.aqf* LowerBound(std.ang* tree, std.pd* keyval)
     {
         // The search starts with the header node (tree+4) as the result, and its +4 word gives the
         // root. If no node qualifies, the header itself comes back as the "not found" position.
@@ -83,7 +83,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.aql* qpq(std.ani* tree, std.pd* keyval)
+    internal static unsafe std.aql* LowerBound(std.ani* tree, std.pd* keyval)
     {
         std.aql* result = (std.aql*)*(int*)((nint)tree + 4);
         std.aql* node = (std.aql*)*(int*)((nint)result + 4);
@@ -112,7 +112,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.aqr* qpr(std.ank* tree, std.pd* keyval)
+    internal static unsafe std.aqr* LowerBound(std.ank* tree, std.pd* keyval)
     {
         std.aqr* result = (std.aqr*)*(int*)((nint)tree + 4);
         std.aqr* node = (std.aqr*)*(int*)((nint)result + 4);
@@ -141,7 +141,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.aqx* qps(std.anm* tree, std.pd* keyval)
+    internal static unsafe std.aqx* LowerBound(std.anm* tree, std.pd* keyval)
     {
         std.aqx* result = (std.aqx*)*(int*)((nint)tree + 4);
         std.aqx* node = (std.aqx*)*(int*)((nint)result + 4);
@@ -170,7 +170,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void qpx(std.aqd* pair)
+    internal static unsafe void DestroyPair(std.aqd* pair)
     {
         boost.pk* flag = (boost.pk*)((nint)pair + 4);
         // The flag at +4 is cleared only if it is set.
@@ -180,7 +180,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qpy(boost.aqg* holder)
+    internal static unsafe void ReleaseSharedCount(boost.aqg* holder)
     {
         // pgc is called only for a nonzero value at +4.
         uint value = (uint)(*(int*)((nint)holder + 4));
@@ -190,7 +190,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qpz(std.aqj* pair)
+    internal static unsafe void DestroyPair(std.aqj* pair)
     {
         boost.pk* flag = (boost.pk*)((nint)pair + 4);
         if (*(byte*)flag != 0)
@@ -199,7 +199,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qqa(boost.aqm* holder)
+    internal static unsafe void ReleaseSharedCount(boost.aqm* holder)
     {
         uint value = (uint)(*(int*)((nint)holder + 4));
         if (value != 0u)
@@ -208,7 +208,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qqb(std.aqp* pair)
+    internal static unsafe void DestroyPair(std.aqp* pair)
     {
         boost.pk* flag = (boost.pk*)((nint)pair + 4);
         if (*(byte*)flag != 0)
@@ -217,7 +217,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qqc(boost.aqs* holder)
+    internal static unsafe void ReleaseSharedCount(boost.aqs* holder)
     {
         uint value = (uint)(*(int*)((nint)holder + 4));
         if (value != 0u)
@@ -226,7 +226,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qqd(std.aqv* pair)
+    internal static unsafe void DestroyPair(std.aqv* pair)
     {
         boost.pk* flag = (boost.pk*)((nint)pair + 4);
         if (*(byte*)flag != 0)
@@ -235,7 +235,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qqe(boost.aqy* holder)
+    internal static unsafe void ReleaseSharedCount(boost.aqy* holder)
     {
         uint value = (uint)(*(int*)((nint)holder + 4));
         if (value != 0u)
@@ -244,13 +244,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.apr* qqs(std.apr* iterator, std._Exact_args_t exactArgs, Tab* tab)
+    internal static unsafe std.apr* InitTabIterator(std.apr* iterator, std._Exact_args_t exactArgs, Tab* tab)
     {
         *(int*)iterator = (int)tab;
         return iterator;
     }
 
-    internal static unsafe std.apu* qqw(std.apu* iterator, std._Exact_args_t exactArgs, TabsContainer* container)
+    internal static unsafe std.apu* InitTabsContainerIterator(std.apu* iterator, std._Exact_args_t exactArgs, TabsContainer* container)
     {
         *(int*)iterator = (int)container;
         return iterator;
@@ -258,10 +258,10 @@ internal partial class Module1
 
     /// <summary>
     /// The logical index picks the alternative. A negative internal index means the value sits
-    /// behind a heap holder, which qxm and qxl destroy and free. A non-negative index means it is
+    /// behind a heap holder, which DestroyTabHolder and DestroyTabsContainerHolder destroy and free. A non-negative index means it is
     /// stored in place and is only destroyed.
     /// </summary>
-    internal static unsafe void qrr(int internalWhich, int logicalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.mpl.cd unusedList, boost.afz.has_fallback_type_ noBackupFlag, boost.mpl.adq* unusedMask, boost.detail.variant.ajm* unusedVoid)
+    internal static unsafe void DestroyAlternative(int internalWhich, int logicalWhich, boost.detail.variant.destroyer* visitor, void* storage, boost.mpl.cd unusedList, boost.afz.has_fallback_type_ noBackupFlag, boost.mpl.adq* unusedMask, boost.detail.variant.ajm* unusedVoid)
     {
         switch (logicalWhich)
         {
@@ -269,13 +269,13 @@ internal partial class Module1
                 if (internalWhich >= 0)
                     oic((Tab*)storage);
                 else
-                    qxm((boost.detail.variant.ajn*)storage);
+                    DestroyTabHolder((boost.detail.variant.ajn*)storage);
                 break;
             case 1:
                 if (internalWhich >= 0)
                     nup((TabsContainer*)storage);
                 else
-                    qxl((boost.detail.variant.ajo*)storage);
+                    DestroyTabsContainerHolder((boost.detail.variant.ajo*)storage);
                 break;
             // Any index other than 0 or 1 is not a valid alternative and goes to pfv.
             default:
@@ -287,200 +287,200 @@ internal partial class Module1
     /// <summary>
     /// The type queries for this counted block always return null.
     /// </summary>
-    internal static unsafe void* qsg(boost.detail.ase* counted)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.ase* counted)
     {
         return null;
     }
 
-    internal static unsafe void* qsh(boost.detail.ase* counted, type_info* type)
+    internal static unsafe void* GetDeleter(boost.detail.ase* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void qsi(boost.detail.ase* counted)
+    internal static unsafe void Dispose(boost.detail.ase* counted)
     {
         // Disposal deletes the object whose pointer is stored at +12.
-        qvf((boost.signals2.detail.aok*)*(int*)((nint)counted + 12));
+        Delete((boost.signals2.detail.aok*)*(int*)((nint)counted + 12));
     }
 
-    internal static unsafe void* qsj(boost.detail.asf* counted)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asf* counted)
     {
         return null;
     }
 
-    internal static unsafe void* qsk(boost.detail.asf* counted, type_info* type)
+    internal static unsafe void* GetDeleter(boost.detail.asf* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void qsl(boost.detail.asf* counted)
+    internal static unsafe void Dispose(boost.detail.asf* counted)
     {
-        qve((boost.signals2.detail.aoi*)*(int*)((nint)counted + 12));
+        Delete((boost.signals2.detail.aoi*)*(int*)((nint)counted + 12));
     }
 
-    internal static unsafe void* qsm(boost.detail.asg* counted)
-    {
-        return null;
-    }
-
-    internal static unsafe void* qsn(boost.detail.asg* counted, type_info* type)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asg* counted)
     {
         return null;
     }
 
-    internal static unsafe void qso(boost.detail.asg* counted)
-    {
-        qvd((boost.signals2.detail.aog*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qsp(boost.detail.ash* counted)
+    internal static unsafe void* GetDeleter(boost.detail.asg* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qsq(boost.detail.ash* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.asg* counted)
+    {
+        Delete((boost.signals2.detail.aog*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.ash* counted)
     {
         return null;
     }
 
-    internal static unsafe void qsr(boost.detail.ash* counted)
-    {
-        qvc((boost.signals2.detail.aoe*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qss(boost.detail.asi* counted)
+    internal static unsafe void* GetDeleter(boost.detail.ash* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qst(boost.detail.asi* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.ash* counted)
+    {
+        Delete((boost.signals2.detail.aoe*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asi* counted)
     {
         return null;
     }
 
-    internal static unsafe void qsu(boost.detail.asi* counted)
-    {
-        qvb((boost.signals2.detail.aoc.invocation_state*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qsv(boost.detail.asj* counted)
+    internal static unsafe void* GetDeleter(boost.detail.asi* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qsw(boost.detail.asj* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.asi* counted)
+    {
+        DeleteInvocationState((boost.signals2.detail.aoc.invocation_state*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asj* counted)
     {
         return null;
     }
 
-    internal static unsafe void qsx(boost.detail.asj* counted)
-    {
-        qva((boost.signals2.detail.aob.invocation_state*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qsy(boost.detail.ask* counted)
+    internal static unsafe void* GetDeleter(boost.detail.asj* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qsz(boost.detail.ask* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.asj* counted)
+    {
+        DeleteInvocationState((boost.signals2.detail.aob.invocation_state*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.ask* counted)
     {
         return null;
     }
 
-    internal static unsafe void qta(boost.detail.ask* counted)
-    {
-        quz((boost.signals2.detail.aoa.invocation_state*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qtb(boost.detail.asl* counted)
+    internal static unsafe void* GetDeleter(boost.detail.ask* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qtc(boost.detail.asl* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.ask* counted)
+    {
+        DeleteInvocationState((boost.signals2.detail.aoa.invocation_state*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asl* counted)
     {
         return null;
     }
 
-    internal static unsafe void qtd(boost.detail.asl* counted)
-    {
-        quy((boost.signals2.detail.anz.invocation_state*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qte(boost.detail.asm* counted)
+    internal static unsafe void* GetDeleter(boost.detail.asl* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qtf(boost.detail.asm* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.asl* counted)
+    {
+        DeleteInvocationState((boost.signals2.detail.anz.invocation_state*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asm* counted)
     {
         return null;
     }
 
-    internal static unsafe void qtg(boost.detail.asm* counted)
-    {
-        qux((boost.signals2.detail.aoc*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qth(boost.detail.asn* counted)
+    internal static unsafe void* GetDeleter(boost.detail.asm* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qti(boost.detail.asn* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.asm* counted)
+    {
+        Delete((boost.signals2.detail.aoc*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asn* counted)
     {
         return null;
     }
 
-    internal static unsafe void qtj(boost.detail.asn* counted)
-    {
-        quw((boost.signals2.detail.aob*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qtk(boost.detail.aso* counted)
+    internal static unsafe void* GetDeleter(boost.detail.asn* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qtl(boost.detail.aso* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.asn* counted)
+    {
+        Delete((boost.signals2.detail.aob*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.aso* counted)
     {
         return null;
     }
 
-    internal static unsafe void qtm(boost.detail.aso* counted)
-    {
-        quv((boost.signals2.detail.aoa*)*(int*)((nint)counted + 12));
-    }
-
-    internal static unsafe void* qtn(boost.detail.asp* counted)
+    internal static unsafe void* GetDeleter(boost.detail.aso* counted, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe void* qto(boost.detail.asp* counted, type_info* type)
+    internal static unsafe void Dispose(boost.detail.aso* counted)
+    {
+        Delete((boost.signals2.detail.aoa*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe void* GetUntypedDeleter(boost.detail.asp* counted)
     {
         return null;
     }
 
-    internal static unsafe void qtp(boost.detail.asp* counted)
+    internal static unsafe void* GetDeleter(boost.detail.asp* counted, type_info* type)
     {
-        quu((boost.signals2.detail.anz*)*(int*)((nint)counted + 12));
+        return null;
     }
 
-    internal static unsafe std.asc* qtu(std.ahf* pair, std.asc* result)
+    internal static unsafe void Dispose(boost.detail.asp* counted)
+    {
+        Delete((boost.signals2.detail.anz*)*(int*)((nint)counted + 12));
+    }
+
+    internal static unsafe std.asc* AbsolutePathsEnd(std.ahf* pair, std.asc* result)
     {
         *(int*)result = *(int*)((nint)pair + 4);
         return result;
     }
 
-    internal static unsafe std.asc* qtv(std.ahf* pair, std.asc* result)
+    internal static unsafe std.asc* AbsolutePathsBegin(std.ahf* pair, std.asc* result)
     {
         *(int*)result = *(int*)pair;
         return result;
     }
 
-    internal static unsafe void quu(boost.signals2.detail.anz* x)
+    internal static unsafe void Delete(boost.signals2.detail.anz* x)
     {
         // Null is allowed. Otherwise the object is destroyed and then its 20 bytes freed.
         if (x != null)
@@ -490,7 +490,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void quv(boost.signals2.detail.aoa* x)
+    internal static unsafe void Delete(boost.signals2.detail.aoa* x)
     {
         if (x != null)
         {
@@ -499,7 +499,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void quw(boost.signals2.detail.aob* x)
+    internal static unsafe void Delete(boost.signals2.detail.aob* x)
     {
         if (x != null)
         {
@@ -508,7 +508,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qux(boost.signals2.detail.aoc* x)
+    internal static unsafe void Delete(boost.signals2.detail.aoc* x)
     {
         if (x != null)
         {
@@ -520,7 +520,7 @@ internal partial class Module1
     /// <summary>
     /// The invocation state is 16 bytes; null is a no-op.
     /// </summary>
-    internal static unsafe void quy(boost.signals2.detail.anz.invocation_state* x)
+    internal static unsafe void DeleteInvocationState(boost.signals2.detail.anz.invocation_state* x)
     {
         if (x != null)
         {
@@ -529,7 +529,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void quz(boost.signals2.detail.aoa.invocation_state* x)
+    internal static unsafe void DeleteInvocationState(boost.signals2.detail.aoa.invocation_state* x)
     {
         if (x != null)
         {
@@ -538,7 +538,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qva(boost.signals2.detail.aob.invocation_state* x)
+    internal static unsafe void DeleteInvocationState(boost.signals2.detail.aob.invocation_state* x)
     {
         if (x != null)
         {
@@ -547,7 +547,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qvb(boost.signals2.detail.aoc.invocation_state* x)
+    internal static unsafe void DeleteInvocationState(boost.signals2.detail.aoc.invocation_state* x)
     {
         if (x != null)
         {
@@ -559,7 +559,7 @@ internal partial class Module1
     /// <summary>
     /// These objects are 24 bytes; destroy first, then free.
     /// </summary>
-    internal static unsafe void qvc(boost.signals2.detail.aoe* x)
+    internal static unsafe void Delete(boost.signals2.detail.aoe* x)
     {
         if (x != null)
         {
@@ -568,7 +568,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qvd(boost.signals2.detail.aog* x)
+    internal static unsafe void Delete(boost.signals2.detail.aog* x)
     {
         if (x != null)
         {
@@ -577,7 +577,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qve(boost.signals2.detail.aoi* x)
+    internal static unsafe void Delete(boost.signals2.detail.aoi* x)
     {
         if (x != null)
         {
@@ -586,7 +586,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qvf(boost.signals2.detail.aok* x)
+    internal static unsafe void Delete(boost.signals2.detail.aok* x)
     {
         if (x != null)
         {
@@ -595,13 +595,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qwb(std.apv* tree, std.aqf* node)
+    internal static unsafe void FreeTreeNode(std.apv* tree, std.aqf* node)
     {
         // The node allocator sits at +4 in the tree.
-        qpd((std.ard*)((nint)tree + 4), node);
+        DeallocateMapNode((std.ard*)((nint)tree + 4), node);
     }
 
-    internal static unsafe void qwd(std.ang* tree, std.aqf* newNode)
+    internal static unsafe void FreeUnlinkedNode(std.ang* tree, std.aqf* newNode)
     {
         std.ard* allocator = (std.ard*)((nint)tree + 4);
         // The stored value starts at +16 in the node. Its flag is cleared before the 32-byte node
@@ -612,15 +612,15 @@ internal partial class Module1
         {
             *(sbyte*)flag = 0;
         }
-        qpd(allocator, newNode);
+        DeallocateMapNode(allocator, newNode);
     }
 
-    internal static unsafe void qwe(std.apx* tree, std.aql* node)
+    internal static unsafe void FreeTreeNode(std.apx* tree, std.aql* node)
     {
-        qpg((std.ari*)((nint)tree + 4), node);
+        DeallocateMapNode((std.ari*)((nint)tree + 4), node);
     }
 
-    internal static unsafe void qwg(std.ani* tree, std.aql* newNode)
+    internal static unsafe void FreeUnlinkedNode(std.ani* tree, std.aql* newNode)
     {
         std.ari* allocator = (std.ari*)((nint)tree + 4);
         std.aqj* value = (std.aqj*)((nint)newNode + 16);
@@ -629,15 +629,15 @@ internal partial class Module1
         {
             *(sbyte*)flag = 0;
         }
-        qpg(allocator, newNode);
+        DeallocateMapNode(allocator, newNode);
     }
 
-    internal static unsafe void qwh(std.apz* tree, std.aqr* node)
+    internal static unsafe void FreeTreeNode(std.apz* tree, std.aqr* node)
     {
-        qpj((std.arm*)((nint)tree + 4), node);
+        DeallocateMapNode((std.arm*)((nint)tree + 4), node);
     }
 
-    internal static unsafe void qwj(std.ank* tree, std.aqr* newNode)
+    internal static unsafe void FreeUnlinkedNode(std.ank* tree, std.aqr* newNode)
     {
         std.arm* allocator = (std.arm*)((nint)tree + 4);
         std.aqp* value = (std.aqp*)((nint)newNode + 16);
@@ -646,15 +646,15 @@ internal partial class Module1
         {
             *(sbyte*)flag = 0;
         }
-        qpj(allocator, newNode);
+        DeallocateMapNode(allocator, newNode);
     }
 
-    internal static unsafe void qwk(std.aqb* tree, std.aqx* node)
+    internal static unsafe void FreeTreeNode(std.aqb* tree, std.aqx* node)
     {
-        qpm((std.arq*)((nint)tree + 4), node);
+        DeallocateMapNode((std.arq*)((nint)tree + 4), node);
     }
 
-    internal static unsafe void qwm(std.anm* tree, std.aqx* newNode)
+    internal static unsafe void FreeUnlinkedNode(std.anm* tree, std.aqx* newNode)
     {
         std.arq* allocator = (std.arq*)((nint)tree + 4);
         std.aqv* value = (std.aqv*)((nint)newNode + 16);
@@ -663,10 +663,10 @@ internal partial class Module1
         {
             *(sbyte*)flag = 0;
         }
-        qpm(allocator, newNode);
+        DeallocateMapNode(allocator, newNode);
     }
 
-    internal static unsafe void qxl(boost.detail.variant.ajo* holder)
+    internal static unsafe void DestroyTabsContainerHolder(boost.detail.variant.ajo* holder)
     {
         // The holder stores a pointer. Null is tolerated; otherwise the container is destroyed and
         // then its 496 bytes freed, in that order.
@@ -678,7 +678,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qxm(boost.detail.variant.ajn* holder)
+    internal static unsafe void DestroyTabHolder(boost.detail.variant.ajn* holder)
     {
         // Same rule for a tab: destroy first, then free its 368 bytes.
         Tab* tab = (Tab*)*(int*)holder;
@@ -689,19 +689,19 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.atu* qxy(std.kb* vector, std.atu* iterator)
+    internal static unsafe std.atu* GroupsEnd(std.kb* vector, std.atu* iterator)
     {
         *(int*)iterator = *(int*)((nint)vector + 4);
         return iterator;
     }
 
-    internal static unsafe std.atu* qxz(std.kb* vector, std.atu* iterator)
+    internal static unsafe std.atu* GroupsBegin(std.kb* vector, std.atu* iterator)
     {
         *(int*)iterator = *(int*)vector;
         return iterator;
     }
 
-    internal static unsafe void qyb(std.kb* vector, TabsGroupWindowManager.Group* group)
+    internal static unsafe void GroupsPushBack(std.kb* vector, TabsGroupWindowManager.Group* group)
     {
         // The word at +4 is the end of the used elements and the word at +8 is the end of
         // capacity; they are equal when the vector is full.
@@ -721,7 +721,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint qym(std.kb* vector, uint _Newsize)
+    internal static unsafe uint GroupsGrowTo(std.kb* vector, uint _Newsize)
     {
         // Growth is 1.5 times the current capacity in 32-byte elements. For example, capacity 10
         // gives half 5 and a proposal of 15; a request of 20 then wins and 20 is returned.
@@ -750,7 +750,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe TabsGroupWindowManager.Group* qyn(std.od* allocator, uint _Count)
+    internal static unsafe TabsGroupWindowManager.Group* AllocateGroups(std.od* allocator, uint _Count)
     {
         // Each group is 32 bytes, so 3 groups ask for 96 bytes.
         uint size = _Count * 32u;
@@ -783,7 +783,7 @@ internal partial class Module1
     /// qyt always runs. Bit 0 of flags decides whether the 168-byte view is also freed; the
     /// returned pointer equals the argument either way.
     /// </summary>
-    internal static unsafe void* qyr(TabsView* view, uint flags)
+    internal static unsafe void* DeleteTabsView(TabsView* view, uint flags)
     {
         qyt(view);
         if ((flags & 1u) != 0u)
@@ -797,7 +797,7 @@ internal partial class Module1
     /// Moves each of the four members at offsets 0, 8, 16 and 24 of a 32-byte group from other into
     /// group.
     /// </summary>
-    internal static unsafe TabsGroupWindowManager.Group* qys(TabsGroupWindowManager.Group* group, TabsGroupWindowManager.Group* other)
+    internal static unsafe TabsGroupWindowManager.Group* MoveGroup(TabsGroupWindowManager.Group* group, TabsGroupWindowManager.Group* other)
     {
         qzf((std.ji*)group, (std.ji*)other);
         qyz((std.cn*)((nint)group + 8), (std.cn*)((nint)other + 8));
@@ -806,12 +806,12 @@ internal partial class Module1
         return group;
     }
 
-    internal static unsafe void qyu(DpiScaling* scaling)
+    internal static unsafe void DestroyDpiScaling(DpiScaling* scaling)
     {
-        qza((atz*)scaling);
+        FreeVisualRoot((atz*)scaling);
     }
 
-    internal static unsafe void qyw(std.atx* owner)
+    internal static unsafe void DestroyTabsViewOwner(std.atx* owner)
     {
         // The view pointer at +12 may be null; when set, it is torn down and its 168 bytes freed.
         TabsView* view = (TabsView*)*(int*)((nint)owner + 12);
@@ -824,7 +824,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void qza(atz* handleRef)
+    internal static unsafe void FreeVisualRoot(atz* handleRef)
     {
         // The stored int is turned back into a GCHandle and freed. The slot is then zeroed so it
         // no longer holds the value of a freed handle.
@@ -835,7 +835,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void qzb(aua* handleRef)
+    internal static unsafe void FreeToolTipEventHandlerRoot(aua* handleRef)
     {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)handleRef);
         handle.Free();
@@ -844,7 +844,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void qzc(aub* handleRef)
+    internal static unsafe void FreeDragEventHandlerRoot(aub* handleRef)
     {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)handleRef);
         handle.Free();
@@ -853,7 +853,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void qzd(auc* handleRef)
+    internal static unsafe void FreeMouseButtonEventHandlerRoot(auc* handleRef)
     {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)handleRef);
         handle.Free();
@@ -862,7 +862,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void qze(aud* handleRef)
+    internal static unsafe void FreeRoutedEventHandlerRoot(aud* handleRef)
     {
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)handleRef);
         handle.Free();
@@ -873,7 +873,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void qzj(std.aty* owner)
+    internal static unsafe void DestroyNothing(std.aty* owner)
     {
     }
 
@@ -881,7 +881,7 @@ internal partial class Module1
     /// This is a move. The two words are copied and the source is zeroed, so only the target owns
     /// them afterwards.
     /// </summary>
-    internal static unsafe std.ji* zua(std.ji* target, std.ji* source)
+    internal static unsafe std.ji* MoveSharedPointer(std.ji* target, std.ji* source)
     {
         *(int*)target = *(int*)source;
         *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
@@ -891,7 +891,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same move rule as zua: the source ends up empty.
+    /// Same move rule as MoveSharedPointer: the source ends up empty.
     /// </summary>
     internal static unsafe std.jh* qzk(std.jh* target, std.jh* source)
     {
@@ -906,7 +906,7 @@ internal partial class Module1
     /// Walks the half-open range [begin, end) in 32-byte steps, calling osc on each group. When
     /// begin equals end, nothing is touched.
     /// </summary>
-    internal static unsafe void qzm(std.aue* range)
+    internal static unsafe void DestroyGroups(std.aue* range)
     {
         TabsGroupWindowManager.Group* end = (TabsGroupWindowManager.Group*)*(int*)((nint)range + 4);
         TabsGroupWindowManager.Group* current = (TabsGroupWindowManager.Group*)*(int*)range;
@@ -927,37 +927,37 @@ internal partial class Module1
         rbc((std.avo*)vectorValue);
     }
 
-    internal static unsafe System.Windows.Media.Visual qzq(TabsView* view)
+    internal static unsafe System.Windows.Media.Visual GetTabsViewVisual(TabsView* view)
     {
         return yae(*(int*)view);
     }
 
-    internal static unsafe View* qzr(TabsView* view)
+    internal static unsafe View* GetView(TabsView* view)
     {
         return (View*)*(int*)view;
     }
 
     /// <summary>
-    /// Each handler comes from a fixed slot in the view. Detaching in qzu must use the same
+    /// Each handler comes from a fixed slot in the view. Detaching in DetachTabsContainerHandlers must use the same
     /// offsets, or handlers stay attached to the control.
     /// </summary>
-    internal static unsafe void qzs(TabsView* view, TabsContainerControl* container)
+    internal static unsafe void AttachTabsContainerHandlers(TabsView* view, TabsContainerControl* container)
     {
         yba(container).MouseDownEx += rax((auc*)((nint)view + 112));
         yba(container).MouseUp += rax((auc*)((nint)view + 116));
         ybe(container).Click += ray((aud*)((nint)view + 132));
         ybf(container).Click += ray((aud*)((nint)view + 136));
         yba(container).ToolTipOpening += rav((aua*)((nint)view + 140));
-        // Drop is enabled so the drag events below fire at all; qzu does not reset it.
+        // Drop is enabled so the drag events below fire at all; DetachTabsContainerHandlers does not reset it.
         yba(container).AllowDrop = true;
         yba(container).DragEnter += raw((aub*)((nint)view + 148));
-        // The DragOver and DragLeave slots at 156 and 160 are shared with qzv, while DragEnter
+        // The DragOver and DragLeave slots at 156 and 160 are shared with AttachTabControlHandlers, while DragEnter
         // uses its own slot per control kind (148 here, 152 there).
         yba(container).DragOver += raw((aub*)((nint)view + 156));
         yba(container).DragLeave += raw((aub*)((nint)view + 160));
     }
 
-    internal static unsafe void qzu(TabsView* view, TabsContainerControl* container)
+    internal static unsafe void DetachTabsContainerHandlers(TabsView* view, TabsContainerControl* container)
     {
         yba(container).MouseDownEx -= rax((auc*)((nint)view + 112));
         yba(container).MouseUp -= rax((auc*)((nint)view + 116));
@@ -970,10 +970,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// This mirrors qzs for a TabControl, using slots 120 to 128, 144 and 152. qzw must remove
+    /// This mirrors AttachTabsContainerHandlers for a TabControl, using slots 120 to 128, 144 and 152. DetachTabControlHandlers must remove
     /// exactly these.
     /// </summary>
-    internal static unsafe void qzv(TabsView* view, TabControl* container)
+    internal static unsafe void AttachTabControlHandlers(TabsView* view, TabControl* container)
     {
         xpt(container).MouseDown += rax((auc*)((nint)view + 120));
         xpt(container).MouseUp += rax((auc*)((nint)view + 124));
@@ -984,7 +984,7 @@ internal partial class Module1
         xpt(container).DragLeave += raw((aub*)((nint)view + 160));
     }
 
-    internal static unsafe void qzw(TabsView* view, TabControl* container)
+    internal static unsafe void DetachTabControlHandlers(TabsView* view, TabControl* container)
     {
         xpt(container).MouseDown -= rax((auc*)((nint)view + 120));
         xpt(container).MouseUp -= rax((auc*)((nint)view + 124));
@@ -999,7 +999,7 @@ internal partial class Module1
     /// Exceptions from event handlers are routed to handle_unhandled_exception instead of escaping
     /// into WPF event dispatch.
     /// </summary>
-    internal static unsafe void qzy(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
+    internal static unsafe void OnTabMouseDown(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
         try
         {
@@ -1011,7 +1011,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void qzz(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
+    internal static unsafe void OnTabMouseUp(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
         try
         {
@@ -1035,7 +1035,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void raa(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
+    internal static unsafe void OnTabExtensionMouseDown(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
         try
         {
@@ -1050,7 +1050,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rab(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
+    internal static unsafe void OnTabExtensionMouseUp(TabsView* view, object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
         try
         {
@@ -1072,7 +1072,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rac(TabsView* view, object sender, System.Windows.RoutedEventArgs e)
+    internal static unsafe void OnTabExtensionCloseButtonClick(TabsView* view, object sender, System.Windows.RoutedEventArgs e)
     {
         try
         {
@@ -1084,7 +1084,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rad(TabsView* view, object sender, System.Windows.RoutedEventArgs e)
+    internal static unsafe void OnOpenPreviewTabButtonClick(TabsView* view, object sender, System.Windows.RoutedEventArgs e)
     {
         try
         {
@@ -1096,7 +1096,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rae(TabsView* view, object sender, System.Windows.RoutedEventArgs e)
+    internal static unsafe void OnCloseTabButtonClick(TabsView* view, object sender, System.Windows.RoutedEventArgs e)
     {
         try
         {
@@ -1108,7 +1108,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rag(boost._bi.avg* bind)
+    internal static unsafe void DestroyBind(boost._bi.avg* bind)
     {
         // The bound storage lies at +4 of the list, which lies at +4 of the bind object.
         boost._bi.avh* list = (boost._bi.avh*)((nint)bind + 4);
@@ -1116,36 +1116,36 @@ internal partial class Module1
         nop((jj*)storage);
     }
 
-    internal static unsafe void rah(boost._bi.avh* list)
+    internal static unsafe void DestroyBindList(boost._bi.avh* list)
     {
         boost._bi.avi* storage = (boost._bi.avi*)((nint)list + 4);
         nop((jj*)storage);
     }
 
-    internal static unsafe void rai(boost._bi.avi* storage)
+    internal static unsafe void DestroyBindStorage(boost._bi.avi* storage)
     {
         nop((jj*)storage);
     }
 
-    internal static unsafe void rak(boost._bi.avk* bind)
+    internal static unsafe void DestroyBind(boost._bi.avk* bind)
     {
         boost._bi.avl* list = (boost._bi.avl*)((nint)bind + 4);
         boost._bi.avm* storage = (boost._bi.avm*)((nint)list + 4);
         rat((avj*)storage);
     }
 
-    internal static unsafe void ral(boost._bi.avl* list)
+    internal static unsafe void DestroyBindList(boost._bi.avl* list)
     {
         boost._bi.avm* storage = (boost._bi.avm*)((nint)list + 4);
         rat((avj*)storage);
     }
 
-    internal static unsafe void ram(boost._bi.avm* storage)
+    internal static unsafe void DestroyBindStorage(boost._bi.avm* storage)
     {
         rat((avj*)storage);
     }
 
-    internal static unsafe void ran(TabsView* view, object sender, System.Windows.DragEventArgs e)
+    internal static unsafe void RefuseDrop(TabsView* view, object sender, System.Windows.DragEventArgs e)
     {
         try
         {
@@ -1159,7 +1159,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void rao(TabsView* view, object sender, System.Windows.DragEventArgs e)
+    internal static unsafe void OnDragLeave(TabsView* view, object sender, System.Windows.DragEventArgs e)
     {
         try
         {
@@ -1185,7 +1185,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Windows.Controls.ContentControl ras(avj* weakReference)
+    internal static unsafe System.Windows.Controls.ContentControl GetContentControl(avj* weakReference)
     {
         // The stored int is read as a GCHandle. A null target gives null from the cast.
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)weakReference);

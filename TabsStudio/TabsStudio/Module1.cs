@@ -639,7 +639,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeTreeHead(std.apv* tree)
 	{
-		qpd((std.ard*)((byte*)tree + 4), *(std.aqf**)((byte*)tree + 4));
+		DeallocateMapNode((std.ard*)((byte*)tree + 4), *(std.aqf**)((byte*)tree + 4));
 	}
 
 	internal unsafe static void FreeListHead(std.apw* list)
@@ -660,7 +660,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeTreeHead(std.apx* tree)
 	{
-		qpg((std.ari*)((byte*)tree + 4), *(std.aql**)((byte*)tree + 4));
+		DeallocateMapNode((std.ari*)((byte*)tree + 4), *(std.aql**)((byte*)tree + 4));
 	}
 
 	internal unsafe static void FreeListHead(std.apy* list)
@@ -681,7 +681,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeTreeHead(std.apz* tree)
 	{
-		qpj((std.arm*)((byte*)tree + 4), *(std.aqr**)((byte*)tree + 4));
+		DeallocateMapNode((std.arm*)((byte*)tree + 4), *(std.aqr**)((byte*)tree + 4));
 	}
 
 	internal unsafe static void FreeListHead(std.aqa* list)
@@ -702,7 +702,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeTreeHead(std.aqb* tree)
 	{
-		qpm((std.arq*)((byte*)tree + 4), *(std.aqx**)((byte*)tree + 4));
+		DeallocateMapNode((std.arq*)((byte*)tree + 4), *(std.aqx**)((byte*)tree + 4));
 	}
 
 	internal unsafe static void FreeListHead(std.aqc* list)
@@ -897,7 +897,7 @@ internal partial class Module1
 				// The subtree at offset 8 is erased recursively. The loop then follows the pointer
 				// at offset 0, which keeps recursion depth limited to one branch.
 				EraseTree(tree, *(std.aqf**)((byte*)node + 8));
-				// The next node is read before the current one is handed to qpd, because it cannot
+				// The next node is read before the current one is handed to DeallocateMapNode, because it cannot
 				// be read afterwards.
 				node = *(std.aqf**)node;
 				byte* initialized = (byte*)root + 20;
@@ -906,7 +906,7 @@ internal partial class Module1
 				{
 					*initialized = 0;
 				}
-				qpd(allocator, root);
+				DeallocateMapNode(allocator, root);
 				root = node;
 			}
 			while (*((sbyte*)node + 13) == 0);
@@ -940,7 +940,7 @@ internal partial class Module1
 				{
 					*initialized = 0;
 				}
-				qpg(allocator, root);
+				DeallocateMapNode(allocator, root);
 				root = node;
 			}
 			while (*((sbyte*)node + 13) == 0);
@@ -974,7 +974,7 @@ internal partial class Module1
 				{
 					*initialized = 0;
 				}
-				qpj(allocator, root);
+				DeallocateMapNode(allocator, root);
 				root = node;
 			}
 			while (*((sbyte*)node + 13) == 0);
@@ -1008,7 +1008,7 @@ internal partial class Module1
 				{
 					*initialized = 0;
 				}
-				qpm(allocator, root);
+				DeallocateMapNode(allocator, root);
 				root = node;
 			}
 			while (*((sbyte*)node + 13) == 0);
@@ -1181,7 +1181,7 @@ internal partial class Module1
 		int logicalWhich = ((which < 0) ? (-1 - which) : which);
 		boost.afz.has_fallback_type_ fallback = default;
 		boost.mpl.cd step = default;
-		qrr(which, logicalWhich, visitor, (byte*)variant + 8, step, fallback, 0, 0);
+		DestroyAlternative(which, logicalWhich, visitor, (byte*)variant + 8, step, fallback, 0, 0);
 	}
 
 	internal unsafe static std.aps* Bind(std.aps* binder, mt* target, TabsContainer* container)
