@@ -961,7 +961,7 @@ internal partial class Module1
 
 	internal unsafe static void set_tab_groups_service(VS2019VerticalTabs* tabs, ITabGroupsService service)
 	{
-		scz((ks*)tabs, service);
+		SetTabGroupsService((ks*)tabs, service);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -33,9 +33,9 @@ internal partial class Module1
             }
         }
         // Floating windows are listed only when the tab group service handle holds an object.
-        if (scy((ks*)self) != null)
+        if (TabGroupsServiceFromRoot((ks*)self) != null)
         {
-            foreach (System.Windows.Window window in scx((ks*)self).GetFloatingWindows())
+            foreach (System.Windows.Window window in GetTabGroupsService((ks*)self).GetFloatingWindows())
             {
                 scv(self, window, list);
                 if (list.Count > 0)
@@ -48,7 +48,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static ITabGroupsService scx(ks* self)
+    internal unsafe static ITabGroupsService GetTabGroupsService(ks* self)
     {
         // The first 32-bit word of the native struct holds a GCHandle to the managed object; the
         // native side keeps only that handle, so the object stays alive while the handle is
@@ -59,7 +59,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static ITabGroupsService scy(ks* self)
+    internal unsafe static ITabGroupsService TabGroupsServiceFromRoot(ks* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -68,7 +68,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static ks* scz(ks* self, ITabGroupsService t)
+    internal unsafe static ks* SetTabGroupsService(ks* self, ITabGroupsService t)
     {
         // The existing handle is reused and only its target is replaced, so the native word does
         // not change.
@@ -78,7 +78,7 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static VSExtensions* sda(VSExtensions* self, DTE2 dte)
+    internal unsafe static VSExtensions* InitVSExtensions(VSExtensions* self, DTE2 dte)
     {
         // The allocated handle is owned by the native struct and stays until freed; without a free
         // the DTE object is never collected.
@@ -93,7 +93,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static IVsShell sdf(bfr* self)
+    internal unsafe static IVsShell GetShell(bfr* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -102,7 +102,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static bfr* sdg(bfr* self, IVsShell t)
+    internal unsafe static bfr* SetShell(bfr* self, IVsShell t)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle target = (GCHandle)intPtr;
@@ -112,7 +112,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void sdh(bfr* self)
+    internal unsafe static void FreeShellRoot(bfr* self)
     {
         // After freeing, the word is set to zero so the struct no longer refers to a released
         // handle.
@@ -124,7 +124,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal unsafe static bfr* sdi(bfr* self)
+    internal unsafe static bfr* AllocShellRoot(bfr* self)
     {
         // A handle to null is allocated first so that later setters can replace the target without
         // allocating.
@@ -134,7 +134,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static BroadcastMessagesSink sdk(bft* self)
+    internal unsafe static BroadcastMessagesSink GetBroadcastMessagesSink(bft* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -143,7 +143,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void sdl(bft* self)
+    internal unsafe static void FreeBroadcastMessagesSinkRoot(bft* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -151,23 +151,23 @@ internal partial class Module1
         *(int*)self = 0;
     }
 
-    internal unsafe static void sdn(boost._bi.bfq* self, tracked_objects_visitor* v)
+    internal unsafe static void VisitTrackedObjects(boost._bi.bfq* self, tracked_objects_visitor* v)
     {
     }
 
-    internal unsafe static EnvDTE.Window sdt(EnumWindowFrames.WindowFrame* self)
+    internal unsafe static EnvDTE.Window GetFrameWindow(EnumWindowFrames.WindowFrame* self)
     {
-        return sei((bga*)self);
+        return GetWindow((bga*)self);
     }
 
-    internal unsafe static IVsWindowFrame sdu(EnumWindowFrames.WindowFrame* self)
+    internal unsafe static IVsWindowFrame GetFrame(EnumWindowFrames.WindowFrame* self)
     {
         // The frame handle sits 4 bytes into the window frame record, after the window handle.
-        return seg((bfz*)((byte*)self + 4));
+        return GetWindowFrame((bfz*)((byte*)self + 4));
     }
 
     [SecuritySafeCritical]
-    internal unsafe static IVsUIShell sdz(bfy* self)
+    internal unsafe static IVsUIShell GetUIShell(bfy* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -175,7 +175,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static IVsUIShell sea(bfy* self)
+    internal unsafe static IVsUIShell UIShellFromRoot(bfy* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -184,7 +184,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static bfy* seb(bfy* self, IVsUIShell t)
+    internal unsafe static bfy* SetUIShell(bfy* self, IVsUIShell t)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle target = (GCHandle)intPtr;
@@ -194,7 +194,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void sec(bfy* self)
+    internal unsafe static void FreeUIShellRoot(bfy* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -204,14 +204,14 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static bfy* sed(bfy* self)
+    internal unsafe static bfy* AllocUIShellRoot(bfy* self)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)null);
         *(int*)self = (int)intPtr.ToPointer();
         return self;
     }
 
-    internal unsafe static void see(bfx* self, EnumWindowFrames.WindowFrame* frame)
+    internal unsafe static void WindowFramesPushBack(bfx* self, EnumWindowFrames.WindowFrame* frame)
     {
         // The word at offset 4 is the end of the used elements and the word at offset 8 the end of
         // storage; when they differ there is room to construct in place and advance by one 8-byte
@@ -233,7 +233,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static IVsWindowFrame seg(bfz* self)
+    internal unsafe static IVsWindowFrame GetWindowFrame(bfz* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -242,7 +242,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void seh(bfz* self)
+    internal unsafe static void FreeWindowFrameRoot(bfz* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -251,7 +251,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static EnvDTE.Window sei(bga* self)
+    internal unsafe static EnvDTE.Window GetWindow(bga* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -260,7 +260,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void sej(bga* self)
+    internal unsafe static void FreeWindowRoot(bga* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -268,12 +268,12 @@ internal partial class Module1
         *(int*)self = 0;
     }
 
-    internal unsafe static void sel(bfx* self, EnumWindowFrames.WindowFrame* _First, EnumWindowFrames.WindowFrame* _Last)
+    internal unsafe static void DestroyWindowFrames(bfx* self, EnumWindowFrames.WindowFrame* _First, EnumWindowFrames.WindowFrame* _Last)
     {
         seo(_First, _Last, (bgb*)self);
     }
 
-    internal unsafe static uint ser(bfx* self, uint _Newsize)
+    internal unsafe static uint WindowFramesGrowTo(bfx* self, uint _Newsize)
     {
         // The capacity is the byte span from the first element to the end of storage divided by
         // the 8-byte element size; for example a 64-byte buffer gives 8 elements and a growth step
@@ -296,7 +296,7 @@ internal partial class Module1
         return newCapacity;
     }
 
-    internal unsafe static EnumWindowFrames.WindowFrame* ses(bgb* self, uint _Count)
+    internal unsafe static EnumWindowFrames.WindowFrame* AllocateWindowFrames(bgb* self, uint _Count)
     {
         uint size = _Count << 3;
         // More than 536870911 elements of 8 bytes would wrap past 32 bits, so the size is forced
@@ -325,7 +325,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static bfz* seu(bfz* self, bfz* source)
+    internal unsafe static bfz* CopyWindowFrameRoot(bfz* self, bfz* source)
     {
         // Copying takes a new handle to the same object, so each copy owns its handle and freeing
         // one leaves the other valid.
@@ -337,7 +337,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static bga* sev(bga* self, bga* source)
+    internal unsafe static bga* InitWindowRoot(bga* self, bga* source)
     {
         IntPtr intPtr = new IntPtr(*(int*)source);
         GCHandle target = (GCHandle)intPtr;
@@ -351,12 +351,12 @@ internal partial class Module1
         seo(*(int*)self, *(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
     }
 
-    internal unsafe static void sfb(PDTFiles* self)
+    internal unsafe static void DestroyPDTFiles(PDTFiles* self)
     {
         nrw((ig*)self);
     }
 
-    internal unsafe static void sfo(bgt* self)
+    internal unsafe static void ReleaseSharedCount(bgt* self)
     {
         // The word at offset 4 is a count block pointer; zero means nothing is shared and nothing
         // is released.
@@ -367,7 +367,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void sfq(bgv* self)
+    internal unsafe static void ReleaseSharedCount(bgv* self)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         if (num != 0u)
@@ -376,7 +376,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void sgk(bhh* self)
+    internal unsafe static void ReleaseSharedCount(bhh* self)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         if (num != 0u)
@@ -387,10 +387,10 @@ internal partial class Module1
 
     internal unsafe static void sgl(bhi* self)
     {
-        sgr((bhq*)self);
+        DeleteHeadNode((bhq*)self);
     }
 
-    internal unsafe static void sgm(bhk* self)
+    internal unsafe static void ReleaseSharedCount(bhk* self)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         if (num != 0u)
@@ -401,15 +401,15 @@ internal partial class Module1
 
     internal unsafe static void sgn(bhl* self)
     {
-        sgz((bhs*)self);
+        DeleteHeadNode((bhs*)self);
     }
 
-    internal unsafe static void sgp(bhp* self)
+    internal unsafe static void FreeHeadNode(bhp* self)
     {
-        sjl((bih*)((byte*)self + 4), (bhv*)(*(int*)((byte*)self + 4)));
+        DeallocateMapNode((bih*)((byte*)self + 4), (bhv*)(*(int*)((byte*)self + 4)));
     }
 
-    internal unsafe static void sgr(bhq* self)
+    internal unsafe static void DeleteHeadNode(bhq* self)
     {
         // Node blocks released here are 16 bytes, matching the 16-byte node allocators.
         delete((void*)(*(int*)self), 16u);
@@ -420,18 +420,18 @@ internal partial class Module1
         shj(self);
     }
 
-    internal unsafe static bge* sgt(bha* self, bge* result)
+    internal unsafe static bge* Begin(bha* self, bge* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal unsafe static void sgx(bhr* self)
+    internal unsafe static void FreeHeadNode(bhr* self)
     {
-        sjo((bil*)((byte*)self + 4), (bib*)(*(int*)((byte*)self + 4)));
+        DeallocateMapNode((bil*)((byte*)self + 4), (bib*)(*(int*)((byte*)self + 4)));
     }
 
-    internal unsafe static void sgz(bhs* self)
+    internal unsafe static void DeleteHeadNode(bhs* self)
     {
         delete((void*)(*(int*)self), 16u);
     }
@@ -441,45 +441,45 @@ internal partial class Module1
         sht(self);
     }
 
-    internal unsafe static bgg* shb(bhe* self, bgg* result)
+    internal unsafe static bgg* Begin(bhe* self, bgg* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal unsafe static bgk* shg(bgn* self, bgk* result)
+    internal unsafe static bgk* End(bgn* self, bgk* result)
     {
         *(int*)result = *(int*)((byte*)self + 4);
         return result;
     }
 
-    internal unsafe static bhw* shi(bge* self)
+    internal unsafe static bhw* IteratorValue(bge* self)
     {
         return (bhw*)(*(int*)self + 8);
     }
 
-    internal unsafe static bhb* shn(bhw* self)
+    internal unsafe static bhb* SharedPointerGet(bhw* self)
     {
         return (bhb*)(*(int*)self);
     }
 
-    internal unsafe static bgm* shq(bgp* self, bgm* result)
+    internal unsafe static bgm* End(bgp* self, bgm* result)
     {
         *(int*)result = *(int*)((byte*)self + 4);
         return result;
     }
 
-    internal unsafe static bic* shs(bgg* self)
+    internal unsafe static bic* IteratorValue(bgg* self)
     {
         return (bic*)(*(int*)self + 8);
     }
 
-    internal unsafe static bhf* shx(bic* self)
+    internal unsafe static bhf* SharedPointerGet(bic* self)
     {
         return (bhf*)(*(int*)self);
     }
 
-    internal unsafe static void sia(bhi* self, bhx* _Pnode)
+    internal unsafe static void DestroyListNode(bhi* self, bhx* _Pnode)
     {
         // The stored value starts 8 bytes into the node; its shared count is released before the
         // 16-byte node itself is deleted.
@@ -492,7 +492,7 @@ internal partial class Module1
         delete((void*)_Pnode, 16u);
     }
 
-    internal unsafe static void sie(bhl* self, bid* _Pnode)
+    internal unsafe static void DestroyListNode(bhl* self, bid* _Pnode)
     {
         bic* ptr = (bic*)((byte*)_Pnode + 8);
         uint num = (uint)(*(int*)((byte*)ptr + 4));
@@ -503,7 +503,7 @@ internal partial class Module1
         delete((void*)_Pnode, 16u);
     }
 
-    internal unsafe static big* sig(big* self, bhv* _Pnode, bhu* _Plist)
+    internal unsafe static big* InitListIterator(big* self, bhv* _Pnode, bhu* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
@@ -514,7 +514,7 @@ internal partial class Module1
     /// loop, which keeps recursion depth to the right spine. A byte at offset 13 that is non-zero
     /// marks the sentinel head node, so an empty tree returns at once.
     /// </summary>
-    internal unsafe static void sii(bgn* self, bhv* _Rootnode)
+    internal unsafe static void EraseSubtree(bgn* self, bhv* _Rootnode)
     {
         bhv* ptr = _Rootnode;
         if (*(sbyte*)((byte*)_Rootnode + 13) != 0)
@@ -524,7 +524,7 @@ internal partial class Module1
         bih* allocator = (bih*)((byte*)self + 4);
         do
         {
-            sii(self, (bhv*)(*(int*)((byte*)ptr + 8)));
+            EraseSubtree(self, (bhv*)(*(int*)((byte*)ptr + 8)));
             ptr = (bhv*)(*(int*)ptr);
             bht* ptr2 = (bht*)((byte*)_Rootnode + 16);
             pk* ptr3 = (pk*)((byte*)ptr2 + 4);
@@ -534,18 +534,18 @@ internal partial class Module1
             {
                 *(sbyte*)ptr3 = 0;
             }
-            sjl(allocator, _Rootnode);
+            DeallocateMapNode(allocator, _Rootnode);
             _Rootnode = ptr;
         } while (*(sbyte*)((byte*)ptr + 13) == 0);
     }
 
-    internal unsafe static bgo* sij(bgo* self, bhx* _Pnode, bhy* _Plist)
+    internal unsafe static bgo* InitListIterator(bgo* self, bhx* _Pnode, bhy* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
     }
 
-    internal unsafe static bik* sik(bik* self, bib* _Pnode, bia* _Plist)
+    internal unsafe static bik* InitListIterator(bik* self, bib* _Pnode, bia* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
@@ -554,7 +554,7 @@ internal partial class Module1
     /// <summary>
     /// Same subtree erase as for the other tree type, with this tree's node allocator.
     /// </summary>
-    internal unsafe static void sim(bgp* self, bib* _Rootnode)
+    internal unsafe static void EraseSubtree(bgp* self, bib* _Rootnode)
     {
         bib* ptr = _Rootnode;
         if (*(sbyte*)((byte*)_Rootnode + 13) != 0)
@@ -564,7 +564,7 @@ internal partial class Module1
         bil* allocator = (bil*)((byte*)self + 4);
         do
         {
-            sim(self, (bib*)(*(int*)((byte*)ptr + 8)));
+            EraseSubtree(self, (bib*)(*(int*)((byte*)ptr + 8)));
             ptr = (bib*)(*(int*)ptr);
             bhz* ptr2 = (bhz*)((byte*)_Rootnode + 16);
             pk* ptr3 = (pk*)((byte*)ptr2 + 4);
@@ -572,18 +572,18 @@ internal partial class Module1
             {
                 *(sbyte*)ptr3 = 0;
             }
-            sjo(allocator, _Rootnode);
+            DeallocateMapNode(allocator, _Rootnode);
             _Rootnode = ptr;
         } while (*(sbyte*)((byte*)ptr + 13) == 0);
     }
 
-    internal unsafe static bgq* sin(bgq* self, bid* _Pnode, bie* _Plist)
+    internal unsafe static bgq* InitListIterator(bgq* self, bid* _Pnode, bie* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
     }
 
-    internal unsafe static bhv* siw(bih* allocator, uint _Count)
+    internal unsafe static bhv* AllocateTreeNodes(bih* allocator, uint _Count)
     {
         // Nodes here are 32 bytes, so past 134217727 nodes the product would overflow 32 bits and
         // the size is forced to the maximum.
@@ -608,7 +608,7 @@ internal partial class Module1
         return (bhv*)ptr;
     }
 
-    internal unsafe static bhx* siy(bii* allocator, uint _Count)
+    internal unsafe static bhx* AllocateListNodes(bii* allocator, uint _Count)
     {
         // Nodes here are 16 bytes; the overflow limit is therefore 268435455 nodes.
         uint size = _Count * 16u;
@@ -632,7 +632,7 @@ internal partial class Module1
         return (bhx*)ptr;
     }
 
-    internal unsafe static bib* sja(bil* allocator, uint _Count)
+    internal unsafe static bib* AllocateTreeNodes(bil* allocator, uint _Count)
     {
         // Same 32-byte node sizing and overflow limit as the other 32-byte node allocator.
         uint size = _Count * 32u;
@@ -656,7 +656,7 @@ internal partial class Module1
         return (bib*)ptr;
     }
 
-    internal unsafe static bid* sjc(bim* allocator, uint _Count)
+    internal unsafe static bid* AllocateListNodes(bim* allocator, uint _Count)
     {
         // Same 16-byte node sizing and overflow limit as the other 16-byte node allocator.
         uint size = _Count * 16u;
@@ -695,7 +695,7 @@ internal partial class Module1
     /// offset 12 is still set; the byte is cleared before the release call so a second call does
     /// nothing.
     /// </summary>
-    internal unsafe static void sjh(bhb* self, nr* lock_arg)
+    internal unsafe static void Disconnect(bhb* self, nr* lock_arg)
     {
         bool flag = true;
         uint num = (uint)(*(int*)((byte*)self + 20));
@@ -709,7 +709,7 @@ internal partial class Module1
     /// <summary>
     /// Same one-shot release rule as the other connection body type.
     /// </summary>
-    internal unsafe static void sjk(bhf* self, nr* lock_arg)
+    internal unsafe static void Disconnect(bhf* self, nr* lock_arg)
     {
         bool flag = true;
         uint num = (uint)(*(int*)((byte*)self + 20));
@@ -720,12 +720,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void sjl(bih* _Al, bhv* _Ptr)
+    internal unsafe static void DeallocateMapNode(bih* _Al, bhv* _Ptr)
     {
         delete((void*)_Ptr, 32u);
     }
 
-    internal unsafe static void sjo(bil* _Al, bib* _Ptr)
+    internal unsafe static void DeallocateMapNode(bil* _Al, bib* _Ptr)
     {
         delete((void*)_Ptr, 32u);
     }
@@ -734,7 +734,7 @@ internal partial class Module1
     /// Lower-bound search: returns the first node whose key is not less than the given key, or the
     /// head node when every key is smaller.
     /// </summary>
-    internal unsafe static bhv* sjr(bgn* self, pd* _Keyval)
+    internal unsafe static bhv* LowerBound(bgn* self, pd* _Keyval)
     {
         bhv* ptr = (bhv*)(*(int*)((byte*)self + 4));
         bhv* ptr2 = (bhv*)(*(int*)((byte*)ptr + 4));
@@ -776,7 +776,7 @@ internal partial class Module1
     /// <summary>
     /// Same lower-bound search and key order as the other tree.
     /// </summary>
-    internal unsafe static bib* sjs(bgp* self, pd* _Keyval)
+    internal unsafe static bib* LowerBound(bgp* self, pd* _Keyval)
     {
         bib* ptr = (bib*)(*(int*)((byte*)self + 4));
         bib* ptr2 = (bib*)(*(int*)((byte*)ptr + 4));
@@ -813,7 +813,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal unsafe static void sjv(bht* head)
+    internal unsafe static void DestroyPair(bht* head)
     {
         pk* ptr = (pk*)((byte*)head + 4);
         if (*(byte*)ptr != 0)
@@ -822,7 +822,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void sjw(bhw* self)
+    internal unsafe static void ReleaseSharedCount(bhw* self)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         if (num != 0u)
@@ -831,7 +831,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void sjx(bhz* head)
+    internal unsafe static void DestroyPair(bhz* head)
     {
         pk* ptr = (pk*)((byte*)head + 4);
         if (*(byte*)ptr != 0)
@@ -840,7 +840,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void sjy(bic* self)
+    internal unsafe static void ReleaseSharedCount(bic* self)
     {
         uint num = (uint)(*(int*)((byte*)self + 4));
         if (num != 0u)
@@ -858,12 +858,12 @@ internal partial class Module1
     /// <summary>
     /// These type queries always return null, so no contained object is exposed through them.
     /// </summary>
-    internal unsafe static void* sky(bir* self)
+    internal unsafe static void* GetUntypedDeleter(bir* self)
     {
         return null;
     }
 
-    internal unsafe static void* skz(bir* self, type_info* typeInfo)
+    internal unsafe static void* GetDeleter(bir* self, type_info* typeInfo)
     {
         return null;
     }
@@ -871,91 +871,91 @@ internal partial class Module1
     /// <summary>
     /// The pointer at offset 12 is the owned object, released with its type's delete routine.
     /// </summary>
-    internal unsafe static void sla(bir* self)
+    internal unsafe static void Dispose(bir* self)
     {
-        smj((bgw*)(*(int*)((byte*)self + 12)));
+        Delete((bgw*)(*(int*)((byte*)self + 12)));
     }
 
-    internal unsafe static void* slb(bis* self)
+    internal unsafe static void* GetUntypedDeleter(bis* self)
     {
         return null;
     }
 
-    internal unsafe static void* slc(bis* self, type_info* typeInfo)
+    internal unsafe static void* GetDeleter(bis* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void sld(bis* self)
+    internal unsafe static void Dispose(bis* self)
     {
-        smi((bgu*)(*(int*)((byte*)self + 12)));
+        Delete((bgu*)(*(int*)((byte*)self + 12)));
     }
 
-    internal unsafe static void* sle(bit* self)
+    internal unsafe static void* GetUntypedDeleter(bit* self)
     {
         return null;
     }
 
-    internal unsafe static void* slf(bit* self, type_info* typeInfo)
+    internal unsafe static void* GetDeleter(bit* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void slg(bit* self)
+    internal unsafe static void Dispose(bit* self)
     {
-        smh((bgs.invocation_state*)(*(int*)((byte*)self + 12)));
+        DeleteInvocationState((bgs.invocation_state*)(*(int*)((byte*)self + 12)));
     }
 
-    internal unsafe static void* slh(biu* self)
+    internal unsafe static void* GetUntypedDeleter(biu* self)
     {
         return null;
     }
 
-    internal unsafe static void* sli(biu* self, type_info* typeInfo)
+    internal unsafe static void* GetDeleter(biu* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void slj(biu* self)
+    internal unsafe static void Dispose(biu* self)
     {
-        smg((bgr.invocation_state*)(*(int*)((byte*)self + 12)));
+        DeleteInvocationState((bgr.invocation_state*)(*(int*)((byte*)self + 12)));
     }
 
-    internal unsafe static void* slk(biv* self)
+    internal unsafe static void* GetUntypedDeleter(biv* self)
     {
         return null;
     }
 
-    internal unsafe static void* sll(biv* self, type_info* typeInfo)
+    internal unsafe static void* GetDeleter(biv* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void slm(biv* self)
+    internal unsafe static void Dispose(biv* self)
     {
-        smf((bgs*)(*(int*)((byte*)self + 12)));
+        Delete((bgs*)(*(int*)((byte*)self + 12)));
     }
 
-    internal unsafe static void* sln(biw* self)
+    internal unsafe static void* GetUntypedDeleter(biw* self)
     {
         return null;
     }
 
-    internal unsafe static void* slo(biw* self, type_info* typeInfo)
+    internal unsafe static void* GetDeleter(biw* self, type_info* typeInfo)
     {
         return null;
     }
 
-    internal unsafe static void slp(biw* self)
+    internal unsafe static void Dispose(biw* self)
     {
-        sme((bgr*)(*(int*)((byte*)self + 12)));
+        Delete((bgr*)(*(int*)((byte*)self + 12)));
     }
 
     /// <summary>
     /// Null is accepted and does nothing; otherwise the contents are torn down before the 20-byte
     /// block is deleted.
     /// </summary>
-    internal unsafe static void sme(bgr* x)
+    internal unsafe static void Delete(bgr* x)
     {
         if (x != null)
         {
@@ -964,7 +964,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void smf(bgs* x)
+    internal unsafe static void Delete(bgs* x)
     {
         if (x != null)
         {
@@ -976,7 +976,7 @@ internal partial class Module1
     /// <summary>
     /// The invocation state blocks are 16 bytes.
     /// </summary>
-    internal unsafe static void smg(bgr.invocation_state* x)
+    internal unsafe static void DeleteInvocationState(bgr.invocation_state* x)
     {
         if (x != null)
         {
@@ -985,7 +985,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void smh(bgs.invocation_state* x)
+    internal unsafe static void DeleteInvocationState(bgs.invocation_state* x)
     {
         if (x != null)
         {
@@ -997,7 +997,7 @@ internal partial class Module1
     /// <summary>
     /// These blocks are 24 bytes.
     /// </summary>
-    internal unsafe static void smi(bgu* x)
+    internal unsafe static void Delete(bgu* x)
     {
         if (x != null)
         {
@@ -1006,7 +1006,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void smj(bgw* x)
+    internal unsafe static void Delete(bgw* x)
     {
         if (x != null)
         {
@@ -1015,16 +1015,16 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void smu(bhp* self, bhv* _Pnode)
+    internal unsafe static void FreeTreeNode(bhp* self, bhv* _Pnode)
     {
-        sjl((bih*)((byte*)self + 4), _Pnode);
+        DeallocateMapNode((bih*)((byte*)self + 4), _Pnode);
     }
 
     /// <summary>
     /// Releases a node that was built but not linked into the tree, clearing the flag in its value
     /// first.
     /// </summary>
-    internal unsafe static void smw(bgn* self, bhv* _Newnode)
+    internal unsafe static void FreeUnlinkedNode(bgn* self, bhv* _Newnode)
     {
         bih* allocator = (bih*)((byte*)self + 4);
         bht* ptr = (bht*)((byte*)_Newnode + 16);
@@ -1033,15 +1033,15 @@ internal partial class Module1
         {
             *(sbyte*)ptr2 = 0;
         }
-        sjl(allocator, _Newnode);
+        DeallocateMapNode(allocator, _Newnode);
     }
 
-    internal unsafe static void smx(bhr* self, bib* _Pnode)
+    internal unsafe static void FreeTreeNode(bhr* self, bib* _Pnode)
     {
-        sjo((bil*)((byte*)self + 4), _Pnode);
+        DeallocateMapNode((bil*)((byte*)self + 4), _Pnode);
     }
 
-    internal unsafe static void smz(bgp* self, bib* _Newnode)
+    internal unsafe static void FreeUnlinkedNode(bgp* self, bib* _Newnode)
     {
         bil* allocator = (bil*)((byte*)self + 4);
         bhz* ptr = (bhz*)((byte*)_Newnode + 16);
@@ -1050,15 +1050,15 @@ internal partial class Module1
         {
             *(sbyte*)ptr2 = 0;
         }
-        sjo(allocator, _Newnode);
+        DeallocateMapNode(allocator, _Newnode);
     }
 
-    internal unsafe static void snp(EnumWindowFrames* self)
+    internal unsafe static void DestroyEnumWindowFrames(EnumWindowFrames* self)
     {
-        sec((bfy*)self);
+        FreeUIShellRoot((bfy*)self);
     }
 
-    internal unsafe static TabsToolWindows.ToolWindowInfo* sns(TabsToolWindows.ToolWindowInfo* self, TabsToolWindows.ToolWindowInfo* source)
+    internal unsafe static TabsToolWindows.ToolWindowInfo* AssignToolWindowInfo(TabsToolWindows.ToolWindowInfo* self, TabsToolWindows.ToolWindowInfo* source)
     {
         // Assignment replaces the targets of this record's two existing handles instead of
         // allocating new ones, so both records keep their own handles.
@@ -1067,7 +1067,7 @@ internal partial class Module1
         GCHandle gCHandle = (GCHandle)intPtr;
         gCHandle.Target = (object)tabsUserControl;
         // The window handle is at offset 4 in both records.
-        EnvDTE.Window window = sei((bga*)((byte*)source + 4));
+        EnvDTE.Window window = GetWindow((bga*)((byte*)source + 4));
         IntPtr intPtr2 = new IntPtr(*(int*)((byte*)self + 4));
         GCHandle gCHandle2 = (GCHandle)intPtr2;
         gCHandle2.Target = (object)window;
@@ -1080,7 +1080,7 @@ internal partial class Module1
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
         gCHandle.Target = (object)tabsUserControl;
-        EnvDTE.Window window = sei((bga*)((byte*)source + 4));
+        EnvDTE.Window window = GetWindow((bga*)((byte*)source + 4));
         IntPtr intPtr2 = new IntPtr(*(int*)((byte*)self + 4));
         GCHandle gCHandle2 = (GCHandle)intPtr2;
         gCHandle2.Target = (object)window;
@@ -1093,7 +1093,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static ITabWindowsService soa(bjp* self)
+    internal unsafe static ITabWindowsService GetTabWindowsService(bjp* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1101,7 +1101,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static ITabWindowsService sob(bjp* self)
+    internal unsafe static ITabWindowsService TabWindowsServiceFromRoot(bjp* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1110,7 +1110,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static bjp* soc(bjp* self, ITabWindowsService t)
+    internal unsafe static bjp* SetTabWindowsService(bjp* self, ITabWindowsService t)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle target = (GCHandle)intPtr;
@@ -1120,7 +1120,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void sod(bjp* self)
+    internal unsafe static void FreeTabWindowsServiceRoot(bjp* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1130,14 +1130,14 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static bjp* soe(bjp* self)
+    internal unsafe static bjp* AllocTabWindowsServiceRoot(bjp* self)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)null);
         *(int*)self = (int)intPtr.ToPointer();
         return self;
     }
 
-    internal unsafe static void sof(bjq* self, TabsToolWindows.ToolWindowInfo* info)
+    internal unsafe static void ToolWindowInfosPushBack(bjq* self, TabsToolWindows.ToolWindowInfo* info)
     {
         // Same append rule as the frame list: build in place while the used end has not reached
         // the storage end, otherwise reallocate.
@@ -1157,7 +1157,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static ITabsUserControl soh(bjr* self)
+    internal unsafe static ITabsUserControl GetTabsUserControl(bjr* self)
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;

@@ -71,7 +71,7 @@ namespace TabsStudio
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
-    internal static unsafe bga* sev(bga* a)
+    internal static unsafe bga* InitWindowRoot(bga* a)
     {
       global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
       *(int*)a = handle.ToInt32();
@@ -133,7 +133,7 @@ namespace TabsStudio
         global::TabsStudio.Module1.sep();
       // Afterwards begin and last both point at the new block, and end sits _Newcapacity * 8 bytes
       // past it. For example, 4 elements put end 32 bytes after begin.
-      EnumWindowFrames.WindowFrame* wndFramePtr = global::TabsStudio.Module1.ses((std.bgb*)a, _Newcapacity);
+      EnumWindowFrames.WindowFrame* wndFramePtr = global::TabsStudio.Module1.AllocateWindowFrames((std.bgb*)a, _Newcapacity);
       *(int*)a = (int)wndFramePtr;
       *(int*)((nint)a + 4) = (int)wndFramePtr;
       *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 8 + (nint)wndFramePtr);
@@ -715,11 +715,11 @@ namespace TabsStudio
       return !secondLess;
     }
 
-    internal static unsafe void smw(std.bgn* a, std._Not_a_node_tag A_0)
+    internal static unsafe void FreeUnlinkedNode(std.bgn* a, std._Not_a_node_tag A_0)
     {
     }
 
-    internal static unsafe void smz(std.bgp* a, std._Not_a_node_tag A_0)
+    internal static unsafe void FreeUnlinkedNode(std.bgp* a, std._Not_a_node_tag A_0)
     {
     }
 
