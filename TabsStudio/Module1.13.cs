@@ -178,7 +178,7 @@ internal partial class Module1
         GCHandle animationHandle = (GCHandle)new System.IntPtr(*(int*)((nint)self + 20));
         animationHandle.Target = animation;
         *(int*)((nint)self + 24) = *(int*)((nint)other + 24);
-        System.EventHandler handler = squ((bkm*)((nint)other + 28));
+        System.EventHandler handler = GetEventHandler((bkm*)((nint)other + 28));
         GCHandle handlerHandle = (GCHandle)new System.IntPtr(*(int*)((nint)self + 28));
         handlerHandle.Target = handler;
         return self;

@@ -1062,7 +1062,7 @@ internal partial class Module1
     {
         // Assignment replaces the targets of this record's two existing handles instead of
         // allocating new ones, so both records keep their own handles.
-        ITabsUserControl tabsUserControl = soi((bjr*)source);
+        ITabsUserControl tabsUserControl = TabsUserControlFromRoot((bjr*)source);
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
         gCHandle.Target = (object)tabsUserControl;
@@ -1076,7 +1076,7 @@ internal partial class Module1
 
     internal unsafe static TabsToolWindows.ToolWindowInfo* zul(TabsToolWindows.ToolWindowInfo* self, TabsToolWindows.ToolWindowInfo* source)
     {
-        ITabsUserControl tabsUserControl = soi((bjr*)source);
+        ITabsUserControl tabsUserControl = TabsUserControlFromRoot((bjr*)source);
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
         gCHandle.Target = (object)tabsUserControl;

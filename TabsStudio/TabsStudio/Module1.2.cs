@@ -6,7 +6,7 @@ namespace TabsStudio
   internal partial class Module1
   {
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::TabsStudio.ITabsUserControl soi(bjr* a)
+    internal static unsafe global::TabsStudio.ITabsUserControl TabsUserControlFromRoot(bjr* a)
     {
       // The first word holds a GCHandle as a 32-bit value. It must be a live handle and must not
       // have been freed by sok.
@@ -15,7 +15,7 @@ namespace TabsStudio
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe bjr* soj(bjr* a, global::TabsStudio.ITabsUserControl t)
+    internal static unsafe bjr* SetTabsUserControl(bjr* a, global::TabsStudio.ITabsUserControl t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       // The handle is reused and only its target changes, so no new handle is allocated and the
@@ -25,7 +25,7 @@ namespace TabsStudio
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe void sok(bjr* a)
+    internal static unsafe void FreeTabsUserControlRoot(bjr* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       // After Free the stored value is set to zero so the freed handle cannot be read back from
@@ -35,7 +35,7 @@ namespace TabsStudio
     }
 
     [global::System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe bjr* sol(bjr* a, bjr* r)
+    internal static unsafe bjr* InitTabsUserControlRoot(bjr* a, bjr* r)
     {
       // The copy gets its own handle to the same target. Each slot therefore frees its own handle
       // and freeing one leaves the other valid.
@@ -46,7 +46,7 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical, global::System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe bjr* sol(bjr* a)
+    internal static unsafe bjr* InitTabsUserControlRoot(bjr* a)
     {
       // A handle to null is allocated up front so that later setters can change its target without
       // allocating.
@@ -56,14 +56,14 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::EnvDTE.Window som(bga* a)
+    internal static unsafe global::EnvDTE.Window WindowFromRoot(bga* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::EnvDTE.Window)handle.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe bga* son(bga* a, global::EnvDTE.Window t)
+    internal static unsafe bga* SetWindow(bga* a, global::EnvDTE.Window t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Target = (object)t;
@@ -78,10 +78,10 @@ namespace TabsStudio
       return a;
     }
 
-    internal static unsafe void sop(std.bjq* a, TabsToolWindows.ToolWindowInfo* _First, TabsToolWindows.ToolWindowInfo* _Last)
+    internal static unsafe void DestroyToolWindowInfos(std.bjq* a, TabsToolWindows.ToolWindowInfo* _First, TabsToolWindows.ToolWindowInfo* _Last)
       { global::TabsStudio.Module1.sos(_First, _Last, (std.bjs*)a); }
 
-    internal static unsafe uint sow(std.bjq* a, uint _Newsize)
+    internal static unsafe uint ToolWindowInfosGrowTo(std.bjq* a, uint _Newsize)
     {
       // The element count is (end - begin) / 8, read from the first and third words. For example,
       // a span of 80 bytes gives a capacity of 10.
@@ -99,7 +99,7 @@ namespace TabsStudio
       return geometric >= _Newsize ? geometric : _Newsize;
     }
 
-    internal static unsafe TabsToolWindows.ToolWindowInfo* sox(std.bjs* a, uint _Count)
+    internal static unsafe TabsToolWindows.ToolWindowInfo* AllocateToolWindowInfos(std.bjs* a, uint _Count)
     {
       // Each element is 8 bytes. For example, 600 elements need 4800 bytes.
       uint size = _Count << 3;
@@ -120,7 +120,7 @@ namespace TabsStudio
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool soz(std.bfx* a, uint _Newcapacity)
+    internal static unsafe bool WindowFramesBuy(std.bfx* a, uint _Newcapacity)
     {
       *(int*)a = 0;
       *(int*)((nint)a + 4) = 0;
@@ -143,31 +143,31 @@ namespace TabsStudio
     internal static unsafe void spc(std.bjy* a)
       { global::TabsStudio.Module1.sos(*(int*)a, *(int*)((nint)a + 4), *(int*)((nint)a + 8)); }
 
-    internal static unsafe std.bjx* spd(std.bjq* a, std.bjx* b)
+    internal static unsafe std.bjx* ToolWindowInfosEnd(std.bjq* a, std.bjx* b)
     {
       *(int*)b = *(int*)((nint)a + 4);
       return b;
     }
 
-    internal static unsafe std.bjx* spe(std.bjq* a, std.bjx* b)
+    internal static unsafe std.bjx* ToolWindowInfosBegin(std.bjq* a, std.bjx* b)
     {
       *(int*)b = *(int*)a;
       return b;
     }
 
-    internal static unsafe std.bjw* spf(std.bfx* a, std.bjw* b)
+    internal static unsafe std.bjw* WindowFramesEnd(std.bfx* a, std.bjw* b)
     {
       *(int*)b = *(int*)((nint)a + 4);
       return b;
     }
 
-    internal static unsafe std.bjw* spg(std.bfx* a, std.bjw* b)
+    internal static unsafe std.bjw* WindowFramesBegin(std.bfx* a, std.bjw* b)
     {
       *(int*)b = *(int*)a;
       return b;
     }
 
-    internal static unsafe void spp(TabsWindowManager2010.VSTabControls* controls, global::System.Windows.Visibility visibility)
+    internal static unsafe void SetVSTabControlsVisibility(TabsWindowManager2010.VSTabControls* controls, global::System.Windows.Visibility visibility)
     {
       // The three controls sit at offsets 0, 4 and 8. Null entries are skipped, so a partly filled
       // set can still be shown or hidden.
@@ -181,7 +181,7 @@ namespace TabsStudio
         global::TabsStudio.Module1.rdr((ahg*)vsTabControlsPtr2).Visibility = visibility;
     }
 
-    internal static unsafe TabsWindowManager2010.VSTabControls* spu(TabsWindowManager2010.VSTabControls* a, TabsWindowManager2010.VSTabControls* A_0)
+    internal static unsafe TabsWindowManager2010.VSTabControls* AssignVSTabControls(TabsWindowManager2010.VSTabControls* a, TabsWindowManager2010.VSTabControls* A_0)
     {
       // Each of the four handles already in a gets the target read from the matching slot of A_0,
       // at offsets 0, 4, 8 and 12. a must already hold four live handles.
@@ -201,14 +201,14 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::System.Windows.Controls.Grid spx(ahj* a)
+    internal static unsafe global::System.Windows.Controls.Grid GetGrid(ahj* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::System.Windows.Controls.Grid)handle.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe ahj* spy(ahj* a, global::System.Windows.Controls.Grid t)
+    internal static unsafe ahj* SetGrid(ahj* a, global::System.Windows.Controls.Grid t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Target = (object)t;
@@ -216,17 +216,17 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical, global::System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe ahj* spz(ahj* a)
+    internal static unsafe ahj* AllocGridRoot(ahj* a)
     {
       global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
       *(int*)a = handle.ToInt32();
       return a;
     }
 
-    internal static unsafe global::System.Windows.FrameworkElement sqf(VS2010Group* a)
+    internal static unsafe global::System.Windows.FrameworkElement GetGroupElement(VS2010Group* a)
       { return global::TabsStudio.Module1.rds((ahg*)((nint)a + 4)); }
 
-    internal static void sqg(global::System.Windows.Media.Visual v, global::System.Collections.Generic.List<global::System.Windows.FrameworkElement> groups_list)
+    internal static void FindInsertTabPreviewDockTargets(global::System.Windows.Media.Visual v, global::System.Collections.Generic.List<global::System.Windows.FrameworkElement> groups_list)
     {
       // The walk is depth-first. An element named InsertTabPreviewDockTarget is collected, and its
       // own children are not searched, so nested targets under it are never added.
@@ -243,7 +243,7 @@ namespace TabsStudio
           }
           else
           {
-            global::TabsStudio.Module1.sqg(child, groups_list);
+            global::TabsStudio.Module1.FindInsertTabPreviewDockTargets(child, groups_list);
           }
         }
       }
@@ -256,7 +256,7 @@ namespace TabsStudio
     internal static unsafe void sqr(VS2010GroupsWithWindows* a, object A_0, global::System.EventArgs A_1)
       { global::TabsStudio.Module1.rfx(*(int*)((nint)a + 12)); }
 
-    internal static unsafe void sqt(std.bkl* a)
+    internal static unsafe void ReleaseStorage(std.bkl* a)
     {
       // Zero means no block is held, so pfz is called only for a nonzero value.
       uint block = (uint)*(int*)((nint)a + 4);
@@ -265,21 +265,21 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::System.EventHandler squ(bkm* a)
+    internal static unsafe global::System.EventHandler GetEventHandler(bkm* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::System.EventHandler)handle.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe void sqv(bkm* a)
+    internal static unsafe void FreeEventHandlerRoot(bkm* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Free();
       *(int*)a = 0;
     }
 
-    internal static unsafe void sqw(std.bkk* a, IVSGroupsWithWindows.GroupWithWindows* b)
+    internal static unsafe void GroupsWithWindowsPushBack(std.bkk* a, IVSGroupsWithWindows.GroupWithWindows* b)
     {
       // The third word is end of storage and the second is last. When they differ there is room,
       // so the element is built in place at last, which then advances by one 32-byte slot.
@@ -300,7 +300,7 @@ namespace TabsStudio
     /// This is a move. The three words are copied and the source is zeroed, so only one vector owns
     /// the block and releasing the moved-from one touches nothing.
     /// </summary>
-    internal static unsafe std.bkk* sqy(std.bkk* a, std.bkk* _Right)
+    internal static unsafe std.bkk* MoveVector(std.bkk* a, std.bkk* _Right)
     {
       *(int*)a = *(int*)_Right;
       *(int*)((nint)a + 4) = *(int*)((nint)_Right + 4);
@@ -311,7 +311,7 @@ namespace TabsStudio
       return a;
     }
 
-    internal static unsafe void sqz(std.ls* a, std.lt* b)
+    internal static unsafe void WindowsPushBack(std.ls* a, std.lt* b)
     {
       // The same in-place append applies to 8-byte elements. When last equals end, srk handles the
       // insertion.
@@ -325,11 +325,11 @@ namespace TabsStudio
         global::TabsStudio.Module1.srk(a, groups_there_start, b);
     }
 
-    internal static unsafe void srb(std.ls* a, std.lt* A_0, std.lt* A_1)
+    internal static unsafe void DestroyWindows(std.ls* a, std.lt* A_0, std.lt* A_1)
     {
     }
 
-    internal static unsafe void srd(std.bkk* a, IVSGroupsWithWindows.GroupWithWindows* _First, IVSGroupsWithWindows.GroupWithWindows* _Last)
+    internal static unsafe void DestroyGroupsWithWindows(std.bkk* a, IVSGroupsWithWindows.GroupWithWindows* _First, IVSGroupsWithWindows.GroupWithWindows* _Last)
     {
       // Each element is 32 bytes. Every element in [_First, _Last) gets sqq, and an empty range
       // does nothing.
@@ -339,7 +339,7 @@ namespace TabsStudio
       }
     }
 
-    internal static unsafe uint srn(std.bkk* a, uint _Newsize)
+    internal static unsafe uint GroupsWithWindowsGrowTo(std.bkk* a, uint _Newsize)
     {
       // Elements here are 32 bytes, so the count is (end - begin) / 32 and the limit is 134217727.
       uint capacity = (uint)(*(int*)((nint)a + 8) - *(int*)a >> 5);
@@ -352,7 +352,7 @@ namespace TabsStudio
       return geometric >= _Newsize ? geometric : _Newsize;
     }
 
-    internal static unsafe IVSGroupsWithWindows.GroupWithWindows* sro(std.bkn* a, uint _Count)
+    internal static unsafe IVSGroupsWithWindows.GroupWithWindows* AllocateGroupsWithWindows(std.bkn* a, uint _Count)
     {
       // Each element is 32 bytes. For example, 200 elements need 6400 bytes, which goes through
       // pgv.
@@ -371,7 +371,7 @@ namespace TabsStudio
       return (IVSGroupsWithWindows.GroupWithWindows*)memory;
     }
 
-    internal static unsafe uint srr(std.ls* a, uint _Newsize)
+    internal static unsafe uint WindowsGrowTo(std.ls* a, uint _Newsize)
     {
       // Same rule as the 8-byte vectors: the count is (end - begin) / 8, it grows by one half, and
       // the limit is 536870911.
@@ -383,15 +383,15 @@ namespace TabsStudio
       return geometric >= _Newsize ? geometric : _Newsize;
     }
 
-    internal static unsafe std.lt* srs(std.ls* a, std.lt* _First, std.lt* _Last, std.lt* _Dest)
+    internal static unsafe std.lt* UninitializedMoveWindows(std.ls* a, std.lt* _First, std.lt* _Last, std.lt* _Dest)
     {
       return global::TabsStudio.Module1.srz(_First, _Last, _Dest, (std.nj*)a);
     }
 
-    internal static unsafe uint srt(std.ls* a)
+    internal static unsafe uint WindowsMaxSize(std.ls* a)
       { return 536870911U; }
 
-    internal static unsafe std.lt* srv(std.nj* a, uint _Count)
+    internal static unsafe std.lt* AllocateWindows(std.nj* a, uint _Count)
     {
       // Each element is 8 bytes. Counts above 536870911 saturate to uint.MaxValue instead of
       // wrapping.
@@ -409,7 +409,7 @@ namespace TabsStudio
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool srw(std.ls* a, uint _Newcapacity)
+    internal static unsafe bool WindowsBuy(std.ls* a, uint _Newcapacity)
     {
       *(int*)a = 0;
       *(int*)((nint)a + 4) = 0;
@@ -420,21 +420,21 @@ namespace TabsStudio
       if (_Newcapacity > 536870911U)
         global::TabsStudio.Module1.srp();
       // begin and last start together, and end is placed _Newcapacity * 8 bytes later.
-      std.lt* index = global::TabsStudio.Module1.srv((std.nj*)a, _Newcapacity);
+      std.lt* index = global::TabsStudio.Module1.AllocateWindows((std.nj*)a, _Newcapacity);
       *(int*)a = (int)index;
       *(int*)((nint)a + 4) = (int)index;
       *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 8 + (nint)index);
       return true;
     }
 
-    internal static unsafe void ssd(std.bkq* a)
+    internal static unsafe void DestroyNothing(std.bkq* a)
     {
     }
 
     internal static unsafe void ssh(std.yb* a)
       { global::TabsStudio.Module1.pur(*(int*)a, *(int*)((nint)a + 4), *(int*)((nint)a + 8)); }
 
-    internal static unsafe void ssi(std.bkr* a)
+    internal static unsafe void DestroyGroupsWithWindows(std.bkr* a)
     {
       // The walk runs from the first word to the second word in 32-byte steps, calling sqq on each
       // element.
@@ -445,23 +445,23 @@ namespace TabsStudio
       }
     }
 
-    internal static unsafe std.bkp* spf(std.bfx* a, std.bkp* b)
+    internal static unsafe std.bkp* WindowFramesEnd(std.bfx* a, std.bkp* b)
     {
       *(int*)b = *(int*)((nint)a + 4);
       return b;
     }
 
-    internal static unsafe std.bkp* spg(std.bfx* a, std.bkp* b)
+    internal static unsafe std.bkp* WindowFramesBegin(std.bfx* a, std.bkp* b)
     {
       *(int*)b = *(int*)a;
       return b;
     }
 
-    internal static unsafe void ssm(std.bks* a)
+    internal static unsafe void DestroyNothing(std.bks* a)
     {
     }
 
-    internal static unsafe void ssn(std.yb* a, std.lt* b)
+    internal static unsafe void EmplaceBack(std.yb* a, std.lt* b)
     {
       // The two words of b are moved into the slot at last, and b is zeroed so only the new slot
       // owns them. last then advances by 8 bytes.
@@ -476,10 +476,10 @@ namespace TabsStudio
     }
 
     /// <summary>
-    /// This is a move like sqy: copy the three words, then clear the source so the block has a
+    /// This is a move like MoveVector: copy the three words, then clear the source so the block has a
     /// single owner.
     /// </summary>
-    internal static unsafe std.ls* zun(std.ls* a, std.ls* _Right)
+    internal static unsafe std.ls* MoveVector(std.ls* a, std.ls* _Right)
     {
       *(int*)a = *(int*)_Right;
       *(int*)((nint)a + 4) = *(int*)((nint)_Right + 4);
@@ -496,10 +496,10 @@ namespace TabsStudio
     internal static unsafe void sst(boost.bix* a)
       { global::TabsStudio.Module1.stu((boost.biz*)a); }
 
-    internal static unsafe void ssw(VSDirectory* a, global::EnvDTE.Project project)
-      { global::TabsStudio.Module1.ssx(a, project.ProjectItems); }
+    internal static unsafe void AddProject(VSDirectory* a, global::EnvDTE.Project project)
+      { global::TabsStudio.Module1.AddProjectItems(a, project.ProjectItems); }
 
-    internal static unsafe void ssx(VSDirectory* a, global::EnvDTE.ProjectItems project_items)
+    internal static unsafe void AddProjectItems(VSDirectory* a, global::EnvDTE.ProjectItems project_items)
     {
       // A project with no items is ignored instead of failing on enumeration.
       if (project_items == null)
@@ -526,7 +526,7 @@ namespace TabsStudio
     internal static unsafe void ssz(VSDirectory* a)
       { *(sbyte*)((nint)a + 20) = (sbyte)0; }
 
-    internal static unsafe void stc(VSDirectory* a, PDTFiles* old_files, PDTFiles* new_files)
+    internal static unsafe void ReplaceFiles(VSDirectory* a, PDTFiles* old_files, PDTFiles* new_files)
     {
       // Old files are handled by stb before new files are handled by sta.
       global::TabsStudio.Module1.stb(a, old_files);
@@ -540,21 +540,21 @@ namespace TabsStudio
       { global::TabsStudio.Module1.stw(a); }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsSolution stg(bkz* a)
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsSolution GetSolution(bkz* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::Microsoft.VisualStudio.Shell.Interop.IVsSolution)handle.Target;
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsSolution sth(bkz* a)
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsSolution SolutionFromRoot(bkz* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::Microsoft.VisualStudio.Shell.Interop.IVsSolution)handle.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe bkz* sti(bkz* a, global::Microsoft.VisualStudio.Shell.Interop.IVsSolution t)
+    internal static unsafe bkz* SetSolution(bkz* a, global::Microsoft.VisualStudio.Shell.Interop.IVsSolution t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Target = (object)t;
@@ -562,7 +562,7 @@ namespace TabsStudio
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe void stj(bkz* a)
+    internal static unsafe void FreeSolutionRoot(bkz* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Free();
@@ -570,7 +570,7 @@ namespace TabsStudio
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
-    internal static unsafe bkz* stk(bkz* a)
+    internal static unsafe bkz* AllocSolutionRoot(bkz* a)
     {
       global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
       *(int*)a = handle.ToInt32();
@@ -578,21 +578,21 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 stl(bla* a)
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 GetTrackProjectDocuments(bla* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2)handle.Target;
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 stm(bla* a)
+    internal static unsafe global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 TrackProjectDocumentsFromRoot(bla* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2)handle.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe bla* stn(bla* a, global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 t)
+    internal static unsafe bla* SetTrackProjectDocuments(bla* a, global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Target = (object)t;
@@ -600,7 +600,7 @@ namespace TabsStudio
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe void sto(bla* a)
+    internal static unsafe void FreeTrackProjectDocumentsRoot(bla* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Free();
@@ -608,14 +608,14 @@ namespace TabsStudio
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
-    internal static unsafe bla* stp(bla* a)
+    internal static unsafe bla* AllocTrackProjectDocumentsRoot(bla* a)
     {
       global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
       *(int*)a = handle.ToInt32();
       return a;
     }
 
-    internal static unsafe std.wj* stt(std.wj* a)
+    internal static unsafe std.wj* InitList(std.wj* a)
     {
       *(int*)a = 0;
       *(int*)((nint)a + 4) = 0;
@@ -624,14 +624,14 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe SolutionEventsListener stz(ble* a)
+    internal static unsafe SolutionEventsListener GetSolutionEventsListener(ble* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (SolutionEventsListener)handle.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe void sua(ble* a)
+    internal static unsafe void FreeSolutionEventsListenerRoot(ble* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Free();
@@ -639,21 +639,21 @@ namespace TabsStudio
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe ProjectDocumentsTracker sub(blf* a)
+    internal static unsafe ProjectDocumentsTracker GetProjectDocumentsTracker(blf* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (ProjectDocumentsTracker)handle.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecurityCritical]
-    internal static unsafe void suc(blf* a)
+    internal static unsafe void FreeProjectDocumentsTrackerRoot(blf* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       handle.Free();
       *(int*)a = 0;
     }
 
-    internal static unsafe std.xo* suf(std.xo* a, std.ye* _Parg)
+    internal static unsafe std.xo* InitList(std.xo* a, std.ye* _Parg)
     {
       *(int*)a = 0;
       *(int*)((nint)a + 4) = 0;
@@ -661,19 +661,19 @@ namespace TabsStudio
       return a;
     }
 
-    internal static unsafe void suj(boost.signals2.detail.bhb* a)
+    internal static unsafe void Unlock(boost.signals2.detail.bhb* a)
       { global::TabsStudio.Module1.LeaveCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
 
-    internal static unsafe void suk(boost.signals2.detail.bhb* a)
+    internal static unsafe void Lock(boost.signals2.detail.bhb* a)
       { global::TabsStudio.Module1.EnterCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
 
-    internal static unsafe void sur(boost.signals2.detail.bhf* a)
+    internal static unsafe void Unlock(boost.signals2.detail.bhf* a)
       { global::TabsStudio.Module1.LeaveCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
 
-    internal static unsafe void sus(boost.signals2.detail.bhf* a)
+    internal static unsafe void Lock(boost.signals2.detail.bhf* a)
       { global::TabsStudio.Module1.EnterCriticalSection((boost.signals2.critical_section*)*(int*)((nint)a + 28)); }
 
-    internal static unsafe void sux(boost.bhj* a)
+    internal static unsafe void ReleaseSharedCount(boost.bhj* a)
     {
       // A zero value means nothing to release, so pgc is called only when the value is set.
       uint counter = (uint)*(int*)((nint)a + 4);
@@ -681,7 +681,7 @@ namespace TabsStudio
         global::TabsStudio.Module1.pgc(counter);
     }
 
-    internal static unsafe void suz(boost.bhm* a)
+    internal static unsafe void ReleaseSharedCount(boost.bhm* a)
     {
       uint counter = (uint)*(int*)((nint)a + 4);
       if (counter != 0U)
@@ -689,7 +689,7 @@ namespace TabsStudio
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool svj(boost.signals2.detail.bgu* a, std.pd* arg1, std.pd* arg2)
+    internal static unsafe bool GroupKeyLess(boost.signals2.detail.bgu* a, std.pd* arg1, std.pd* arg2)
     {
       int num1 = *(int*)arg1;
       int num2 = *(int*)arg2;
@@ -704,7 +704,7 @@ namespace TabsStudio
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool svl(boost.signals2.detail.bgw* a, std.pd* arg1, std.pd* arg2)
+    internal static unsafe bool GroupKeyLess(boost.signals2.detail.bgw* a, std.pd* arg1, std.pd* arg2)
     {
       int num1 = *(int*)arg1;
       int num2 = *(int*)arg2;
@@ -727,58 +727,58 @@ namespace TabsStudio
     {
     }
 
-    internal static unsafe void* swq(boost.detail.blj* a)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.blj* a)
       { return (void*)null; }
 
-    internal static unsafe void* swr(boost.detail.blj* a, type_info* A_0)
+    internal static unsafe void* GetDeleter(boost.detail.blj* a, type_info* A_0)
       { return (void*)null; }
 
-    internal static unsafe void sws(boost.detail.blj* a)
+    internal static unsafe void Dispose(boost.detail.blj* a)
       { global::TabsStudio.Module1.sxs(*(int*)((nint)a + 12)); }
 
-    internal static unsafe void* swt(boost.detail.blk* a)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.blk* a)
       { return (void*)null; }
 
-    internal static unsafe void* swu(boost.detail.blk* a, type_info* A_0)
+    internal static unsafe void* GetDeleter(boost.detail.blk* a, type_info* A_0)
       { return (void*)null; }
 
-    internal static unsafe void swv(boost.detail.blk* a)
+    internal static unsafe void Dispose(boost.detail.blk* a)
       { global::TabsStudio.Module1.sxr(*(int*)((nint)a + 12)); }
 
-    internal static unsafe void* sww(boost.detail.bll* a)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.bll* a)
       { return (void*)null; }
 
-    internal static unsafe void* swx(boost.detail.bll* a, type_info* A_0)
+    internal static unsafe void* GetDeleter(boost.detail.bll* a, type_info* A_0)
       { return (void*)null; }
 
-    internal static unsafe void* swz(boost.detail.blm* a)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.blm* a)
       { return (void*)null; }
 
-    internal static unsafe void* sxa(boost.detail.blm* a, type_info* A_0)
+    internal static unsafe void* GetDeleter(boost.detail.blm* a, type_info* A_0)
       { return (void*)null; }
 
-    internal static unsafe void sxt(boost._bi.bkw* a, boost.signals2.detail.tracked_objects_visitor* v)
+    internal static unsafe void VisitTrackedObjects(boost._bi.bkw* a, boost.signals2.detail.tracked_objects_visitor* v)
     {
     }
 
-    internal static unsafe void sxu(boost._bi.bkx* a, boost.signals2.detail.tracked_objects_visitor* v)
+    internal static unsafe void VisitTrackedObjects(boost._bi.bkx* a, boost.signals2.detail.tracked_objects_visitor* v)
     {
     }
 
-    internal static unsafe void sxv(boost._bi.bky* a, boost.signals2.detail.tracked_objects_visitor* v)
+    internal static unsafe void VisitTrackedObjects(boost._bi.bky* a, boost.signals2.detail.tracked_objects_visitor* v)
     {
     }
 
-    internal static unsafe void syb(std.xo* a, std.xr* _Pnode)
+    internal static unsafe void FreeListNode(std.xo* a, std.xr* _Pnode)
     {
       global::TabsStudio.Module1.DeallocateListNode((std.xs*)a, _Pnode);
     }
 
-    internal static unsafe void syj(boost.detail.function.function_buffer* function_obj_ptr, PDTFiles* a0, PDTFiles* a1)
+    internal static unsafe void InvokeFunction(boost.detail.function.function_buffer* function_obj_ptr, PDTFiles* a0, PDTFiles* a1)
       { global::TabsStudio.Module1.syp((boost._bi.bkx*)function_obj_ptr, a0, a1); }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool syu(VSDocument* a)
+    internal static unsafe bool SaveDocument(VSDocument* a)
     {
       try
       {
@@ -793,7 +793,7 @@ namespace TabsStudio
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool syv(VSDocument* a)
+    internal static unsafe bool IsDocumentSaved(VSDocument* a)
     {
       try
       {
@@ -808,18 +808,18 @@ namespace TabsStudio
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool syw(VSDocument* a)
+    internal static unsafe bool IsDocumentReadOnly(VSDocument* a)
       { return global::TabsStudio.Module1.nnw((km*)((nint)a + 4)).IsDocumentReadOnly(global::TabsStudio.Module1.szc((bls*)((nint)a + 8)), (uint)*(int*)((nint)a + 12)); }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::EnvDTE.ProjectItem syz(blr* a)
+    internal static unsafe global::EnvDTE.ProjectItem GetProjectItem(blr* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::EnvDTE.ProjectItem)handle.Target;
     }
 
     [global::System.Security.SecuritySafeCritical]
-    internal static unsafe global::EnvDTE.ProjectItem sza(blr* a)
+    internal static unsafe global::EnvDTE.ProjectItem ProjectItemFromRoot(blr* a)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)a));
       return (global::EnvDTE.ProjectItem)handle.Target;
