@@ -3,15 +3,15 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 internal partial class Module1 {
-	internal unsafe static std.ahs* tvj(std.ly* container, std.ahs* result) {
+	internal unsafe static std.ahs* End(std.ly* container, std.ahs* result) {
 		*(int*)result = *(int*)((nint)container + 4);
 		return result;
 	}
-	internal unsafe static std.ahs* tvk(std.ly* container, std.ahs* result) {
+	internal unsafe static std.ahs* Begin(std.ly* container, std.ahs* result) {
 		*(int*)result = *(int*)container;
 		return result;
 	}
-	internal unsafe static void tvl(boost._bi.bsx* binder, boost.signals2.detail.tracked_objects_visitor* visitor) {
+	internal unsafe static void VisitTrackedObjects(boost._bi.bsx* binder, boost.signals2.detail.tracked_objects_visitor* visitor) {
 	}
 	internal unsafe static void twd(boost.foreach_detail_.btk* range) {
 		psi((std.ahd*)range);
@@ -19,7 +19,7 @@ internal partial class Module1 {
 	internal unsafe static void twh(boost.foreach_detail_.btm* range) {
 		tws((std.btj*)range);
 	}
-	internal unsafe static void twi(boost.algorithm.detail.btl* storage) {
+	internal unsafe static void DestroyCharSet(boost.algorithm.detail.btl* storage) {
 		int num;
 		if ((uint)(*(int*)((nint)storage + 16)) > 8u) {
 			num = 0;
@@ -34,15 +34,15 @@ internal partial class Module1 {
 			}
 		}
 	}
-	internal unsafe static std.btc* twk(std.btj* vector, std.btc* result) {
+	internal unsafe static std.btc* PropertyInfosEnd(std.btj* vector, std.btc* result) {
 		*(int*)result = *(int*)((nint)vector + 4);
 		return result;
 	}
-	internal unsafe static std.btc* twl(std.btj* vector, std.btc* result) {
+	internal unsafe static std.btc* PropertyInfosBegin(std.btj* vector, std.btc* result) {
 		*(int*)result = *(int*)vector;
 		return result;
 	}
-	internal unsafe static void twm(std.btj* vector, af.PropertyInfo* value) {
+	internal unsafe static void PropertyInfosPushBack(std.btj* vector, af.PropertyInfo* value) {
 		uint num = (uint)(*(int*)((nint)vector + 4));
 		int num2;
 		if (*(int*)((nint)vector + 8) == (int)num) {
@@ -62,7 +62,7 @@ internal partial class Module1 {
 	internal unsafe static void twn(std.btj* vector) {
 		tws(vector);
 	}
-	internal unsafe static std.ie* two(std.ie* target, std.ie* _Right) {
+	internal unsafe static std.ie* MoveAssignVector(std.ie* target, std.ie* _Right) {
 		if ((nint)target != (nint)_Right) {
 			nrk(target);
 			*(int*)target = *(int*)_Right;
@@ -74,15 +74,15 @@ internal partial class Module1 {
 		}
 		return target;
 	}
-	internal unsafe static af.PropertyInfo** twp(std.bto* pair) {
+	internal unsafe static af.PropertyInfo** GetSecond(std.bto* pair) {
 		return (af.PropertyInfo**)((nint)pair + 4);
 	}
-	internal unsafe static std.btp* twq(std.bto* pair) {
+	internal unsafe static std.btp* GetFirst(std.bto* pair) {
 		return (std.btp*)pair;
 	}
-	internal unsafe static void twr(std.btj* vector, af.PropertyInfo* first, af.PropertyInfo* last) {
+	internal unsafe static void OrphanRange(std.btj* vector, af.PropertyInfo* first, af.PropertyInfo* last) {
 	}
-	internal unsafe static void twt(std.btj* vector, af.PropertyInfo* _First, af.PropertyInfo* _Last) {
+	internal unsafe static void DestroyPropertyInfos(std.btj* vector, af.PropertyInfo* _First, af.PropertyInfo* _Last) {
 		af.PropertyInfo* ptr = _First;
 		if ((nint)_First != (nint)_Last) {
 			do {
@@ -92,7 +92,7 @@ internal partial class Module1 {
 			while ((nint)ptr != (nint)_Last);
 		}
 	}
-	internal unsafe static void twz(boost.algorithm.detail.btt* storage) {
+	internal unsafe static void DestroyCharSet(boost.algorithm.detail.btt* storage) {
 		int num;
 		if ((uint)(*(int*)((nint)storage + 16)) > 8u) {
 			num = 0;
@@ -107,7 +107,7 @@ internal partial class Module1 {
 			}
 		}
 	}
-	internal unsafe static uint txc(std.btj* vector, uint _Newsize) {
+	internal unsafe static uint PropertyInfosGrowTo(std.btj* vector, uint _Newsize) {
 		uint num = (uint)((*(int*)((nint)vector + 8) - *(int*)vector) / 148);
 		uint num2;
 		uint num3 = num >> 1;
@@ -124,10 +124,10 @@ internal partial class Module1 {
 		}
 		return result;
 	}
-	internal unsafe static af.PropertyInfo* txd(std.btj* vector, af.PropertyInfo* _First, af.PropertyInfo* _Last, af.PropertyInfo* _Dest) {
+	internal unsafe static af.PropertyInfo* UninitializedMovePropertyInfos(std.btj* vector, af.PropertyInfo* _First, af.PropertyInfo* _Last, af.PropertyInfo* _Dest) {
 		return txp(_First, _Last, _Dest, (std.btp*)vector);
 	}
-	internal unsafe static af.PropertyInfo* txe(std.btp* allocator, uint _Count) {
+	internal unsafe static af.PropertyInfo* AllocatePropertyInfos(std.btp* allocator, uint _Count) {
 		uint num = _Count * 148u;
 		void* ptr;
 		if (29020049u < _Count) {
@@ -145,7 +145,7 @@ internal partial class Module1 {
 		return (af.PropertyInfo*)ptr;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool txh(std.btj* vector, uint _Newcapacity) {
+	internal unsafe static bool PropertyInfosBuy(std.btj* vector, uint _Newcapacity) {
 		*(int*)vector = 0;
 		*(int*)((nint)vector + 4) = 0;
 		*(int*)((nint)vector + 8) = 0;
@@ -155,14 +155,14 @@ internal partial class Module1 {
 		if (_Newcapacity > 29020049u) {
 			txa();
 		}
-		af.PropertyInfo* ptr = txe((std.btp*)vector, _Newcapacity);
+		af.PropertyInfo* ptr = AllocatePropertyInfos((std.btp*)vector, _Newcapacity);
 		*(int*)vector = (int)ptr;
 		*(int*)((nint)vector + 4) = (int)ptr;
 		*(int*)((nint)vector + 8) = (int)((int)_Newcapacity * 148 + (nint)ptr);
 		return true;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool txi(std.ahd* vector, uint _Newcapacity) {
+	internal unsafe static bool SharedPointersBuy(std.ahd* vector, uint _Newcapacity) {
 		*(int*)vector = 0;
 		*(int*)((nint)vector + 4) = 0;
 		*(int*)((nint)vector + 8) = 0;
@@ -172,13 +172,13 @@ internal partial class Module1 {
 		if (_Newcapacity > 536870911u) {
 			txj();
 		}
-		std.ji* ptr = txk((std.ahv*)vector, _Newcapacity);
+		std.ji* ptr = AllocateSharedPointers((std.ahv*)vector, _Newcapacity);
 		*(int*)vector = (int)ptr;
 		*(int*)((nint)vector + 4) = (int)ptr;
 		*(int*)((nint)vector + 8) = (int)((int)_Newcapacity * 8 + (nint)ptr);
 		return true;
 	}
-	internal unsafe static std.ji* txk(std.ahv* allocator, uint _Count) {
+	internal unsafe static std.ji* AllocateSharedPointers(std.ahv* allocator, uint _Count) {
 		uint num = _Count << 3;
 		void* ptr;
 		if (536870911u < _Count) {
@@ -195,7 +195,7 @@ internal partial class Module1 {
 		}
 		return (std.ji*)ptr;
 	}
-	internal unsafe static boost.algorithm.detail.btl* txm(boost.algorithm.detail.btl* storage, boost.bea* Range) {
+	internal unsafe static boost.algorithm.detail.btl* InitCharSet(boost.algorithm.detail.btl* storage, boost.bea* Range) {
 		*(int*)((nint)storage + 16) = 0;
 		*(int*)storage = 0;
 		char* ptr;
@@ -225,8 +225,8 @@ internal partial class Module1 {
 			*(int*)storage = (int)ptr2;
 			ptr = (char*)ptr2;
 		}
-		txz((char*)(*(int*)Range), (char*)(*(int*)((nint)Range + 4)), ptr);
-		tya(ptr, (char*)(*(int*)((nint)storage + 16) * 2 + (nint)ptr));
+		CopyChars((char*)(*(int*)Range), (char*)(*(int*)((nint)Range + 4)), ptr);
+		SortChars(ptr, (char*)(*(int*)((nint)storage + 16) * 2 + (nint)ptr));
 		return storage;
 	}
 	internal unsafe static void txq(boost.algorithm.btu* finder) {
@@ -238,7 +238,7 @@ internal partial class Module1 {
 	internal unsafe static void txt(boost.algorithm.detail.btx* formatter) {
 		txw((boost.bty*)formatter);
 	}
-	internal unsafe static void txv(std.ig* target, std.ig* _Right) {
+	internal unsafe static void ItemsSwap(std.ig* target, std.ig* _Right) {
 		if ((nint)target != (nint)_Right) {
 			std.ia* ptr;
 			std.ia* ptr2;
@@ -253,13 +253,13 @@ internal partial class Module1 {
 			*(int*)((nint)_Right + 8) = (int)ptr;
 		}
 	}
-	internal unsafe static af.PropertyInfo* txy(af.PropertyInfo* _First, af.PropertyInfo* _Last, af.PropertyInfo* _Dest) {
+	internal unsafe static af.PropertyInfo* CopyPropertyInfos(af.PropertyInfo* _First, af.PropertyInfo* _Last, af.PropertyInfo* _Dest) {
 		af.PropertyInfo* result;
 		af.PropertyInfo* ptr = _Dest;
 		result = _First;
 		if ((nint)_First != (nint)_Last) {
 			do {
-				tyr(ptr, result);
+				AssignPropertyInfo(ptr, result);
 				ptr = (af.PropertyInfo*)((nint)ptr + 148);
 				result = (af.PropertyInfo*)((nint)result + 148);
 			}
@@ -267,18 +267,18 @@ internal partial class Module1 {
 		}
 		return ptr;
 	}
-	internal unsafe static char* txz(char* _First, char* _Last, char* _Dest) {
+	internal unsafe static char* CopyChars(char* _First, char* _Last, char* _Dest) {
 		uint num = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, (uint)num);
 		return (char*)((int)num + (nint)_Dest);
 	}
-	internal unsafe static void tya(char* _First, char* _Last) {
+	internal unsafe static void SortChars(char* _First, char* _Last) {
 		std.btg _Pred;
 		std.btg btg = default(std.btg);
 		_Pred = btg;
 		tyv(_First, _Last, (int)((nint)_Last - (nint)_First >> 1), _Pred);
 	}
-	internal unsafe static void tyi(std.buc* range) {
+	internal unsafe static void DestroyPropertyInfos(std.buc* range) {
 		af.PropertyInfo* ptr;
 		af.PropertyInfo* ptr2 = (af.PropertyInfo*)(*(int*)((nint)range + 4));
 		ptr = (af.PropertyInfo*)(*(int*)range);
@@ -290,36 +290,36 @@ internal partial class Module1 {
 			while ((nint)ptr != (nint)ptr2);
 		}
 	}
-	internal unsafe static std.btd* twk(std.btj* vector, std.btd* result) {
+	internal unsafe static std.btd* PropertyInfosEnd(std.btj* vector, std.btd* result) {
 		*(int*)result = *(int*)((nint)vector + 4);
 		return result;
 	}
-	internal unsafe static std.btd* twl(std.btj* vector, std.btd* result) {
+	internal unsafe static std.btd* PropertyInfosBegin(std.btj* vector, std.btd* result) {
 		*(int*)result = *(int*)vector;
 		return result;
 	}
-	internal unsafe static std.boi* tkp(std.ahd* vector, std.boi* result) {
+	internal unsafe static std.boi* SharedPointersEnd(std.ahd* vector, std.boi* result) {
 		*(int*)result = *(int*)((nint)vector + 4);
 		return result;
 	}
-	internal unsafe static std.boi* tkq(std.ahd* vector, std.boi* result) {
+	internal unsafe static std.boi* SharedPointersBegin(std.ahd* vector, std.boi* result) {
 		*(int*)result = *(int*)vector;
 		return result;
 	}
-	internal unsafe static af.PropertyInfo* tyr(af.PropertyInfo* target, af.PropertyInfo* source) {
+	internal unsafe static af.PropertyInfo* AssignPropertyInfo(af.PropertyInfo* target, af.PropertyInfo* source) {
 		zsk((std.ia*)target, (std.ia*)source);
 		zsk((std.ia*)((nint)target + 24), (std.ia*)((nint)source + 24));
 		zsk((std.ia*)((nint)target + 48), (std.ia*)((nint)source + 48));
-		tyt((boost.optional_detail.btn*)((nint)target + 72), (boost.optional_detail.btn*)((nint)source + 72));
+		AssignOptionalExternalPropertyInfo((boost.optional_detail.btn*)((nint)target + 72), (boost.optional_detail.btn*)((nint)source + 72));
 		return target;
 	}
 	internal unsafe static void tys(std.bud* range) {
 		puq(*(int*)range, *(int*)((nint)range + 4), *(int*)((nint)range + 8));
 	}
-	internal unsafe static void tyt(boost.optional_detail.btn* target, boost.optional_detail.btn* rhs) {
+	internal unsafe static void AssignOptionalExternalPropertyInfo(boost.optional_detail.btn* target, boost.optional_detail.btn* rhs) {
 		if (*(byte*)target != 0) {
 			if (*(byte*)rhs != 0) {
-				tyu((af.ExternalPropertyInfo*)((nint)target + 4), (af.ExternalPropertyInfo*)((nint)rhs + 4));
+				AssignExternalPropertyInfo((af.ExternalPropertyInfo*)((nint)target + 4), (af.ExternalPropertyInfo*)((nint)rhs + 4));
 			}
 			else {
 				tvy((af.ExternalPropertyInfo*)((nint)target + 4));
@@ -331,15 +331,15 @@ internal partial class Module1 {
 			*(sbyte*)target = 1;
 		}
 	}
-	internal unsafe static af.ExternalPropertyInfo* tyu(af.ExternalPropertyInfo* target, af.ExternalPropertyInfo* source) {
+	internal unsafe static af.ExternalPropertyInfo* AssignExternalPropertyInfo(af.ExternalPropertyInfo* target, af.ExternalPropertyInfo* source) {
 		zsk((std.ia*)target, (std.ia*)source);
 		zsk((std.ia*)((nint)target + 24), (std.ia*)((nint)source + 24));
 		zsk((std.ia*)((nint)target + 48), (std.ia*)((nint)source + 48));
 		return target;
 	}
-	internal unsafe static std.bue* tyz(std.bue* result, char* _First, char* _Last, std.btg _Pred) {
+	internal unsafe static std.bue* PartitionByMedian(std.bue* result, char* _First, char* _Last, std.btg _Pred) {
 		char* ptr = (char*)(((nint)_Last - (nint)_First >> 2) * 2 + (nint)_First);
-		tzi(_First, ptr, (char*)((nint)_Last - 2), _Pred);
+		GuessMedian(_First, ptr, (char*)((nint)_Last - 2), _Pred);
 		char* ptr2 = ptr;
 		char* ptr3 = (char*)((nint)ptr + 2);
 		if ((nuint)_First < (nuint)ptr) {
@@ -456,7 +456,7 @@ internal partial class Module1 {
 		*(int*)((nint)result + 4) = (int)ptr3;
 		return result;
 	}
-	internal unsafe static char* tzb(char* _First, char* _Last, std.btg _Pred) {
+	internal unsafe static char* InsertionSort(char* _First, char* _Last, std.btg _Pred) {
 		if ((nint)_First != (nint)_Last) {
 			char* ptr = (char*)((nint)_First + 2);
 			if ((nint)ptr != (nint)_Last) {
@@ -489,10 +489,10 @@ internal partial class Module1 {
 		return _Last;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool tzd(char* _First, char* _Last, char* _Val, std.btg _Pred) {
+	internal unsafe static bool BinarySearch(char* _First, char* _Last, char* _Val, std.btg _Pred) {
 		int num;
 		std.btg _Pred2 = _Pred;
-		char* ptr = tzm(_First, _Last, _Val, _Pred2);
+		char* ptr = LowerBound(_First, _Last, _Val, _Pred2);
 		if ((nint)ptr != (nint)_Last && (byte)((uint)(*(ushort*)_Val) < (uint)(*(ushort*)ptr) ? 1 : 0) == 0) {
 			num = 1;
 		}
@@ -501,11 +501,11 @@ internal partial class Module1 {
 		}
 		return (byte)num != 0;
 	}
-	internal unsafe static boost.btz* tzf(boost.btz* result, boost.detail.function.function_buffer* function_obj_ptr, std.bbh a0, std.bbh a1) {
+	internal unsafe static boost.btz* InvokeFunction(boost.btz* result, boost.detail.function.function_buffer* function_obj_ptr, std.bbh a0, std.bbh a1) {
 		tyh((boost.algorithm.detail.btt*)function_obj_ptr, result, a0, a1);
 		return result;
 	}
-	internal unsafe static void* tzh(boost.algorithm.detail.btt* storage, uint flags) {
+	internal unsafe static void* DeleteCharSet(boost.algorithm.detail.btt* storage, uint flags) {
 		int num;
 		if ((uint)(*(int*)((nint)storage + 16)) > 8u) {
 			num = 0;
@@ -524,23 +524,23 @@ internal partial class Module1 {
 		}
 		return storage;
 	}
-	internal unsafe static void tzi(char* _First, char* _Mid, char* _Last, std.btg _Pred) {
+	internal unsafe static void GuessMedian(char* _First, char* _Mid, char* _Last, std.btg _Pred) {
 		int num = (int)((nint)_Last - (nint)_First >> 1);
 		if (40 < num) {
 			int num2 = num + 1 >> 3;
 			int num3 = num2 << 1;
 			char* ptr = (char*)((nint)_First + num2 * 2);
-			tzo(_First, ptr, (char*)(num3 * 2 + (nint)_First), _Pred);
-			tzo((char*)((nint)_Mid - num2 * 2), _Mid, (char*)(num2 * 2 + (nint)_Mid), _Pred);
+			MedianOfThree(_First, ptr, (char*)(num3 * 2 + (nint)_First), _Pred);
+			MedianOfThree((char*)((nint)_Mid - num2 * 2), _Mid, (char*)(num2 * 2 + (nint)_Mid), _Pred);
 			char* ptr2 = (char*)((nint)_Last - num2 * 2);
-			tzo((char*)((nint)_Last - num3 * 2), ptr2, _Last, _Pred);
-			tzo(ptr, _Mid, ptr2, _Pred);
+			MedianOfThree((char*)((nint)_Last - num3 * 2), ptr2, _Last, _Pred);
+			MedianOfThree(ptr, _Mid, ptr2, _Pred);
 		}
 		else {
-			tzo(_First, _Mid, _Last, _Pred);
+			MedianOfThree(_First, _Mid, _Last, _Pred);
 		}
 	}
-	internal unsafe static void tzj(char* _First, int _Hole, int _Bottom, char* _Val, std.btg _Pred) {
+	internal unsafe static void AdjustHeap(char* _First, int _Hole, int _Bottom, char* _Val, std.btg _Pred) {
 		int num = _Hole;
 		int num2 = _Hole;
 		int num3 = _Bottom - 1 >> 1;
@@ -560,9 +560,9 @@ internal partial class Module1 {
 			*(ushort*)(_Hole * 2 + (nint)_First) = *(ushort*)(_Bottom * 2 + (nint)_First - 2);
 			_Hole = _Bottom - 1;
 		}
-		tzp(_First, _Hole, num, _Val, _Pred);
+		PushHeap(_First, _Hole, num, _Val, _Pred);
 	}
-	internal unsafe static char* tzm(char* _First, char* _Last, char* _Val, std.btg _Pred) {
+	internal unsafe static char* LowerBound(char* _First, char* _Last, char* _Val, std.btg _Pred) {
 		char* ptr = _First;
 		int num = (int)((nint)_Last - (nint)_First >> 1);
 		if (0 < num) {
@@ -582,7 +582,7 @@ internal partial class Module1 {
 		}
 		return ptr;
 	}
-	internal unsafe static void tzo(char* _First, char* _Mid, char* _Last, std.btg _Pred) {
+	internal unsafe static void MedianOfThree(char* _First, char* _Mid, char* _Last, std.btg _Pred) {
 		ushort num2 = *(ushort*)_Mid;
 		ushort num = *(ushort*)_First;
 		if ((byte)((uint)num2 < (uint)num ? 1 : 0) != 0) {
@@ -602,7 +602,7 @@ internal partial class Module1 {
 			}
 		}
 	}
-	internal unsafe static void tzp(char* _First, int _Hole, int _Top, char* _Val, std.btg _Pred) {
+	internal unsafe static void PushHeap(char* _First, int _Hole, int _Top, char* _Val, std.btg _Pred) {
 		int num = _Hole - 1 >> 1;
 		if (_Top < _Hole) {
 			do {
@@ -619,7 +619,7 @@ internal partial class Module1 {
 		*(ushort*)(_Hole * 2 + (nint)_First) = *(ushort*)_Val;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool tzq(boost.algorithm.btu* finder, boost.algorithm.btu* Other) {
+	internal unsafe static bool IteratorsEqual(boost.algorithm.btu* finder, boost.algorithm.btu* Other) {
 		bool flag;
 		int num;
 		bool flag2;
@@ -653,7 +653,7 @@ internal partial class Module1 {
 		return result;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool tzs(std.bbh first1, std.bbh last1, std.bbh first2, std.bbh last2) {
+	internal static bool RangesEqual(std.bbh first1, std.bbh last1, std.bbh first2, std.bbh last2) {
 		std.random_access_iterator_tag it;
 		std.random_access_iterator_tag tag_ = default(std.random_access_iterator_tag);
 		it = tag_;
@@ -662,7 +662,7 @@ internal partial class Module1 {
 		return tzt(first1, last1, first2, last2, it, tag_);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool tzv(char* _First1, char* _Last1, char* _First2, std.bth _Pred) {
+	internal unsafe static bool EqualChars(char* _First1, char* _Last1, char* _First2, std.bth _Pred) {
 		int num = (int)((nint)_Last1 - (nint)_First1);
 		char* ptr = _First2;
 		int num3 = 1;
@@ -713,13 +713,13 @@ internal partial class Module1 {
 	internal unsafe static uint uae(std.aec* text) {
 		return (uint)(*(int*)((nint)text + 16));
 	}
-	internal static void uaf(System.Windows.Controls.GridViewColumnCollection columns, string name, string binding_name) {
+	internal static void AddTextColumn(System.Windows.Controls.GridViewColumnCollection columns, string name, string binding_name) {
 		System.Windows.Controls.GridViewColumn gridViewColumn = new System.Windows.Controls.GridViewColumn();
 		gridViewColumn.Header = name;
 		gridViewColumn.DisplayMemberBinding = new System.Windows.Data.Binding(binding_name);
 		columns.Add(gridViewColumn);
 	}
-	internal static void uag(System.Windows.Controls.GridViewColumnCollection columns, string name, string binding_name) {
+	internal static void AddCheckBoxColumn(System.Windows.Controls.GridViewColumnCollection columns, string name, string binding_name) {
 		System.Windows.Controls.GridViewColumn gridViewColumn = new System.Windows.Controls.GridViewColumn();
 		gridViewColumn.Header = name;
 		System.Windows.DataTemplate dataTemplate = new System.Windows.DataTemplate(typeof(bool));
@@ -729,7 +729,7 @@ internal partial class Module1 {
 		gridViewColumn.CellTemplate = dataTemplate;
 		columns.Add(gridViewColumn);
 	}
-	internal unsafe static void uah(System.Windows.Controls.GridViewColumnCollection columns, string name, string binding_content, string binding_visibility, string binding_parameter, System.Windows.Window parent, std.agb* addins_info) {
+	internal unsafe static void AddButtonColumn(System.Windows.Controls.GridViewColumnCollection columns, string name, string binding_content, string binding_visibility, string binding_parameter, System.Windows.Window parent, std.agb* addins_info) {
 		System.Windows.Controls.GridViewColumn gridViewColumn = new System.Windows.Controls.GridViewColumn();
 		gridViewColumn.Header = name;
 		System.Windows.DataTemplate dataTemplate = new System.Windows.DataTemplate(typeof(string));
@@ -743,31 +743,31 @@ internal partial class Module1 {
 		gridViewColumn.CellTemplate = dataTemplate;
 		columns.Add(gridViewColumn);
 	}
-	internal unsafe static System.Windows.Window uaj(AddinManagerDialog* dialog) {
+	internal unsafe static System.Windows.Window GetAddinManagerWindow(AddinManagerDialog* dialog) {
 		return psg((ahq*)dialog);
 	}
-	internal unsafe static std.bup* uao(std.agb* vector, std.bup* result) {
+	internal unsafe static std.bup* AddinInfosEnd(std.agb* vector, std.bup* result) {
 		*(int*)result = *(int*)((nint)vector + 4);
 		return result;
 	}
-	internal unsafe static std.bup* uap(std.agb* vector, std.bup* result) {
+	internal unsafe static std.bup* AddinInfosBegin(std.agb* vector, std.bup* result) {
 		*(int*)result = *(int*)vector;
 		return result;
 	}
 	[SpecialName]
-	internal unsafe static ahq* rfd(ahq* target, ahq* source) {
+	internal unsafe static ahq* CopyDialogWindowRoot(ahq* target, ahq* source) {
 		nint handle = (nint)(new IntPtr(*(int*)source));
 		GCHandle gcHandle = (GCHandle)handle;
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(gcHandle.Target);
 		*(int*)target = (int)intPtr.ToPointer();
 		return target;
 	}
-	internal unsafe static std.bup* uar(std.bup* iterator, AddinInfo* _Parg, std._Container_base0* _Pvector) {
+	internal unsafe static std.bup* InitAddinInfoIterator(std.bup* iterator, AddinInfo* _Parg, std._Container_base0* _Pvector) {
 		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool uas(std.agb* vector, uint _Newcapacity) {
+	internal unsafe static bool AddinInfosBuy(std.agb* vector, uint _Newcapacity) {
 		*(int*)vector = 0;
 		*(int*)((nint)vector + 4) = 0;
 		*(int*)((nint)vector + 8) = 0;
@@ -777,13 +777,13 @@ internal partial class Module1 {
 		if (_Newcapacity > 35791394u) {
 			uat();
 		}
-		AddinInfo* ptr = uau((std.aib*)vector, _Newcapacity);
+		AddinInfo* ptr = AllocateAddinInfos((std.aib*)vector, _Newcapacity);
 		*(int*)vector = (int)ptr;
 		*(int*)((nint)vector + 4) = (int)ptr;
 		*(int*)((nint)vector + 8) = (int)((int)_Newcapacity * 120 + (nint)ptr);
 		return true;
 	}
-	internal unsafe static AddinInfo* uau(std.aib* allocator, uint _Count) {
+	internal unsafe static AddinInfo* AllocateAddinInfos(std.aib* allocator, uint _Count) {
 		uint num = _Count * 120u;
 		void* ptr;
 		if (35791394u < _Count) {
@@ -800,7 +800,7 @@ internal partial class Module1 {
 		}
 		return (AddinInfo*)ptr;
 	}
-	internal unsafe static void uba(std.buq* range) {
+	internal unsafe static void DestroyAddinInfos(std.buq* range) {
 		AddinInfo* ptr;
 		AddinInfo* ptr2 = (AddinInfo*)(*(int*)((nint)range + 4));
 		ptr = (AddinInfo*)(*(int*)range);
@@ -812,6 +812,6 @@ internal partial class Module1 {
 			while ((nint)ptr != (nint)ptr2);
 		}
 	}
-	internal unsafe static void ubb(boost._bi.buo* binder, boost.signals2.detail.tracked_objects_visitor* visitor) {
+	internal unsafe static void VisitTrackedObjects(boost._bi.buo* binder, boost.signals2.detail.tracked_objects_visitor* visitor) {
 	}
 }
