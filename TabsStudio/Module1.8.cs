@@ -16,7 +16,7 @@ partial class Module1
     /// leaves an empty vector with begin, last and end null.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool uid(std.bwn* vector, uint _Newcapacity)
+    internal static unsafe bool TripletsBuy(std.bwn* vector, uint _Newcapacity)
     {
       *(int*)vector = (int)0;
       *(int*)(checked((nint)vector + 4)) = (int)0;
@@ -26,20 +26,20 @@ partial class Module1
       if (_Newcapacity == 0U)
         return false;
       // The limit is the largest count whose byte size still fits in 32 bits: 8521760 * 504 =
-      // 4294967040, just under uint.MaxValue. uig runs before uih, so a larger count never reaches
+      // 4294967040, just under uint.MaxValue. uig runs before AllocateTriplets, so a larger count never reaches
       // the multiplication and wraps.
       if (_Newcapacity > 8521760U)
         uig();
       // Begin and last both start at the new buffer, so the vector holds no elements yet. End
       // marks capacity: with a capacity of 2, end = buffer + 1008.
-      AddinUpdateResolver.Triplet* buffer = uih((std.bwp*)vector, _Newcapacity);
+      AddinUpdateResolver.Triplet* buffer = AllocateTriplets((std.bwp*)vector, _Newcapacity);
       *(int*)vector = (int)buffer;
       *(int*)((nint)vector + 4) = (int)buffer;
       *(int*)((nint)vector + 8) = (int)((nint)buffer + (int)_Newcapacity * 504);
       return true;
     }
 
-    internal static unsafe boost.bwj* uif(std.bwo* allocator, uint _Count)
+    internal static unsafe boost.bwj* AllocateFileCommands(std.bwo* allocator, uint _Count)
     {
       uint byteCount = _Count * 84U;
       // 51130563 * 84 = 4294967292 is the last count that fits in a uint. Above it the size is
@@ -61,7 +61,7 @@ partial class Module1
       return (boost.bwj*)AllocateLargeBlock(byteCount);
     }
 
-    internal static unsafe AddinUpdateResolver.Triplet* uih(std.bwp* allocator, uint _Count)
+    internal static unsafe AddinUpdateResolver.Triplet* AllocateTriplets(std.bwp* allocator, uint _Count)
     {
       uint byteCount = _Count * 504U;
       // 8521760 * 504 = 4294967040 is the largest size that fits. This must stay in step with the
@@ -85,31 +85,31 @@ partial class Module1
       ufa(*(int*)vector, *(int*)(checked ((nint) vector + 4)), *(int*)(checked ((nint) vector + 8)));
     }
 
-    internal static unsafe std.bws* uit(std.bwm* container, std.bws* result)
+    internal static unsafe std.bws* End(std.bwm* container, std.bws* result)
     {
       *(int*)result = *(int*)(checked ((nint) container + 4));
       return result;
     }
 
-    internal static unsafe std.bws* uiu(std.bwm* container, std.bws* result)
+    internal static unsafe std.bws* Begin(std.bwm* container, std.bws* result)
     {
       *(int*)result = *(int*)container;
       return result;
     }
 
-    internal static unsafe std.bwt* uiv(std.bwn* vector, std.bwt* result)
+    internal static unsafe std.bwt* TripletsEnd(std.bwn* vector, std.bwt* result)
     {
       *(int*)result = *(int*)(checked ((nint) vector + 4));
       return result;
     }
 
-    internal static unsafe std.bwt* uiw(std.bwn* vector, std.bwt* result)
+    internal static unsafe std.bwt* TripletsBegin(std.bwn* vector, std.bwt* result)
     {
       *(int*)result = *(int*)vector;
       return result;
     }
 
-    internal static unsafe void uiz(boost.bwj* variant, boost.detail.variant.destroyer* visitor)
+    internal static unsafe void DestroyVariant(boost.bwj* variant, boost.detail.variant.destroyer* visitor)
     {
       // A negative discriminator marks the alternate storage state. The logical index is recovered
       // as -1 - which, so -1 maps to 0 and -2 maps to 1. Both forms address the same alternative.
@@ -123,7 +123,7 @@ partial class Module1
       ujf(internalWhich, logicalWhich, visitor, (void*)((nint)variant + 4), default(boost.mpl.cd), default(boost.bwj.has_fallback_type_), null, null);
     }
 
-    internal static unsafe void uja(std.bwx* range)
+    internal static unsafe void DestroyTriplets(std.bwx* range)
     {
       // Runs uiq on every 504-byte element in the range [begin, end). An empty range does nothing.
       AddinUpdateResolver.Triplet* end = (AddinUpdateResolver.Triplet*)*(int*)((nint)range + 4);
@@ -143,7 +143,7 @@ partial class Module1
       uhu(*(int*)range, *(int*)((nint)range + 4), *(int*)((nint)range + 8));
     }
 
-    internal static unsafe AddinUpdateResolver.DeleteFileCommand* ujd(boost.bwj* variant, boost.detail.variant.bxc* visitor)
+    internal static unsafe AddinUpdateResolver.DeleteFileCommand* GetDeleteFileCommand(boost.bwj* variant, boost.detail.variant.bxc* visitor)
     {
       int internalWhich = *(int*) variant;
       int logicalWhich;
@@ -151,10 +151,10 @@ partial class Module1
         logicalWhich = -1 - internalWhich;
       else
         logicalWhich = internalWhich;
-      return ujj(internalWhich, logicalWhich, visitor, (void*)((nint)variant + 4), default(boost.mpl.cd), default(boost.bwj.has_fallback_type_), null, null);
+      return DeleteFileCommandAlternative(internalWhich, logicalWhich, visitor, (void*)((nint)variant + 4), default(boost.mpl.cd), default(boost.bwj.has_fallback_type_), null, null);
     }
 
-    internal static unsafe AddinUpdateResolver.MoveFileCommand* uje(boost.bwj* variant, boost.detail.variant.bxb* visitor)
+    internal static unsafe AddinUpdateResolver.MoveFileCommand* GetMoveFileCommand(boost.bwj* variant, boost.detail.variant.bxb* visitor)
     {
       int internalWhich = *(int*) variant;
       int logicalWhich;
@@ -162,10 +162,10 @@ partial class Module1
         logicalWhich = -1 - internalWhich;
       else
         logicalWhich = internalWhich;
-      return ujk(internalWhich, logicalWhich, visitor, (void*)((nint)variant + 4), default(boost.mpl.cd), default(boost.bwj.has_fallback_type_), null, null);
+      return MoveFileCommandAlternative(internalWhich, logicalWhich, visitor, (void*)((nint)variant + 4), default(boost.mpl.cd), default(boost.bwj.has_fallback_type_), null, null);
     }
 
-    internal static unsafe AddinUpdateResolver.DeleteFileCommand* ujj(int internal_which, int logical_which, boost.detail.variant.bxc* visitor, void* storage, boost.mpl.cd unusedTag, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* unusedType, boost.detail.variant.bxd* unusedStep)
+    internal static unsafe AddinUpdateResolver.DeleteFileCommand* DeleteFileCommandAlternative(int internal_which, int logical_which, boost.detail.variant.bxc* visitor, void* storage, boost.mpl.cd unusedTag, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* unusedType, boost.detail.variant.bxd* unusedStep)
     {
       // Index 0 holds a DeleteFileCommand, so only that index yields a pointer. Index 1 holds a
       // MoveFileCommand and yields null.
@@ -186,9 +186,9 @@ partial class Module1
       }
     }
 
-    internal static unsafe AddinUpdateResolver.MoveFileCommand* ujk(int internal_which, int logical_which, boost.detail.variant.bxb* visitor, void* storage, boost.mpl.cd unusedTag, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* unusedType, boost.detail.variant.bxd* unusedStep)
+    internal static unsafe AddinUpdateResolver.MoveFileCommand* MoveFileCommandAlternative(int internal_which, int logical_which, boost.detail.variant.bxb* visitor, void* storage, boost.mpl.cd unusedTag, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* unusedType, boost.detail.variant.bxd* unusedStep)
     {
-      // The mirror of ujj: only index 1, the MoveFileCommand, yields the storage pointer.
+      // The mirror of DeleteFileCommandAlternative: only index 1, the MoveFileCommand, yields the storage pointer.
       switch (logical_which)
       {
         case 0:
@@ -203,12 +203,12 @@ partial class Module1
       }
     }
 
-    internal static unsafe void ujl(AddinUpdateResolver.DeleteFileCommand* command)
+    internal static unsafe void DestroyDeleteFileCommand(AddinUpdateResolver.DeleteFileCommand* command)
     {
       nlm((AbsolutePath*) command);
     }
 
-    internal static unsafe int ujm(boost.bwj* variant, boost.bwj.convert_copy_into* visitor)
+    internal static unsafe int ApplyConvertCopyIntoVisitor(boost.bwj* variant, boost.bwj.convert_copy_into* visitor)
     {
       int internalWhich = *(int*) variant;
       int logicalWhich;
@@ -216,10 +216,10 @@ partial class Module1
         logicalWhich = -1 - internalWhich;
       else
         logicalWhich = internalWhich;
-      return ujn(internalWhich, logicalWhich, visitor, (void*)((nint)variant + 4), default(boost.mpl.cd), default(boost.bwj.has_fallback_type_), null, null);
+      return ConvertCopyIntoAlternative(internalWhich, logicalWhich, visitor, (void*)((nint)variant + 4), default(boost.mpl.cd), default(boost.bwj.has_fallback_type_), null, null);
     }
 
-    internal static unsafe int ujn(int internal_which, int logical_which, boost.bwj.convert_copy_into* visitor, void* storage, boost.mpl.cd unusedTag, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* unusedType, boost.detail.variant.bxd* unusedStep)
+    internal static unsafe int ConvertCopyIntoAlternative(int internal_which, int logical_which, boost.bwj.convert_copy_into* visitor, void* storage, boost.mpl.cd unusedTag, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* unusedType, boost.detail.variant.bxd* unusedStep)
     {
       // Copies the active alternative into the destination stored in the visitor's first word and
       // returns the index that was copied.
@@ -242,36 +242,36 @@ partial class Module1
       }
     }
 
-    internal static unsafe void ujo(AddinWrapper* wrapper, TabsStudioExt.ITabsStudioEngine engine, EnvDTE80.DTE2 dte, TabsStudioExt.IVsPackage package)
+    internal static unsafe void ConnectAddin(AddinWrapper* wrapper, TabsStudioExt.ITabsStudioEngine engine, EnvDTE80.DTE2 dte, TabsStudioExt.IVsPackage package)
     {
       // The word at offset 4 holds a handle to the newer add-in interface. When that handle is
       // set, the call goes there and also passes the package. Otherwise the handle at offset 0 is
       // used with the older two-argument OnConnection.
       if (ufg((buw*) ((nint) wrapper + 4)) != null)
-        ujr((buw*) checked ((nint) wrapper + 4)).OnConnection(engine, dte, package);
+        GetTabsStudioAddin2((buw*) checked ((nint) wrapper + 4)).OnConnection(engine, dte, package);
       else
-        ujs((bux*) wrapper).OnConnection(engine, dte);
+        GetTabsStudioAddin((bux*) wrapper).OnConnection(engine, dte);
     }
 
-    internal static unsafe void ujp(AddinWrapper* wrapper)
+    internal static unsafe void DisconnectAddin(AddinWrapper* wrapper)
     {
       AddinWrapper* addin2Handle = (AddinWrapper*) checked ((nint) wrapper + 4);
-      // Must choose the same interface as ujo, so that an add-in is disconnected through the same
+      // Must choose the same interface as ConnectAddin, so that an add-in is disconnected through the same
       // interface it was connected with.
       if (ufg((buw*) addin2Handle) != null)
-        ujr((buw*) addin2Handle).OnDisconnection();
+        GetTabsStudioAddin2((buw*) addin2Handle).OnDisconnection();
       else
-        ujs((bux*) wrapper).OnDisconnection();
+        GetTabsStudioAddin((bux*) wrapper).OnDisconnection();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ujq(AddinWrapper* wrapper)
+    internal static unsafe bool HasTabsStudioAddin2(AddinWrapper* wrapper)
     {
       return ufg((buw*) ((nint) wrapper + 4)) != null;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudioExt.ITabsStudioAddin2 ujr(buw* handle)
+    internal static unsafe TabsStudioExt.ITabsStudioAddin2 GetTabsStudioAddin2(buw* handle)
     {
       // The handle is stored as a 32-bit int. The cast relies on pointers being 4 bytes wide.
       GCHandle gcHandle = (GCHandle) new IntPtr(*(int*) handle);
@@ -280,7 +280,7 @@ partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudioExt.ITabsStudioAddin ujs(bux* handle)
+    internal static unsafe TabsStudioExt.ITabsStudioAddin GetTabsStudioAddin(bux* handle)
     {
       GCHandle gcHandle = (GCHandle) new IntPtr(*(int*) handle);
       return (TabsStudioExt.ITabsStudioAddin) gcHandle.Target;
@@ -291,25 +291,25 @@ partial class Module1
       umd((std.bzg*) self);
     }
 
-    internal static unsafe void ujw(boost._bi.byu* self)
+    internal static unsafe void DestroyBindStorage(boost._bi.byu* self)
     {
       rat((avj*) self);
     }
 
     [SpecialName]
-    internal static unsafe boost._bi.byv* ujx(boost._bi.byv* self, boost._bi.byv* other)
+    internal static unsafe boost._bi.byv* CopyBindStorage(boost._bi.byv* self, boost._bi.byv* other)
     {
       rau((avj*) self, (avj*) other);
       return self;
     }
 
-    internal static unsafe void uka(boost._bi.byx* self)
+    internal static unsafe void DestroyBindStorage(boost._bi.byx* self)
     {
       nop((jj*) self);
     }
 
     [SpecialName]
-    internal static unsafe boost._bi.byy* ukb(boost._bi.byy* self, boost._bi.byy* other)
+    internal static unsafe boost._bi.byy* CopyBindStorage(boost._bi.byy* self, boost._bi.byy* other)
     {
       CopyTabItemHandle((jj*) self, (jj*) other);
       return self;
@@ -350,31 +350,31 @@ partial class Module1
       umi((boost.asu*) self);
     }
 
-    internal static unsafe TabsStudioEngine ukt(TabsStudioEngineWrapper* wrapper)
+    internal static unsafe TabsStudioEngine GetEngine(TabsStudioEngineWrapper* wrapper)
     {
       return nqx((ms*) checked ((nint) wrapper + 144));
     }
 
-    internal static unsafe void uku(TabsStudioEngineWrapper* wrapper, Tabs* tabs, TabsContainer* c, Tab* tab)
+    internal static unsafe void OnTabExtensionCreated(TabsStudioEngineWrapper* wrapper, Tabs* tabs, TabsContainer* c, Tab* tab)
     {
       TabsStudioEngine studioEngine = nqx((ms*) checked ((nint) wrapper + 144));
       // The engine object is passed as the event sender as well as used to raise the event.
-      nqx((ms*) checked ((nint) wrapper + 144)).RaiseTabExtensionCreated(studioEngine, ukx(wrapper, tabs, c, tab));
+      nqx((ms*) checked ((nint) wrapper + 144)).RaiseTabExtensionCreated(studioEngine, MakeTabExtensionEventArgs(wrapper, tabs, c, tab));
     }
 
-    internal static unsafe void ukv(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c, Tab* tab)
+    internal static unsafe void OnTabExtensionDestroyed(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c, Tab* tab)
     {
       TabsStudioEngine studioEngine = nqx((ms*) checked ((nint) wrapper + 144));
-      nqx((ms*) checked ((nint) wrapper + 144)).RaiseTabExtensionDestroyed(studioEngine, ukx(wrapper, view, c, tab));
+      nqx((ms*) checked ((nint) wrapper + 144)).RaiseTabExtensionDestroyed(studioEngine, MakeTabExtensionEventArgs(wrapper, view, c, tab));
     }
 
-    internal static unsafe void ukw(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c, Tab* tab)
+    internal static unsafe void OnTabExtensionRenamed(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c, Tab* tab)
     {
       TabsStudioEngine studioEngine = nqx((ms*) checked ((nint) wrapper + 144));
-      nqx((ms*) checked ((nint) wrapper + 144)).RaiseTabExtensionRenamed(studioEngine, ukx(wrapper, view, c, tab));
+      nqx((ms*) checked ((nint) wrapper + 144)).RaiseTabExtensionRenamed(studioEngine, MakeTabExtensionEventArgs(wrapper, view, c, tab));
     }
 
-    internal static unsafe TabsStudioExt.TabExtensionEventArgs ukx(TabsStudioEngineWrapper* wrapper, Tabs* tabs, TabsContainer* c, Tab* tab)
+    internal static unsafe TabsStudioExt.TabExtensionEventArgs MakeTabExtensionEventArgs(TabsStudioEngineWrapper* wrapper, Tabs* tabs, TabsContainer* c, Tab* tab)
     {
       // Both lookups live inside the wrapper, tabs at +152 and tabs by tab at +192. Each
       // conversion below needs the same pair so that repeated events map to the same extension
@@ -387,7 +387,7 @@ partial class Module1
       return new TabsStudioExt.TabExtensionEventArgs(tabs1, tabsContainer, tab1);
     }
 
-    internal static unsafe void uky(TabsStudioEngineWrapper* wrapper, Tabs* tabs, TabsContainer* c)
+    internal static unsafe void OnTabCreated(TabsStudioEngineWrapper* wrapper, Tabs* tabs, TabsContainer* c)
     {
       TabsStudioEngineWrapper* tabLookup = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 192);
       TabsStudioEngineWrapper* tabsLookup = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 152);
@@ -399,7 +399,7 @@ partial class Module1
       nqx((ms*) engineHolder).RaiseTabCreated(studioEngine, e);
     }
 
-    internal static unsafe void ukz(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c)
+    internal static unsafe void OnTabDestroyed(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c)
     {
       TabsStudioEngineWrapper* tabLookup = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 192);
       TabsStudioEngineWrapper* tabsLookup = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 152);
@@ -411,7 +411,7 @@ partial class Module1
       nqx((ms*) engineHolder).RaiseTabDestroyed(studioEngine, e);
     }
 
-    internal static unsafe void ula(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c)
+    internal static unsafe void OnTabRenamed(TabsStudioEngineWrapper* wrapper, Tabs* view, TabsContainer* c)
     {
       TabsStudioEngineWrapper* tabLookup = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 192);
       TabsStudioEngineWrapper* tabsLookup = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 152);
@@ -423,7 +423,7 @@ partial class Module1
       nqx((ms*) engineHolder).RaiseTabRenamed(studioEngine, e);
     }
 
-    internal static unsafe void ulb(TabsStudioEngineWrapper* wrapper, Tabs* tabs)
+    internal static unsafe void OnTabsCreated(TabsStudioEngineWrapper* wrapper, Tabs* tabs)
     {
       TabsStudioEngineWrapper* engineHolder = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 144);
       TabsStudioEngine studioEngine = nqx((ms*) engineHolder);
@@ -434,7 +434,7 @@ partial class Module1
       nqx((ms*) engineHolder).RaiseTabsCreated(studioEngine, e);
     }
 
-    internal static unsafe void ulc(TabsStudioEngineWrapper* wrapper, Tabs* view)
+    internal static unsafe void OnTabsDestroyed(TabsStudioEngineWrapper* wrapper, Tabs* view)
     {
       TabsStudioEngineWrapper* engineHolder = (TabsStudioEngineWrapper*) checked ((nint) wrapper + 144);
       TabsStudioEngine studioEngine = nqx((ms*) engineHolder);
@@ -445,12 +445,12 @@ partial class Module1
       nqx((ms*) engineHolder).RaiseTabsDestroyed(studioEngine, e);
     }
 
-    internal static unsafe EnvDTE.AddIn ulf(TabsStudioEngineWrapper* wrapper)
+    internal static unsafe EnvDTE.AddIn GetAddIn(TabsStudioEngineWrapper* wrapper)
     {
       return GetAddIn((ko*) checked ((nint) wrapper + 8));
     }
 
-    internal static unsafe ITabsStudio2010Helper.IEnvDTEInteropService ulr(TabsStudioEngineWrapper* wrapper)
+    internal static unsafe ITabsStudio2010Helper.IEnvDTEInteropService GetInterop(TabsStudioEngineWrapper* wrapper)
     {
       return oir((km*) checked ((nint) wrapper + 12));
     }
@@ -475,7 +475,7 @@ partial class Module1
       umm(self);
     }
 
-    internal static unsafe std.hy* ulx(std.hy* self)
+    internal static unsafe std.hy* InitContainer(std.hy* self)
     {
       *(int*)self = (int)0;
       *(int*)(checked((nint)self + 4)) = (int)0;
@@ -508,7 +508,7 @@ partial class Module1
       umv(self);
     }
 
-    internal static unsafe std.nd* una(std.nd* self, std.ye* _Parg)
+    internal static unsafe std.nd* InitContainer(std.nd* self, std.ye* _Parg)
     {
       *(int*)self = (int)0;
       *(int*)(checked((nint)self + 4)) = (int)0;
@@ -516,7 +516,7 @@ partial class Module1
       return self;
     }
 
-    internal static unsafe void unb(std.bzf* allocator, Tabs* _First, Tabs* _Last)
+    internal static unsafe void DestroyTabsGroups(std.bzf* allocator, Tabs* _First, Tabs* _Last)
     {
       // An empty range returns before the loop, because the do-while would otherwise touch _First
       // once.
@@ -532,7 +532,7 @@ partial class Module1
       while ((nint)current != (nint)_Last);
     }
 
-    internal static unsafe void unh(boost.bzs* self)
+    internal static unsafe void ReleaseSharedCount(boost.bzs* self)
     {
       // A zero count pointer means nothing is shared, so there is no count to release.
       uint countHandle = (uint)*(int*)((nint)self + 4);
@@ -541,7 +541,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void uni(boost.bzt* self)
+    internal static unsafe void ReleaseSharedCount(boost.bzt* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -549,7 +549,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void unj(boost.bzu* self)
+    internal static unsafe void ReleaseSharedCount(boost.bzu* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -557,94 +557,94 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void unn(boost.signals2.detail.aor* self)
+    internal static unsafe void Unlock(boost.signals2.detail.aor* self)
     {
       // The critical section pointer is read from offset 28. Each Leave must follow an Enter on
       // the same object.
       LeaveCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void uno(boost.signals2.detail.aor* self)
+    internal static unsafe void Lock(boost.signals2.detail.aor* self)
     {
       EnterCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void unv(boost.signals2.detail.aov* self)
+    internal static unsafe void Unlock(boost.signals2.detail.aov* self)
     {
       LeaveCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void unw(boost.signals2.detail.aov* self)
+    internal static unsafe void Lock(boost.signals2.detail.aov* self)
     {
       EnterCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void uod(boost.signals2.detail.aoz* self)
+    internal static unsafe void Unlock(boost.signals2.detail.aoz* self)
     {
       LeaveCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void uoe(boost.signals2.detail.aoz* self)
+    internal static unsafe void Lock(boost.signals2.detail.aoz* self)
     {
       EnterCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe boost.signals2.detail.bzx* uok(boost.bzs* self)
+    internal static unsafe boost.signals2.detail.bzx* SharedPointerGet(boost.bzs* self)
     {
       return (boost.signals2.detail.bzx*) *(int*) self;
     }
 
-    internal static unsafe void uom(boost.signals2.detail.bzx* self)
+    internal static unsafe void Unlock(boost.signals2.detail.bzx* self)
     {
       LeaveCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void uon(boost.signals2.detail.bzx* self)
+    internal static unsafe void Lock(boost.signals2.detail.bzx* self)
     {
       EnterCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe boost.signals2.detail.caa* uot(boost.bzt* self)
+    internal static unsafe boost.signals2.detail.caa* SharedPointerGet(boost.bzt* self)
     {
       return (boost.signals2.detail.caa*) *(int*) self;
     }
 
-    internal static unsafe void uov(boost.signals2.detail.caa* self)
+    internal static unsafe void Unlock(boost.signals2.detail.caa* self)
     {
       LeaveCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void uow(boost.signals2.detail.caa* self)
+    internal static unsafe void Lock(boost.signals2.detail.caa* self)
     {
       EnterCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe boost.signals2.detail.cad* upc(boost.bzu* self)
+    internal static unsafe boost.signals2.detail.cad* SharedPointerGet(boost.bzu* self)
     {
       return (boost.signals2.detail.cad*) *(int*) self;
     }
 
-    internal static unsafe void upe(boost.signals2.detail.cad* self)
+    internal static unsafe void Unlock(boost.signals2.detail.cad* self)
     {
       LeaveCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void upf(boost.signals2.detail.cad* self)
+    internal static unsafe void Lock(boost.signals2.detail.cad* self)
     {
       EnterCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void upm(boost.signals2.detail.apd* self)
+    internal static unsafe void Unlock(boost.signals2.detail.apd* self)
     {
       LeaveCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void upn(boost.signals2.detail.apd* self)
+    internal static unsafe void Lock(boost.signals2.detail.apd* self)
     {
       EnterCriticalSection((boost.signals2.critical_section*) *(int*) ((nint) self + 28));
     }
 
-    internal static unsafe void ups(boost.aph* self)
+    internal static unsafe void ReleaseSharedCount(boost.aph* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -652,7 +652,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void upu(boost.apk* self)
+    internal static unsafe void ReleaseSharedCount(boost.apk* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -660,7 +660,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void upw(boost.apn* self)
+    internal static unsafe void ReleaseSharedCount(boost.apn* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -668,7 +668,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void upy(boost.cae* self)
+    internal static unsafe void ReleaseSharedCount(boost.cae* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -676,7 +676,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void uqa(boost.caf* self)
+    internal static unsafe void ReleaseSharedCount(boost.caf* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -684,7 +684,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void uqc(boost.cag* self)
+    internal static unsafe void ReleaseSharedCount(boost.cag* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -692,7 +692,7 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe void uqe(boost.apq* self)
+    internal static unsafe void ReleaseSharedCount(boost.apq* self)
     {
       uint countHandle = (uint)*(int*)((nint)self + 4);
       if (countHandle == 0U)
@@ -700,25 +700,25 @@ partial class Module1
       pgc(countHandle);
     }
 
-    internal static unsafe std.bxt* uqv(std.byj* container, std.bxt* result)
+    internal static unsafe std.bxt* End(std.byj* container, std.bxt* result)
     {
       *(int*)result = *(int*)(checked ((nint) container + 4));
       return result;
     }
 
-    internal static unsafe std.bxv* ura(std.byk* container, std.bxv* result)
+    internal static unsafe std.bxv* End(std.byk* container, std.bxv* result)
     {
       *(int*)result = *(int*)(checked ((nint) container + 4));
       return result;
     }
 
-    internal static unsafe std.bxx* urf(std.byl* container, std.bxx* result)
+    internal static unsafe std.bxx* End(std.byl* container, std.bxx* result)
     {
       *(int*)result = *(int*)(checked ((nint) container + 4));
       return result;
     }
 
-    internal static unsafe void urp(std.cak* self)
+    internal static unsafe void DestroyPair(std.cak* self)
     {
       boost.pk* flag = (boost.pk*) checked ((nint) self + 4);
       // Clears the flag only when it is set. A cleared flag is left untouched.
@@ -727,7 +727,7 @@ partial class Module1
       *(sbyte*)flag = (sbyte) 0;
     }
 
-    internal static unsafe void urq(std.cal* self)
+    internal static unsafe void DestroyPair(std.cal* self)
     {
       boost.pk* flag = (boost.pk*) checked ((nint) self + 4);
       if ((int) *(sbyte*)flag == 0)
@@ -735,7 +735,7 @@ partial class Module1
       *(sbyte*)flag = (sbyte) 0;
     }
 
-    internal static unsafe void urr(std.cam* self)
+    internal static unsafe void DestroyPair(std.cam* self)
     {
       boost.pk* flag = (boost.pk*) checked ((nint) self + 4);
       if ((int) *(sbyte*)flag == 0)
@@ -744,7 +744,7 @@ partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool urt(boost.signals2.detail.aoe* comparer, std.pd* arg1, std.pd* arg2)
+    internal static unsafe bool GroupKeysEquivalent(boost.signals2.detail.aoe* comparer, std.pd* arg1, std.pd* arg2)
     {
       // Returns true only when neither argument orders before the other, so this is an equivalence
       // test and not a less-than test. The discriminator orders first.
@@ -767,7 +767,7 @@ partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool urv(boost.signals2.detail.aog* comparer, std.pd* arg1, std.pd* arg2)
+    internal static unsafe bool GroupKeyLess(boost.signals2.detail.aog* comparer, std.pd* arg1, std.pd* arg2)
     {
       int firstWhich = *(int*) arg1;
       int secondWhich = *(int*) arg2;
@@ -787,7 +787,7 @@ partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool urx(boost.signals2.detail.aoi* comparer, std.pd* arg1, std.pd* arg2)
+    internal static unsafe bool GroupKeyLess(boost.signals2.detail.aoi* comparer, std.pd* arg1, std.pd* arg2)
     {
       int firstWhich = *(int*) arg1;
       int secondWhich = *(int*) arg2;
@@ -807,7 +807,7 @@ partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool usb(boost.signals2.detail.bzw* comparer, std.pd* arg1, std.pd* arg2)
+    internal static unsafe bool GroupKeyLess(boost.signals2.detail.bzw* comparer, std.pd* arg1, std.pd* arg2)
     {
       int firstWhich = *(int*) arg1;
       int secondWhich = *(int*) arg2;
@@ -827,7 +827,7 @@ partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ush(boost.signals2.detail.bzz* comparer, std.pd* arg1, std.pd* arg2)
+    internal static unsafe bool GroupKeyLess(boost.signals2.detail.bzz* comparer, std.pd* arg1, std.pd* arg2)
     {
       int firstWhich = *(int*) arg1;
       int secondWhich = *(int*) arg2;
