@@ -654,7 +654,7 @@ internal partial class Module1
 
     internal static unsafe VSSettings* xxg(VSSettings* a)
     {
-        vqv(a, false);
+        InitVSSettings(a, false);
         return a;
     }
 
@@ -899,14 +899,14 @@ internal partial class Module1
         xkl(((TabsContainer*)((byte*)(a) + 0x170)), ((Tab*)(a)));
     }
 
-    internal static unsafe void vym(boost.optional_detail.lr* lhs, boost.optional_detail.lr* rhs)
+    internal static unsafe void MoveAssignOptionalRelativePath(boost.optional_detail.lr* lhs, boost.optional_detail.lr* rhs)
     {
         var initialized = *((byte*)(lhs));
         if (initialized != (default(byte)))
         {
             if (*((byte*)(rhs)) != (default(byte)))
             {
-                vyh(((std.qp*)((byte*)(lhs) + 0x4)), ((std.qp*)((byte*)(rhs) + 0x4)));
+                MoveAssignRelativePath(((std.qp*)((byte*)(lhs) + 0x4)), ((std.qp*)((byte*)(rhs) + 0x4)));
                 return;
             }
             if (initialized != (default(byte)))

@@ -11,7 +11,7 @@ internal partial class Module1
 	/// Appends one 72-byte element. When the end pointer has reached capacity the slower path vma
 	/// reallocates; otherwise the element is built in place and the end advances by 72.
 	/// </summary>
-	internal static unsafe void vlx(std.ib* self, TitleTransform* value)
+	internal static unsafe void TitleTransformsPushBack(std.ib* self, TitleTransform* value)
 	{
 		uint last = (uint)(*(int*)((nint)self + 4));
 		int hasRoom;
@@ -39,7 +39,7 @@ internal partial class Module1
 	/// _Newsize if that is larger. With 10 elements and _Newsize 11 this gives 15. If growing by
 	/// half would pass the element limit, _Newsize is returned as it is.
 	/// </summary>
-	internal static unsafe uint vmc(std.ib* self, uint _Newsize)
+	internal static unsafe uint TitleTransformsGrowTo(std.ib* self, uint _Newsize)
 	{
 		uint capacity = (uint)((*(int*)((nint)self + 8) - *(int*)self) / 72);
 		uint grown;
@@ -61,19 +61,19 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.cex* vmf(std.ib* self, std.cex* result)
+	internal static unsafe std.cex* TitleTransformsEnd(std.ib* self, std.cex* result)
 	{
 		*(int*)result = *(int*)((nint)self + 4);
 		return result;
 	}
 
-	internal static unsafe std.cex* vmg(std.ib* self, std.cex* result)
+	internal static unsafe std.cex* TitleTransformsBegin(std.ib* self, std.cex* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
 	}
 
-	internal static unsafe Window vmi(AboutDialog* self)
+	internal static unsafe Window GetAboutDialogWindow(AboutDialog* self)
 	{
 		return psg((ahq*)self);
 	}
@@ -102,7 +102,7 @@ internal partial class Module1
 		return *(byte*)((nint)self + 60) != 0;
 	}
 
-	internal static unsafe void vmq(boost._bi.cfb* self, boost.signals2.detail.tracked_objects_visitor* v)
+	internal static unsafe void VisitTrackedObjects(boost._bi.cfb* self, boost.signals2.detail.tracked_objects_visitor* v)
 	{
 	}
 
@@ -110,7 +110,7 @@ internal partial class Module1
 	/// Strings with capacity 16 or more keep their characters in a separate heap block whose
 	/// pointer sits at offset 0; smaller ones keep them inline. Offset 16 holds the length.
 	/// </summary>
-	internal static unsafe std.aec* vmx(std.aec* self, std.aec* _Right)
+	internal static unsafe std.aec* AssignString(std.aec* self, std.aec* _Right)
 	{
 		sbyte* data = (sbyte*)_Right;
 		int isLarge;
@@ -126,7 +126,7 @@ internal partial class Module1
 		{
 			data = (sbyte*)*(int*)_Right;
 		}
-		return vmx(self, data, (uint)(*(int*)((nint)_Right + 16)));
+		return AssignString(self, data, (uint)(*(int*)((nint)_Right + 16)));
 	}
 
 	internal static unsafe Window vnb(RegistrationDialog* self)
@@ -161,20 +161,20 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void vno(std.cfl* self)
+	internal static unsafe void DestroyNothing(std.cfl* self)
 	{
 	}
 
-	internal static unsafe void vnp(std.cfm* self)
+	internal static unsafe void DestroyNothing(std.cfm* self)
 	{
 	}
 
-	internal static unsafe void vnw(std.cfr* self)
+	internal static unsafe void DestroyProxyPointer(std.cfr* self)
 	{
-		vny(self);
+		FreeProxy(self);
 	}
 
-	internal static unsafe void vny(std.cfr* self)
+	internal static unsafe void FreeProxy(std.cfr* self)
 	{
 		delete((void*)*(int*)self, 8u);
 		*(int*)self = 0;
@@ -183,7 +183,7 @@ internal partial class Module1
 	/// <summary>
 	/// Drops a counter by one and clears the field at offset 12 once it reaches zero.
 	/// </summary>
-	internal static unsafe void voa(std.cfn* self)
+	internal static unsafe void DecrementDequeSize(std.cfn* self)
 	{
 		*(int*)((nint)self + 16) = *(int*)((nint)self + 16) + -1;
 		if (*(int*)((nint)self + 16) == 0)
@@ -192,11 +192,11 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void vob(boost.range_detail.cfq*** iterator)
+	internal static unsafe void release_range_iterator(boost.range_detail.cfq*** iterator)
 	{
 	}
 
-	internal static unsafe std.cfs* vod(std.cfs* self)
+	internal static unsafe std.cfs* InitDeque(std.cfs* self)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -210,7 +210,7 @@ internal partial class Module1
 	/// Same decrement, but while the counter stays above zero the field at offset 12 is advanced
 	/// instead.
 	/// </summary>
-	internal static unsafe void vol(std.cfn* self)
+	internal static unsafe void PopDequeFront(std.cfn* self)
 	{
 		*(int*)((nint)self + 16) = *(int*)((nint)self + 16) + -1;
 		if (*(int*)((nint)self + 16) == 0)
@@ -228,7 +228,7 @@ internal partial class Module1
 	/// 4, so size is forced to uint.MaxValue instead. Blocks of 4096 bytes or more use the
 	/// large-block allocator, and zero returns null.
 	/// </summary>
-	internal static unsafe sbyte** voq(std.cft* self, uint _Count)
+	internal static unsafe sbyte** AllocatePointers(std.cft* self, uint _Count)
 	{
 		uint size = _Count << 2;
 		void* block;
@@ -251,14 +251,14 @@ internal partial class Module1
 		return (sbyte**)block;
 	}
 
-	internal static unsafe sbyte** vpe(sbyte** _First, sbyte** _Last, sbyte** _Dest)
+	internal static unsafe sbyte** CopyPointers(sbyte** _First, sbyte** _Last, sbyte** _Dest)
 	{
 		uint count = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, count);
 		return (sbyte**)((int)count + (nint)_Dest);
 	}
 
-	internal static unsafe std.bcm* vpl(std.aec* self, std.bcm* result)
+	internal static unsafe std.bcm* StringEnd(std.aec* self, std.bcm* result)
 	{
 		sbyte* data = (sbyte*)self;
 		int isLarge;
@@ -278,7 +278,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.bcm* vpm(std.aec* self, std.bcm* result)
+	internal static unsafe std.bcm* StringBegin(std.aec* self, std.bcm* result)
 	{
 		sbyte* data = (sbyte*)self;
 		int isLarge;
@@ -302,7 +302,7 @@ internal partial class Module1
 	/// Sets the length and writes the terminating zero right after the last character, so the text
 	/// stays null-terminated.
 	/// </summary>
-	internal static unsafe void vpn(std.aec* self, uint _Newsize)
+	internal static unsafe void SetStringLength(std.aec* self, uint _Newsize)
 	{
 		*(int*)((nint)self + 16) = (int)_Newsize;
 		sbyte* data = (sbyte*)self;
@@ -322,16 +322,16 @@ internal partial class Module1
 		*(sbyte*)((nint)data + (int)_Newsize) = 0;
 	}
 
-	internal static unsafe Window vpr(UpdateDialog* self)
+	internal static unsafe Window GetUpdateDialogWindow(UpdateDialog* self)
 	{
 		return psg((ahq*)((nint)self + 8));
 	}
 
-	internal static unsafe void vpv(boost._bi.cfy* self, boost.signals2.detail.tracked_objects_visitor* v)
+	internal static unsafe void VisitTrackedObjects(boost._bi.cfy* self, boost.signals2.detail.tracked_objects_visitor* v)
 	{
 	}
 
-	internal static unsafe void vqa(DBC.IAssertHandler* assert_handler)
+	internal static unsafe void SetAssertHandler(DBC.IAssertHandler* assert_handler)
 	{
 		lrd = assert_handler;
 	}
@@ -346,7 +346,7 @@ internal partial class Module1
 		vqi(self);
 	}
 
-	internal static unsafe std.bp* vpl(std.aec* self, std.bp* result)
+	internal static unsafe std.bp* StringEnd(std.aec* self, std.bp* result)
 	{
 		sbyte* data = (sbyte*)self;
 		int isLarge;
@@ -366,7 +366,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.bp* vpm(std.aec* self, std.bp* result)
+	internal static unsafe std.bp* StringBegin(std.aec* self, std.bp* result)
 	{
 		sbyte* data = (sbyte*)self;
 		int isLarge;
@@ -392,7 +392,7 @@ internal partial class Module1
 	/// _Newcapacity bytes past it.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vqh(std.cfz* self, uint _Newcapacity)
+	internal static unsafe bool Buy(std.cfz* self, uint _Newcapacity)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -421,7 +421,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vqj(std.cga* self, uint _Newcapacity)
+	internal static unsafe bool CharsBuy(std.cga* self, uint _Newcapacity)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -441,11 +441,11 @@ internal partial class Module1
 		return true;
 	}
 
-	internal static unsafe void vqm(std.cga* self, char* _First, char* _Last)
+	internal static unsafe void DestroyChars(std.cga* self, char* _First, char* _Last)
 	{
 	}
 
-	internal static unsafe void vqs(std.cgb* self)
+	internal static unsafe void DestroyNothing(std.cgb* self)
 	{
 	}
 
@@ -456,14 +456,14 @@ internal partial class Module1
 		return (char*)((int)count + (nint)_Dest);
 	}
 
-	internal static unsafe sbyte* vqu(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.aeb* _Al)
+	internal static unsafe sbyte* UninitializedCopyBytes(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.aeb* _Al)
 	{
 		uint count = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, count);
 		return (sbyte*)((int)count + (nint)_Dest);
 	}
 
-	internal static unsafe VSSettings* vqv(VSSettings* self, [MarshalAs(UnmanagedType.U1)] bool vs2019_vertical_tabs_active)
+	internal static unsafe VSSettings* InitVSSettings(VSSettings* self, [MarshalAs(UnmanagedType.U1)] bool vs2019_vertical_tabs_active)
 	{
 		*(bool*)self = vs2019_vertical_tabs_active;
 		return self;
@@ -474,7 +474,7 @@ internal partial class Module1
 	/// false instead of propagating.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vqw(std.ia* version)
+	internal static unsafe bool IsValidVersion(std.ia* version)
 	{
 		try
 		{
@@ -492,7 +492,7 @@ internal partial class Module1
 	/// the user's locale.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vqx(std.ia* release_date)
+	internal static unsafe bool IsValidDate(std.ia* release_date)
 	{
 		try
 		{
@@ -505,7 +505,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe Version vqz(ProgramVersion* self)
+	internal static unsafe Version GetProgramVersion(ProgramVersion* self)
 	{
 		return nsn((lx*)self);
 	}
@@ -522,7 +522,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Version vre(lx* self)
+	internal static unsafe Version GetVersion(lx* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		return (Version)handle.Target;
@@ -532,7 +532,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void vrg(std.baq* os, void* x)
+	internal static unsafe void PutInt(std.baq* os, void* x)
 	{
 		zgy(os, *(int*)x);
 	}
@@ -551,7 +551,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.cge* vrp(std.cge* self, SettingValue* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.cge* InitSettingValueIterator(std.cge* self, SettingValue* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)self = (int)_Parg;
 		return self;
@@ -561,24 +561,24 @@ internal partial class Module1
 	/// True once an update version has been stored.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vrz(UpdateCheckParameters* self)
+	internal static unsafe bool HasUpdateVersion(UpdateCheckParameters* self)
 	{
 		return nsn((lx*)((nint)self + 4)) != null;
 	}
 
-	internal static unsafe void vsb(UpdateCheckParameters* self, Version v)
+	internal static unsafe void SetUpdateVersion(UpdateCheckParameters* self, Version v)
 	{
-		vsf((lx*)((nint)self + 4), v);
+		SetVersion((lx*)((nint)self + 4), v);
 	}
 
-	internal static unsafe void vse(UpdateCheckParameters* self, DateTime date)
+	internal static unsafe void SetUpdateCheckDate(UpdateCheckParameters* self, DateTime date)
 	{
 		vro((lw*)((nint)self + 8), date);
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe lx* vsf(lx* self, Version value)
+	internal static unsafe lx* SetVersion(lx* self, Version value)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Target = value;
@@ -588,7 +588,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same 1.5x growth for a buffer of 2-byte chars, capped against 2147483647.
 	/// </summary>
-	internal static unsafe uint vsq(std.cga* self, uint _Newsize)
+	internal static unsafe uint CharsGrowTo(std.cga* self, uint _Newsize)
 	{
 		uint capacity = (uint)(*(int*)((nint)self + 8) - *(int*)self >> 1);
 		uint grown;
@@ -610,12 +610,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void vsr(std.cga* self, char* _First, char* _Last, char* _Dest)
+	internal static unsafe void UninitializedMoveChars(std.cga* self, char* _First, char* _Last, char* _Dest)
 	{
-		vst(_First, _Last, _Dest, (std.no*)self);
+		UninitializedCopyChars(_First, _Last, _Dest, (std.no*)self);
 	}
 
-	internal static unsafe char* vst(char* _First, char* _Last, char* _Dest, std.no* _Al)
+	internal static unsafe char* UninitializedCopyChars(char* _First, char* _Last, char* _Dest, std.no* _Al)
 	{
 		uint count = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, count);
@@ -629,14 +629,14 @@ internal partial class Module1
 		return (char*)((int)count + (nint)_Dest);
 	}
 
-	internal static unsafe char* vsv(char* _First, char* _Last, char* _Dest)
+	internal static unsafe char* MoveChars(char* _First, char* _Last, char* _Dest)
 	{
 		uint count = (uint)(int)((nint)_Last - (nint)_First);
 		memmove(_Dest, _First, count);
 		return (char*)((int)count + (nint)_Dest);
 	}
 
-	internal static unsafe void vtw(boost.cgi* self)
+	internal static unsafe void ResetOptional(boost.cgi* self)
 	{
 		if (*(byte*)self != 0)
 		{
@@ -644,7 +644,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void vua(boost.optional_detail.cgj* self, TabsLayoutType* val)
+	internal static unsafe void SetOptionalTabsLayoutType(boost.optional_detail.cgj* self, TabsLayoutType* val)
 	{
 		*(int*)((nint)self + 4) = *(int*)val;
 		*(sbyte*)self = 1;
@@ -698,7 +698,7 @@ internal partial class Module1
 		return (byte)matches != 0;
 	}
 
-	internal static unsafe void vvv(boost.cgl* self)
+	internal static unsafe void ResetOptional(boost.cgl* self)
 	{
 		if (*(byte*)self != 0)
 		{
@@ -711,13 +711,13 @@ internal partial class Module1
 		vwc(self);
 	}
 
-	internal static unsafe std.cgs* vwf(std.akp* self, std.cgs* result)
+	internal static unsafe std.cgs* EntriesEnd(std.akp* self, std.cgs* result)
 	{
 		*(int*)result = *(int*)((nint)self + 4);
 		return result;
 	}
 
-	internal static unsafe std.cgs* vwg(std.akp* self, std.cgs* result)
+	internal static unsafe std.cgs* EntriesBegin(std.akp* self, std.cgs* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
@@ -728,7 +728,7 @@ internal partial class Module1
 	/// is equal. _Pred is not consulted.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vwh(byte* _First1, byte* _Last1, byte* _First2, std.bth _Pred)
+	internal static unsafe bool EqualBytes(byte* _First1, byte* _Last1, byte* _First2, std.bth _Pred)
 	{
 		int remaining = (int)((nint)_Last1 - (nint)_First1);
 		byte* second = _First2;
@@ -758,7 +758,7 @@ internal partial class Module1
 	/// '0'..'7' (the added 65488 wraps to ch - 48). Base 16 also takes 'a'..'f' and 'A'..'F', so
 	/// 'b' gives 11. Any other base takes only '0'..'9'.
 	/// </summary>
-	internal static unsafe int vwn(std.chg* self, [MarshalAs(UnmanagedType.U2)] char _Ch, int _Base)
+	internal static unsafe int DigitValue(std.chg* self, [MarshalAs(UnmanagedType.U2)] char _Ch, int _Base)
 	{
 		if (_Base == 8)
 		{
@@ -792,7 +792,7 @@ internal partial class Module1
 	/// alternation (type 16). A loop that stays at -1 until its end node (type 19) is reached is
 	/// marked 1.
 	/// </summary>
-	internal static unsafe void vxk(std._Node_base* _Nx, std._Node_base* _Ne, std._Node_rep* _Outer_rep)
+	internal static unsafe void CalculateLoopSimplicity(std._Node_base* _Nx, std._Node_base* _Ne, std._Node_rep* _Outer_rep)
 	{
 		if (_Nx != _Ne)
 		{
@@ -804,7 +804,7 @@ internal partial class Module1
 				// repeat, so loops inside it are judged on their own.
 				case 10:
 				case 11:
-					vxk((std._Node_base*)*(int*)((nint)_Nx + 20), null, null);
+					CalculateLoopSimplicity((std._Node_base*)*(int*)((nint)_Nx + 20), null, null);
 					break;
 				case 16:
 				{
@@ -817,7 +817,7 @@ internal partial class Module1
 					{
 						do
 						{
-							vxk((std._Node_base*)*(int*)((nint)branch + 12), (std._Node_base*)*(int*)((nint)branch + 20), _Outer_rep);
+							CalculateLoopSimplicity((std._Node_base*)*(int*)((nint)branch + 12), (std._Node_base*)*(int*)((nint)branch + 20), _Outer_rep);
 							branch = (std._Node_if*)*(int*)((nint)branch + 24);
 						}
 						while (branch != null);
@@ -888,7 +888,7 @@ internal partial class Module1
 	/// zero, so this reads false for it.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vxu(AbsolutePath* self)
+	internal static unsafe bool IsRootRelative(AbsolutePath* self)
 	{
 		char* data = (char*)self;
 		int isLarge;
@@ -921,7 +921,7 @@ internal partial class Module1
 	/// 24 are both empty or both hold equal values.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vxv(AbsolutePath* self, AbsolutePath* rhs)
+	internal static unsafe bool AbsolutePathsEqual(AbsolutePath* self, AbsolutePath* rhs)
 	{
 		int equal;
 		char* data;
@@ -953,7 +953,7 @@ internal partial class Module1
 		{
 			data = (char*)*(int*)self;
 		}
-		if (StrCmpLogicalW(data, rhsData) == 0 && vyv((boost.jf*)((nint)self + 24), (boost.jf*)((nint)rhs + 24)))
+		if (StrCmpLogicalW(data, rhsData) == 0 && OptionalsEqual((boost.jf*)((nint)self + 24), (boost.jf*)((nint)rhs + 24)))
 		{
 			equal = 1;
 		}
@@ -965,9 +965,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vxw(AbsolutePath* self, AbsolutePath* rhs)
+	internal static unsafe bool AbsolutePathsNotEqual(AbsolutePath* self, AbsolutePath* rhs)
 	{
-		return (byte)((!vxv(self, rhs)) ? 1 : 0) != 0;
+		return (byte)((!AbsolutePathsEqual(self, rhs)) ? 1 : 0) != 0;
 	}
 
 	/// <summary>
@@ -976,17 +976,17 @@ internal partial class Module1
 	/// ties fall back to the optional relative part.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vxx(AbsolutePath* self, AbsolutePath* rhs)
+	internal static unsafe bool AbsolutePathLess(AbsolutePath* self, AbsolutePath* rhs)
 	{
-		bool selfNotRooted = !vxu(self);
+		bool selfNotRooted = !IsRootRelative(self);
 		int less;
 		char* data;
 		char* rhsData;
 		int comparison;
-		int rhsNotRooted = ((!vxu(rhs)) ? 1 : 0);
+		int rhsNotRooted = ((!IsRootRelative(rhs)) ? 1 : 0);
 		if ((byte)(selfNotRooted ? 1 : 0) != (byte)rhsNotRooted)
 		{
-			return (byte)((!vxu(self)) ? 1 : 0) != 0;
+			return (byte)((!IsRootRelative(self)) ? 1 : 0) != 0;
 		}
 		rhsData = (char*)rhs;
 		int rhsIsLarge;
@@ -1019,7 +1019,7 @@ internal partial class Module1
 		comparison = StrCmpLogicalW(data, rhsData);
 		// Only -1 counts as less here, so this relies on StrCmpLogicalW returning exactly -1, 0 or
 		// 1.
-		if (comparison == -1 || (comparison == 0 && vyw((boost.jf*)((nint)self + 24), (boost.jf*)((nint)rhs + 24))))
+		if (comparison == -1 || (comparison == 0 && OptionalLess((boost.jf*)((nint)self + 24), (boost.jf*)((nint)rhs + 24))))
 		{
 			less = 1;
 		}
@@ -1035,7 +1035,7 @@ internal partial class Module1
 	/// offset basis 2166136261 and multiplying by the prime 16777619. An empty range returns the
 	/// basis unchanged.
 	/// </summary>
-	internal static unsafe int vyc(std.bch* self, char* _First, char* _Last)
+	internal static unsafe int HashChars(std.bch* self, char* _First, char* _Last)
 	{
 		uint index;
 		uint hash = 2166136261u;
@@ -1056,7 +1056,7 @@ internal partial class Module1
 	/// <summary>
 	/// Folds the collation result to -1, 0 or 1 so callers can compare it directly.
 	/// </summary>
-	internal static unsafe int vye(std.bch* self, char* _First1, char* _Last1, char* _First2, char* _Last2)
+	internal static unsafe int CompareChars(std.bch* self, char* _First1, char* _Last1, char* _First2, char* _Last2)
 	{
 		int result;
 		int collation = _Wcscoll(_First1, _Last1, _First2, _Last2, (_Collvec*)((nint)self + 8));
@@ -1084,7 +1084,7 @@ internal partial class Module1
 	/// Move assignment: frees the current contents, takes the three pointers, and empties the
 	/// source so its memory is freed only once. Self-assignment does nothing.
 	/// </summary>
-	internal static unsafe std.qp* vyh(std.qp* self, std.qp* _Right)
+	internal static unsafe std.qp* MoveAssignRelativePath(std.qp* self, std.qp* _Right)
 	{
 		if (self != _Right)
 		{
@@ -1099,7 +1099,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void vyj(std.chg* self)
+	internal static unsafe void DestroyRegexTraits(std.chg* self)
 	{
 		rvj((std.locale*)((nint)self + 8));
 	}
@@ -1108,14 +1108,14 @@ internal partial class Module1
 	/// Assigning to an optional: a set value is move-assigned, an empty one is move-constructed in
 	/// place and then marked set.
 	/// </summary>
-	internal static unsafe void vym(boost.optional_detail.lr* self, RelativePath* val)
+	internal static unsafe void MoveAssignOptionalRelativePath(boost.optional_detail.lr* self, RelativePath* val)
 	{
 		boost.optional_detail.lr* storage;
 		byte initialized = *(byte*)self;
 		if (initialized != 0)
 		{
 			storage = (boost.optional_detail.lr*)((nint)self + 4);
-			vyh((std.qp*)storage, (std.qp*)val);
+			MoveAssignRelativePath((std.qp*)storage, (std.qp*)val);
 		}
 		else
 		{
@@ -1125,7 +1125,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void vyn(std.qp* self, FileName* first, FileName* last)
+	internal static unsafe void DestroyFileNames(std.qp* self, FileName* first, FileName* last)
 	{
 	}
 
@@ -1133,7 +1133,7 @@ internal partial class Module1
 	/// Searches for a match anywhere in the string; match_any accepts the first match found.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vyo(std.ia* _Str, std.chh* _Re, std.regex_constants.match_flag_type _Flgs)
+	internal static unsafe bool RegexSearch(std.ia* _Str, std.chh* _Re, std.regex_constants.match_flag_type _Flgs)
 	{
 		char* begin;
 		uint capacity;
@@ -1170,7 +1170,7 @@ internal partial class Module1
 		return vyu(begin, (char*)((int)(length * 2u) + (nint)data), null, _Re, _Flgs | std.regex_constants.match_flag_type.match_any, true);
 	}
 
-	internal static unsafe FileName* vyp(FileName* _First, FileName* _Last, FileName* _Dest)
+	internal static unsafe FileName* CopyFileNames(FileName* _First, FileName* _Last, FileName* _Dest)
 	{
 		FileName* source;
 		FileName* destination = _Dest;
@@ -1188,7 +1188,7 @@ internal partial class Module1
 		return destination;
 	}
 
-	internal static unsafe void vyr(std.chj* self)
+	internal static unsafe void DestroyRegexParser(std.chj* self)
 	{
 		std.azz* buffer = (std.azz*)((nint)self + 20);
 		rno((std.baf*)buffer);
@@ -1198,7 +1198,7 @@ internal partial class Module1
 	/// Optional equality: two empty values are equal, an empty and a set value never are.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vyv(boost.jf* x, boost.jf* y)
+	internal static unsafe bool OptionalsEqual(boost.jf* x, boost.jf* y)
 	{
 		bool valuesEqual;
 		bool result;
@@ -1229,7 +1229,7 @@ internal partial class Module1
 	/// an empty right side.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vyw(boost.jf* x, boost.jf* y)
+	internal static unsafe bool OptionalLess(boost.jf* x, boost.jf* y)
 	{
 		bool valueLess;
 		bool result;
@@ -1286,7 +1286,7 @@ internal partial class Module1
 	/// size limit is 1073741823.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool vzp(std.baf* self, uint _Newcapacity)
+	internal static unsafe bool WordsBuy(std.baf* self, uint _Newcapacity)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -1306,7 +1306,7 @@ internal partial class Module1
 		return true;
 	}
 
-	internal static unsafe void vzq(std.chj* self, std.regex_constants.error_type error)
+	internal static unsafe void ThrowRegexError(std.chj* self, std.regex_constants.error_type error)
 	{
 		ziy(error);
 	}
@@ -1316,7 +1316,7 @@ internal partial class Module1
 	/// follows, nothing is added; otherwise an empty group node stands in for each empty
 	/// alternative so every branch of the alternation has at least one node.
 	/// </summary>
-	internal static unsafe void vzs(std.chj* self)
+	internal static unsafe void ParseDisjunction(std.chj* self)
 	{
 		std.chv* nfa;
 		std._Node_base* mark = (std._Node_base*)*(int*)((nint)self + 40);
