@@ -29,7 +29,7 @@ internal partial class Module1
 	/// buffer whose pointer is stored at offset 0. Below 8, the characters are stored inline at
 	/// offset 0.
 	/// </summary>
-	internal static unsafe uint wes(std.ia* self, std.ia* _Right, uint _Off)
+	internal static unsafe uint StringCompare(std.ia* self, std.ia* _Right, uint _Off)
 	{
 		char* rightData = (char*)_Right;
 		if (*(uint*)((byte*)_Right + 20) >= 8u)
@@ -54,12 +54,12 @@ internal partial class Module1
 		return wfm((std.qp*)self, (std.qp*)rhs);
 	}
 
-	internal static unsafe std.buy* wfd(std.qp* self, std.buy* result)
+	internal static unsafe std.buy* FileNamesEnd(std.qp* self, std.buy* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
-	internal static unsafe std.buy* wfe(std.qp* self, std.buy* result)
+	internal static unsafe std.buy* FileNamesBegin(std.qp* self, std.buy* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
@@ -69,7 +69,7 @@ internal partial class Module1
 	/// element is built in place and the end advances by one 24-byte element. Otherwise wfn takes
 	/// over with the current end.
 	/// </summary>
-	internal unsafe static void wff(std.qp* self, FileName* value)
+	internal unsafe static void FileNamesPushBack(std.qp* self, FileName* value)
 	{
 		uint last = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != last)
@@ -80,7 +80,7 @@ internal partial class Module1
 		}
 		wfn(self, last, value);
 	}
-	internal unsafe static void wfg(std.qp* self, FileName* value)
+	internal unsafe static void FileNamesPushBackMove(std.qp* self, FileName* value)
 	{
 		uint last = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != last)
@@ -96,7 +96,7 @@ internal partial class Module1
 	/// by half, but the result is never less than _Newsize. For example, capacity 10 with _Newsize
 	/// 12 gives 15, and with _Newsize 20 it gives 20.
 	/// </summary>
-	internal unsafe static uint wft(std.qp* self, uint _Newsize)
+	internal unsafe static uint FileNamesGrowTo(std.qp* self, uint _Newsize)
 	{
 		uint count = (uint)((*(int*)((byte*)self + 8) - *(int*)self) / 24);
 		uint half = count >> 1;
@@ -113,12 +113,12 @@ internal partial class Module1
 		}
 		return grown;
 	}
-	internal static unsafe FileName* wfu(std.qp* self, FileName* _First, FileName* _Last, FileName* _Dest)
+	internal static unsafe FileName* UninitializedMoveFileNames(std.qp* self, FileName* _First, FileName* _Last, FileName* _Dest)
 	{
 		return wga(_First, _Last, _Dest, (std.so*)self);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool wfz(std.buy _First1, std.buy _Last1, std.buy _First2, std.buy _Last2)
+	internal static bool LexicographicalCompare(std.buy _First1, std.buy _Last1, std.buy _First2, std.buy _Last2)
 	{
 		return wgn(_First1, _Last1, _First2, _Last2, default(std.btg));
 	}
@@ -134,7 +134,7 @@ internal partial class Module1
 	{
 		wgg((boost.cir*)self);
 	}
-	internal unsafe static boost.bdt* whb(boost.bdt* self, boost.detail.function.function_buffer* function_obj_ptr, std.bo begin, std.bo end)
+	internal unsafe static boost.bdt* InvokeFunction(boost.bdt* self, boost.detail.function.function_buffer* function_obj_ptr, std.bo begin, std.bo end)
 	{
 		wgq((boost.algorithm.detail.btt*)function_obj_ptr, self, begin, end);
 		return self;
@@ -146,7 +146,7 @@ internal partial class Module1
 	/// ints at offsets 40 and 44.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool whe(boost.algorithm.cin* self, boost.algorithm.cin* Other)
+	internal unsafe static bool IteratorsEqual(boost.algorithm.cin* self, boost.algorithm.cin* Other)
 	{
 		bool selfAtEnd = *(int*)self == 0 || *((byte*)self + 48) != 0;
 		bool otherAtEnd = *(int*)Other == 0 || *((byte*)Other + 48) != 0;
@@ -159,7 +159,7 @@ internal partial class Module1
 			&& *(int*)((byte*)self + 44) == *(int*)((byte*)Other + 44);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool whg(std.bo first1, std.bo last1, std.bo first2, std.bo last2)
+	internal static bool RangesEqual(std.bo first1, std.bo last1, std.bo first2, std.bo last2)
 	{
 		return whh(first1, last1, first2, last2, default(std.random_access_iterator_tag), default(std.random_access_iterator_tag));
 	}
@@ -185,11 +185,11 @@ internal partial class Module1
 		}
 		return true;
 	}
-	internal unsafe static void whm(VerticalTabsLayout* self)
+	internal unsafe static void DestroyVerticalTabsLayout(VerticalTabsLayout* self)
 	{
 		whn((BaseTabsLayout*)self);
 	}
-	internal static unsafe void whp(ArrangedTabs* self)
+	internal static unsafe void DestroyArrangedTabs(ArrangedTabs* self)
 	{
 		wig((std.cix*)self);
 	}
@@ -197,7 +197,7 @@ internal partial class Module1
 	/// Only an engaged value (flag byte set) has its TabArrangement at offset 4 destroyed. The flag
 	/// is then cleared so the value reads as empty.
 	/// </summary>
-	internal unsafe static void whr(boost.cit* self)
+	internal unsafe static void ResetOptionalTabArrangement(boost.cit* self)
 	{
 		if (*(byte*)self != 0)
 		{
@@ -211,7 +211,7 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void whw(ciu* self)
+	internal unsafe static void FreeValueTypeRoot(ciu* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Free();
@@ -219,7 +219,7 @@ internal partial class Module1
 	}
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void whx(civ* self)
+	internal unsafe static void FreeUIElementCollectionRoot(civ* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Free();
@@ -230,7 +230,7 @@ internal partial class Module1
 	/// Move construction takes over the three buffer pointers and zeroes the source. After this,
 	/// only self owns the buffer, and freeing _Right releases nothing.
 	/// </summary>
-	internal unsafe static std.cix* why(std.cix* self, std.cix* _Right)
+	internal unsafe static std.cix* MoveVector(std.cix* self, std.cix* _Right)
 	{
 		*(int*)self = *(int*)_Right;
 		*(int*)((byte*)self + 4) = *(int*)((byte*)_Right + 4);
@@ -243,7 +243,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same append pattern for 20-byte TabArrangement elements.
 	/// </summary>
-	internal static unsafe void whz(std.ciy* self, TabArrangement* value)
+	internal static unsafe void TabArrangementsPushBack(std.ciy* self, TabArrangement* value)
 	{
 		uint last = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != last)
@@ -260,7 +260,7 @@ internal partial class Module1
 	}
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void wic(ciz* self)
+	internal unsafe static void FreeValueTypeRoot(ciz* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Free();
@@ -271,7 +271,7 @@ internal partial class Module1
 	/// and each must be freed separately.
 	/// </summary>
 	[SpecialName]
-	internal unsafe static ciz* wid(ciz* self, ciz* other)
+	internal unsafe static ciz* InitValueTypeRoot(ciz* self, ciz* other)
 	{
 		GCHandle source = (GCHandle)new IntPtr(*(int*)other);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
@@ -280,14 +280,14 @@ internal partial class Module1
 	}
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void wie(cja* self)
+	internal unsafe static void FreeValueTypeRoot(cja* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Free();
 		*(int*)self = 0;
 	}
 	[SpecialName]
-	internal unsafe static cja* wif(cja* self, cja* other)
+	internal unsafe static cja* InitValueTypeRoot(cja* self, cja* other)
 	{
 		GCHandle source = (GCHandle)new IntPtr(*(int*)other);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(source.Target);
@@ -301,7 +301,7 @@ internal partial class Module1
 	/// storage is first + _Newcapacity * 20.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool wii(std.ciy* self, uint _Newcapacity)
+	internal unsafe static bool TabArrangementsBuy(std.ciy* self, uint _Newcapacity)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;
@@ -316,13 +316,13 @@ internal partial class Module1
 		{
 			wil();
 		}
-		TabArrangement* buffer = wio((std.cjb*)self, _Newcapacity);
+		TabArrangement* buffer = AllocateTabArrangements((std.cjb*)self, _Newcapacity);
 		*(int*)self = (int)buffer;
 		*(int*)((byte*)self + 4) = (int)buffer;
 		*(int*)((byte*)self + 8) = (int)((byte*)buffer + _Newcapacity * 20);
 		return true;
 	}
-	internal static unsafe void wij(std.cix* self, std.ciy* _First, std.ciy* _Last)
+	internal static unsafe void DestroyTabArrangementLists(std.cix* self, std.ciy* _First, std.ciy* _Last)
 	{
 		std.ciy* ptr = _First;
 		if (_First != _Last)
@@ -335,7 +335,7 @@ internal partial class Module1
 			while (ptr != _Last);
 		}
 	}
-	internal unsafe static void wim(std.ciy* self, TabArrangement* _First, TabArrangement* _Last)
+	internal unsafe static void DestroyTabArrangements(std.ciy* self, TabArrangement* _First, TabArrangement* _Last)
 	{
 		TabArrangement* ptr = _First;
 		if (_First != _Last)
@@ -348,7 +348,7 @@ internal partial class Module1
 			while (ptr != _Last);
 		}
 	}
-	internal static unsafe uint win(std.ciy* self)
+	internal static unsafe uint TabArrangementsMaxSize(std.ciy* self)
 	{
 		return 214748364U;
 	}
@@ -357,7 +357,7 @@ internal partial class Module1
 	/// requests through new, and zero bytes yields null. A count above the limit asks for
 	/// uint.MaxValue bytes instead of the wrapped product _Count * 20.
 	/// </summary>
-	internal unsafe static TabArrangement* wio(std.cjb* self, uint _Count)
+	internal unsafe static TabArrangement* AllocateTabArrangements(std.cjb* self, uint _Count)
 	{
 		uint cb = _Count * 20u;
 		void* memory;
@@ -380,10 +380,10 @@ internal partial class Module1
 		return (TabArrangement*)memory;
 	}
 	/// <summary>
-	/// Same growth rule as wft, but for 20-byte elements with a limit of 214748364. For example, 8
+	/// Same growth rule as FileNamesGrowTo, but for 20-byte elements with a limit of 214748364. For example, 8
 	/// elements grow to 12.
 	/// </summary>
-	internal static unsafe uint wis(std.ciy* self, uint _Newsize)
+	internal static unsafe uint TabArrangementsGrowTo(std.ciy* self, uint _Newsize)
 	{
 		uint count = (uint)((*(int*)((byte*)self + 8) - *(int*)self) / 20);
 		uint half = count >> 1;
@@ -398,7 +398,7 @@ internal partial class Module1
 		}
 		return grown;
 	}
-	internal unsafe static void wix(std.cjh* self)
+	internal unsafe static void DestroyTabArrangements(std.cjh* self)
 	{
 		TabArrangement* ptr;
 		TabArrangement* ptr2 = (TabArrangement*)*(int*)((byte*)self + 4);
@@ -413,26 +413,26 @@ internal partial class Module1
 			while (ptr != ptr2);
 		}
 	}
-	internal unsafe static std.cjf* wiy(std.ciy* self, std.cjf* result)
+	internal unsafe static std.cjf* TabArrangementsEnd(std.ciy* self, std.cjf* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
-	internal unsafe static std.cjf* wiz(std.ciy* self, std.cjf* result)
+	internal unsafe static std.cjf* TabArrangementsBegin(std.ciy* self, std.cjf* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
 	}
-	internal static unsafe std.cjg* wja(std.cjg* self, TabArrangement* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.cjg* InitTabArrangementIterator(std.cjg* self, TabArrangement* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)self = (int)_Parg;
 		return self;
 	}
-	internal unsafe static void wjf(HorizontalTabsLayout* self)
+	internal unsafe static void DestroyHorizontalTabsLayout(HorizontalTabsLayout* self)
 	{
 		whn((BaseTabsLayout*)self);
 	}
-	internal static unsafe std.cix* wji(std.cix* self, std.cix* _Right)
+	internal static unsafe std.cix* AssignTabArrangementLists(std.cix* self, std.cix* _Right)
 	{
 		if (self != _Right)
 		{
@@ -445,7 +445,7 @@ internal partial class Module1
 	/// Assigning a vector to itself is skipped so that step never frees the buffer that is about to
 	/// be kept.
 	/// </summary>
-	internal unsafe static std.cix* zvm(std.cix* self, std.cix* _Right)
+	internal unsafe static std.cix* MoveAssignTabArrangementLists(std.cix* self, std.cix* _Right)
 	{
 		if (self != _Right)
 		{
@@ -460,10 +460,10 @@ internal partial class Module1
 		return self;
 	}
 	/// <summary>
-	/// Same setup as wii, for a vector of 12-byte std.ciy elements with a limit of 357913941.
+	/// Same setup as TabArrangementsBuy, for a vector of 12-byte std.ciy elements with a limit of 357913941.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool wjl(std.cix* self, uint _Newcapacity)
+	internal unsafe static bool TabArrangementListsBuy(std.cix* self, uint _Newcapacity)
 	{
 		*(int*)self = 0;
 		*(int*)((byte*)self + 4) = 0;
@@ -476,7 +476,7 @@ internal partial class Module1
 		{
 			wjk();
 		}
-		std.ciy* buffer = wjo((std.cjc*)self, _Newcapacity);
+		std.ciy* buffer = AllocateTabArrangementLists((std.cjc*)self, _Newcapacity);
 		*(int*)self = (int)buffer;
 		*(int*)((byte*)self + 4) = (int)buffer;
 		*(int*)((byte*)self + 8) = (int)((byte*)buffer + _Newcapacity * 12);
@@ -486,7 +486,7 @@ internal partial class Module1
 	/// Grows by half, never below _Newsize, and falls back to _Newsize when growing would pass the
 	/// limit of 357913941.
 	/// </summary>
-	internal unsafe static uint wjm(std.cix* self, uint _Newsize)
+	internal unsafe static uint TabArrangementListsGrowTo(std.cix* self, uint _Newsize)
 	{
 		uint count = (uint)((*(int*)((byte*)self + 8) - *(int*)self) / 12);
 		uint half = count >> 1;
@@ -501,14 +501,14 @@ internal partial class Module1
 		}
 		return grown;
 	}
-	internal static unsafe uint wjn(std.cix* self)
+	internal static unsafe uint TabArrangementListsMaxSize(std.cix* self)
 	{
 		return 357913941U;
 	}
 	/// <summary>
-	/// Same size tiers as wio, using 12 bytes per element.
+	/// Same size tiers as AllocateTabArrangements, using 12 bytes per element.
 	/// </summary>
-	internal unsafe static std.ciy* wjo(std.cjc* self, uint _Count)
+	internal unsafe static std.ciy* AllocateTabArrangementLists(std.cjc* self, uint _Count)
 	{
 		uint cb = _Count * 12u;
 		void* memory;
@@ -530,7 +530,7 @@ internal partial class Module1
 		}
 		return (std.ciy*)memory;
 	}
-	internal static unsafe std.ciy* wjq(std.ciy* self, std.ciy* _Right)
+	internal static unsafe std.ciy* AssignTabArrangements(std.ciy* self, std.ciy* _Right)
 	{
 		if (self != _Right)
 		{
@@ -538,7 +538,7 @@ internal partial class Module1
 		}
 		return self;
 	}
-	internal unsafe static void wjs(std.cjj* self)
+	internal unsafe static void DestroyTabArrangementLists(std.cjj* self)
 	{
 		std.ciy* ptr;
 		std.ciy* ptr2 = (std.ciy*)*(int*)((byte*)self + 4);
@@ -557,33 +557,33 @@ internal partial class Module1
 	/// Assigns into the five GCHandles already held by self rather than allocating new ones. self
 	/// must therefore be fully constructed before this is called.
 	/// </summary>
-	internal unsafe static TabArrangement* wju(TabArrangement* self, TabArrangement* other)
+	internal unsafe static TabArrangement* AssignTabArrangement(TabArrangement* self, TabArrangement* other)
 	{
 		FrameworkElement element = rds((ahg*)other);
 		GCHandle elementHandle = (GCHandle)new IntPtr(*(int*)self);
 		elementHandle.Target = element;
-		ValueType second = wjw((cja*)((byte*)other + 4));
+		ValueType second = GetValueType((cja*)((byte*)other + 4));
 		GCHandle secondHandle = (GCHandle)new IntPtr(*(int*)((byte*)self + 4));
 		secondHandle.Target = second;
-		ValueType third = wjv((ciz*)((byte*)other + 8));
+		ValueType third = GetValueType((ciz*)((byte*)other + 8));
 		GCHandle thirdHandle = (GCHandle)new IntPtr(*(int*)((byte*)self + 8));
 		thirdHandle.Target = third;
-		ValueType fourth = wjv((ciz*)((byte*)other + 12));
+		ValueType fourth = GetValueType((ciz*)((byte*)other + 12));
 		GCHandle fourthHandle = (GCHandle)new IntPtr(*(int*)((byte*)self + 12));
 		fourthHandle.Target = fourth;
-		ValueType fifth = wjv((ciz*)((byte*)other + 16));
+		ValueType fifth = GetValueType((ciz*)((byte*)other + 16));
 		GCHandle fifthHandle = (GCHandle)new IntPtr(*(int*)((byte*)self + 16));
 		fifthHandle.Target = fifth;
 		return self;
 	}
 	[SecuritySafeCritical]
-	internal unsafe static ValueType wjv(ciz* self)
+	internal unsafe static ValueType GetValueType(ciz* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		return (ValueType)handle.Target;
 	}
 	[SecuritySafeCritical]
-	internal unsafe static ValueType wjw(cja* self)
+	internal unsafe static ValueType GetValueType(cja* self)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		return (ValueType)handle.Target;
@@ -640,13 +640,13 @@ internal partial class Module1
 	/// callback runs, so it fires only once. If the callback throws, the timer is stopped first so
 	/// it does not keep failing, and the exception is then passed to the shared handler.
 	/// </summary>
-	internal unsafe static void wka(Timer* self, object sender, EventArgs e)
+	internal unsafe static void OnTimerTick(Timer* self, object sender, EventArgs e)
 	{
 		try
 		{
 			if (*(byte*)self != 0)
 			{
-				wkc(self);
+				StopTimer(self);
 			}
 			pui((std.kv*)((byte*)self + 8));
 		}
@@ -656,18 +656,18 @@ internal partial class Module1
 			handle_unhandled_exception(exception_object);
 		}
 	}
-	internal unsafe static void wkb(Timer* self)
+	internal unsafe static void StartTimer(Timer* self)
 	{
 		rzy((beo*)((byte*)self + 48)).Start();
 	}
-	internal unsafe static void wkc(Timer* self)
+	internal unsafe static void StopTimer(Timer* self)
 	{
 		rzy((beo*)((byte*)self + 48)).Stop();
 	}
 	/// <summary>
 	/// Takes effect on the next tick, because the flag is read at the start of wka.
 	/// </summary>
-	internal unsafe static void wkd(Timer* self, [MarshalAs(UnmanagedType.U1)] bool new_single_tick)
+	internal unsafe static void SetSingleTick(Timer* self, [MarshalAs(UnmanagedType.U1)] bool new_single_tick)
 	{
 		*(bool*)self = new_single_tick;
 	}
@@ -681,7 +681,7 @@ internal partial class Module1
 	/// Calls pfz only when the value at offset 4 of the stored object is non-zero, so an empty slot
 	/// releases nothing.
 	/// </summary>
-	internal unsafe static void wku(boost._bi.ckj* self)
+	internal unsafe static void DestroyBind(boost._bi.ckj* self)
 	{
 		boost._bi.ckm* bound = (boost._bi.ckm*)((byte*)self + 4);
 		boost._bi.ckt* storage = (boost._bi.ckt*)((byte*)bound + 4);
@@ -692,7 +692,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void wkv(boost._bi.ckk* self)
+	internal unsafe static void DestroyBind(boost._bi.ckk* self)
 	{
 		boost._bi.ckn* bound = (boost._bi.ckn*)((byte*)self + 4);
 		boost._bi.ckt* storage = (boost._bi.ckt*)((byte*)bound + 4);
@@ -703,7 +703,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void wkx(boost._bi.ckm* self)
+	internal unsafe static void DestroyBindList(boost._bi.ckm* self)
 	{
 		boost._bi.ckt* storage = (boost._bi.ckt*)((byte*)self + 4);
 		uint num = *(uint*)((byte*)storage + 4);
@@ -713,7 +713,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void wky(boost._bi.ckn* self)
+	internal unsafe static void DestroyBindList(boost._bi.ckn* self)
 	{
 		boost._bi.ckt* storage = (boost._bi.ckt*)((byte*)self + 4);
 		uint num = *(uint*)((byte*)storage + 4);
@@ -728,7 +728,7 @@ internal partial class Module1
 		wnr((boost.ckz*)self);
 	}
 
-	internal unsafe static void wla(boost._bi.cks* self)
+	internal unsafe static void DestroyBindList(boost._bi.cks* self)
 	{
 		boost._bi.ckt* storage = (boost._bi.ckt*)((byte*)self + 4);
 		uint num = *(uint*)((byte*)storage + 4);
@@ -738,7 +738,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void wlb(boost._bi.ckt* self)
+	internal unsafe static void DestroyBindStorage(boost._bi.ckt* self)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		if (num != 0U)
@@ -752,7 +752,7 @@ internal partial class Module1
 		wne((std.ckw*)self);
 	}
 
-	internal unsafe static void wlx(std.ckv* self, TabGroupProfile.Group* value)
+	internal unsafe static void ProfileGroupsPushBack(std.ckv* self, TabGroupProfile.Group* value)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != num)
@@ -774,19 +774,19 @@ internal partial class Module1
 		wne(self);
 	}
 
-	internal unsafe static std.ckx* wma(std.ld* self, std.ckx* result)
+	internal unsafe static std.ckx* ControllerGroupsEnd(std.ld* self, std.ckx* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
 
-	internal unsafe static std.ckx* wmb(std.ld* self, std.ckx* result)
+	internal unsafe static std.ckx* ControllerGroupsBegin(std.ld* self, std.ckx* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
 	}
 
-	internal unsafe static void wmd(std.ld* self, CoreGroupController.Group* value)
+	internal unsafe static void ControllerGroupsPushBack(std.ld* self, CoreGroupController.Group* value)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != num)
@@ -798,7 +798,7 @@ internal partial class Module1
 		wsv(self, num, value);
 	}
 
-	internal unsafe static void wme(std.bzf* self, Tabs* value)
+	internal unsafe static void TabsGroupsPushBack(std.bzf* self, Tabs* value)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != num)
@@ -810,7 +810,7 @@ internal partial class Module1
 		wsw(self, num, value);
 	}
 
-	internal unsafe static void wmf(std.ahd* self, std.ji* value)
+	internal unsafe static void SharedPointersPushBack(std.ahd* self, std.ji* value)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != num)
@@ -821,25 +821,25 @@ internal partial class Module1
 		wsx(self, num, value);
 	}
 
-	internal unsafe static std.cki* wmo(std.bkk* self, std.cki* result)
+	internal unsafe static std.cki* GroupsWithWindowsEnd(std.bkk* self, std.cki* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
 
-	internal unsafe static std.cky* wmo(std.bkk* self, std.cky* result)
+	internal unsafe static std.cky* GroupsWithWindowsEnd(std.bkk* self, std.cky* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
 
-	internal unsafe static std.cki* wmp(std.bkk* self, std.cki* result)
+	internal unsafe static std.cki* GroupsWithWindowsBegin(std.bkk* self, std.cki* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
 	}
 
-	internal unsafe static std.ahe* ztp(std.ahe* self, std.ahe* _Right)
+	internal unsafe static std.ahe* MoveVector(std.ahe* self, std.ahe* _Right)
 	{
 		*(int*)self = *(int*)_Right;
 		*(int*)((byte*)self + 4) = *(int*)((byte*)_Right + 4);
@@ -855,19 +855,19 @@ internal partial class Module1
 		wnr(self);
 	}
 
-	internal unsafe static std.cju* wmu(std.ls* self, std.cju* result)
+	internal unsafe static std.cju* WindowsEnd(std.ls* self, std.cju* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
 
-	internal unsafe static std.cju* wmv(std.ls* self, std.cju* result)
+	internal unsafe static std.cju* WindowsBegin(std.ls* self, std.cju* result)
 	{
 		*(int*)result = *(int*)self;
 		return result;
 	}
 
-	internal unsafe static void wmw(std.ls* self, std.lt* value)
+	internal unsafe static void WindowsPushBack(std.ls* self, std.lt* value)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		if (*(uint*)((byte*)self + 8) != num)
@@ -883,7 +883,7 @@ internal partial class Module1
 	/// engaged destroys self's value and clears the flag. Only rhs engaged constructs a copy and
 	/// sets the flag. Both empty does nothing.
 	/// </summary>
-	internal unsafe static void wmz(boost.optional_detail.jp* self, boost.optional_detail.jp* rhs)
+	internal unsafe static void AssignOptionalTabsContainer(boost.optional_detail.jp* self, boost.optional_detail.jp* rhs)
 	{
 		if (*(byte*)self != 0)
 		{
@@ -908,15 +908,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same four-case optional assignment as wmz, for a Tab stored at offset 4.
+	/// Same four-case optional assignment as AssignOptionalTabsContainer, for a Tab stored at offset 4.
 	/// </summary>
-	internal unsafe static void wna(boost.optional_detail.anx* self, boost.optional_detail.anx* rhs)
+	internal unsafe static void AssignOptionalTab(boost.optional_detail.anx* self, boost.optional_detail.anx* rhs)
 	{
 		if (*(byte*)self != 0)
 		{
 			if (*(byte*)rhs != 0)
 			{
-				wov((Tab*)((byte*)self + 4), (Tab*)((byte*)rhs + 4));
+				AssignTab((Tab*)((byte*)self + 4), (Tab*)((byte*)rhs + 4));
 				return;
 			}
 			oic((Tab*)((byte*)self + 4));
@@ -934,13 +934,13 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.cki* wnc(std.cki* self, IVSGroupsWithWindows.GroupWithWindows* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.cki* InitGroupWithWindowsIterator(std.cki* self, IVSGroupsWithWindows.GroupWithWindows* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)self = (int)_Parg;
 		return self;
 	}
 
-	internal unsafe static std.cju* wnq(std.cju* self, std.lt* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.cju* InitWindowIterator(std.cju* self, std.lt* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)self = (int)_Parg;
 		return self;
@@ -949,7 +949,7 @@ internal partial class Module1
 	/// <summary>
 	/// Calls wyu with 0 on each 20-byte Group in the range. An empty range does nothing.
 	/// </summary>
-	internal unsafe static void wnv(std.ckv* self, TabGroupProfile.Group* _First, TabGroupProfile.Group* _Last)
+	internal unsafe static void DestroyProfileGroups(std.ckv* self, TabGroupProfile.Group* _First, TabGroupProfile.Group* _Last)
 	{
 		TabGroupProfile.Group* ptr = _First;
 		if (_First != _Last)
@@ -966,7 +966,7 @@ internal partial class Module1
 	/// <summary>
 	/// Calls wyv on each 16-byte GroupChange in the range. An empty range does nothing.
 	/// </summary>
-	internal unsafe static void wnx(std.ckw* self, TabGroupProfile.GroupChange* _First, TabGroupProfile.GroupChange* _Last)
+	internal unsafe static void DestroyGroupChanges(std.ckw* self, TabGroupProfile.GroupChange* _First, TabGroupProfile.GroupChange* _Last)
 	{
 		TabGroupProfile.GroupChange* ptr = _First;
 		if (_First != _Last)
@@ -984,7 +984,7 @@ internal partial class Module1
 	/// Copies the five flag bytes, then every member of the Tab at its fixed offset, up to offset
 	/// 340.
 	/// </summary>
-	internal unsafe static Tab* wov(Tab* self, Tab* other)
+	internal unsafe static Tab* AssignTab(Tab* self, Tab* other)
 	{
 		*(byte*)self = *(byte*)other;
 		*((byte*)self + 1) = *((byte*)other + 1);
@@ -1005,7 +1005,7 @@ internal partial class Module1
 	/// <summary>
 	/// Calls pgc only when the stored value is non-zero.
 	/// </summary>
-	internal unsafe static void wow(boost.clp* self)
+	internal unsafe static void ReleaseSharedCount(boost.clp* self)
 	{
 		uint num = *(uint*)((byte*)self + 4);
 		if (num != 0U)

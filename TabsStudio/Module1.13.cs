@@ -190,19 +190,19 @@ internal partial class Module1
         GCHandle elementHandle = (GCHandle)new System.IntPtr(*(int*)self);
         elementHandle.Target = element;
 
-        System.ValueType state = wjw((cja*)((nint)other + 4));
+        System.ValueType state = GetValueType((cja*)((nint)other + 4));
         GCHandle stateHandle = (GCHandle)new System.IntPtr(*(int*)((nint)self + 4));
         stateHandle.Target = state;
 
-        System.ValueType bounds = wjv((ciz*)((nint)other + 8));
+        System.ValueType bounds = GetValueType((ciz*)((nint)other + 8));
         GCHandle boundsHandle = (GCHandle)new System.IntPtr(*(int*)((nint)self + 8));
         boundsHandle.Target = bounds;
 
-        System.ValueType destination = wjv((ciz*)((nint)other + 12));
+        System.ValueType destination = GetValueType((ciz*)((nint)other + 12));
         GCHandle destinationHandle = (GCHandle)new System.IntPtr(*(int*)((nint)self + 12));
         destinationHandle.Target = destination;
 
-        System.ValueType start = wjv((ciz*)((nint)other + 16));
+        System.ValueType start = GetValueType((ciz*)((nint)other + 16));
         GCHandle startHandle = (GCHandle)new System.IntPtr(*(int*)((nint)self + 16));
         startHandle.Target = start;
         return self;
@@ -328,7 +328,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe ciz* wid(ciz* self)
+    internal static unsafe ciz* InitValueTypeRoot(ciz* self)
     {
         // Allocates a handle to null up front so later setters can retarget it without allocating.
         System.IntPtr handlePointer = (System.IntPtr)GCHandle.Alloc(null);
@@ -348,7 +348,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe cja* wif(cja* self)
+    internal static unsafe cja* InitValueTypeRoot(cja* self)
     {
         System.IntPtr handlePointer = (System.IntPtr)GCHandle.Alloc(null);
         *(int*)self = (int)handlePointer.ToPointer();
@@ -391,7 +391,7 @@ internal partial class Module1
     {
         if (*(byte*)self != 0)
         {
-            wic((ciz*)((nint)self + 4));
+            FreeValueTypeRoot((ciz*)((nint)self + 4));
             *(sbyte*)self = (sbyte)0;
         }
     }
@@ -455,7 +455,7 @@ internal partial class Module1
         // the present flag is set.
         if (*(byte*)self != 0)
         {
-            wju((TabArrangement*)((nint)self + 4), expr);
+            AssignTabArrangement((TabArrangement*)((nint)self + 4), expr);
         }
         else
         {
@@ -476,13 +476,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.cjg* wiy(std.ciy* self, std.cjg* result)
+    internal static unsafe std.cjg* TabArrangementsEnd(std.ciy* self, std.cjg* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.cjg* wiz(std.ciy* self, std.cjg* result)
+    internal static unsafe std.cjg* TabArrangementsBegin(std.ciy* self, std.cjg* result)
     {
         *(int*)result = *(int*)self;
         return result;

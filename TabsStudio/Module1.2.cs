@@ -1163,10 +1163,10 @@ internal partial class Module1
     {
         try
         {
-            // On drag leave, the state at +16 is passed to nrl, then the timer at +56 to wkc, in
+            // On drag leave, the state at +16 is passed to nrl, then the timer at +56 to StopTimer, in
             // that order.
             nrl((std.kv*)((nint)view + 16));
-            wkc((Timer*)((nint)view + 56));
+            StopTimer((Timer*)((nint)view + 56));
             e.Handled = true;
         }
         catch (System.Exception ex)
