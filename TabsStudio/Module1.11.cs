@@ -14,30 +14,30 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool xoo(Tab* a)
+    internal static unsafe bool IsReadOnly(Tab* a)
     {
         return *((byte*)(a) + 0x3) != 0;
     }
 
-    internal static unsafe void xor(Tab* a, [MarshalAs(UnmanagedType.U1)] bool new_read_only)
+    internal static unsafe void SetReadOnly(Tab* a, [MarshalAs(UnmanagedType.U1)] bool new_read_only)
     {
         *((bool*)((byte*)(a) + 0x3)) = new_read_only;
-        xpy(((TabControl*)((byte*)(a) + 0x74)), new_read_only);
+        SetReadOnly(((TabControl*)((byte*)(a) + 0x74)), new_read_only);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool xov(Tab* a, Tab* other)
+    internal static unsafe bool TabsEqual(Tab* a, Tab* other)
     {
-        return xpt(((TabControl*)((byte*)(a) + 0x74))) == xpt(((TabControl*)((byte*)(other) + 0x74)));
+        return GetContentControl(((TabControl*)((byte*)(a) + 0x74))) == GetContentControl(((TabControl*)((byte*)(other) + 0x74)));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool xow(Tab* a, Tab* other)
+    internal static unsafe bool TabsNotEqual(Tab* a, Tab* other)
     {
-        return xpt(((TabControl*)((byte*)(a) + 0x74))) != xpt(((TabControl*)((byte*)(other) + 0x74)));
+        return GetContentControl(((TabControl*)((byte*)(a) + 0x74))) != GetContentControl(((TabControl*)((byte*)(other) + 0x74)));
     }
 
-    internal static unsafe void xpb(Tab* a)
+    internal static unsafe void UpdateTitle(Tab* a)
     {
         // The flag at +0xbc chooses which title update runs. Both use the same title manager and
         // the same data at +0x148.
@@ -51,7 +51,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe boost.algorithm.detail.bds* xpi(boost.algorithm.detail.bds* a, k.dh* Search)
+    internal static unsafe boost.algorithm.detail.bds* make_search_range(boost.algorithm.detail.bds* a, k.dh* Search)
     {
         k.dh* end = Search;
         if (*((short*)(Search)) != (default(short)))
@@ -69,67 +69,67 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe AdditionalOptions* xpo(AdditionalOptions* a)
+    internal static unsafe AdditionalOptions* InitAdditionalOptions(AdditionalOptions* a)
     {
         *((sbyte*)a) = 0;
         *((sbyte*)(a) + 0x1) = 0;
         return a;
     }
 
-    internal static unsafe AdditionalOptions* xpo(AdditionalOptions* a, [MarshalAs(UnmanagedType.U1)] bool name_and_extension_separated, [MarshalAs(UnmanagedType.U1)] bool use_activate_tab_focus_workaround)
+    internal static unsafe AdditionalOptions* InitAdditionalOptions(AdditionalOptions* a, [MarshalAs(UnmanagedType.U1)] bool name_and_extension_separated, [MarshalAs(UnmanagedType.U1)] bool use_activate_tab_focus_workaround)
     {
         *((bool*)(a)) = name_and_extension_separated;
         *((bool*)((byte*)(a) + 0x1)) = use_activate_tab_focus_workaround;
         return a;
     }
 
-    internal static unsafe System.Windows.Controls.ContentControl xpt(TabControl* a)
+    internal static unsafe System.Windows.Controls.ContentControl GetContentControl(TabControl* a)
     {
         return xqo(((vc*)(a)));
     }
 
-    internal static unsafe TabsStudio.TabExtensionCloseButton xpu(TabControl* a)
+    internal static unsafe TabsStudio.TabExtensionCloseButton GetExtensionCloseButton(TabControl* a)
     {
         return xqf(((vg*)((byte*)(a) + 0x20)));
     }
 
-    internal static unsafe void xpv(TabControl* a, std.ia* title)
+    internal static unsafe void SetTitle(TabControl* a, std.ia* title)
     {
         xqn(((vc*)(a))).Content = pml(title);
     }
 
-    internal static unsafe void xpw(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool active)
+    internal static unsafe void SetActive(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool active)
     {
         xqc(((vh*)((byte*)(a) + 0x28))).IsExtensionActive = active;
     }
 
-    internal static unsafe System.Windows.FrameworkElement xpx(TabControl* a)
+    internal static unsafe System.Windows.FrameworkElement GetTabExtensionElement(TabControl* a)
     {
         return xqd(((vh*)((byte*)(a) + 0x28)));
     }
 
-    internal static unsafe void xpy(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool read_only)
+    internal static unsafe void SetReadOnly(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool read_only)
     {
         xqc(((vh*)((byte*)(a) + 0x28))).IsExtensionReadOnly = read_only;
     }
 
-    internal static unsafe void xpz(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool modified)
+    internal static unsafe void SetModified(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool modified)
     {
         xqc(((vh*)((byte*)(a) + 0x28))).IsExtensionModified = modified;
     }
 
-    internal static unsafe void xqa(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool executing)
+    internal static unsafe void SetExecuting(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool executing)
     {
         xqc(((vh*)((byte*)(a) + 0x28))).IsExtensionExecuting = executing;
     }
 
-    internal static unsafe void xqb(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool debugging)
+    internal static unsafe void SetDebugging(TabControl* a, [MarshalAs(UnmanagedType.U1)] bool debugging)
     {
         xqc(((vh*)((byte*)(a) + 0x28))).IsExtensionDebugging = debugging;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudio.TabExtension xqw(crs* a)
+    internal static unsafe TabsStudio.TabExtension GetTarget(crs* a)
     {
         // The slot holds a GCHandle as a 32-bit integer. Target returns the managed object while
         // the handle is allocated.
@@ -140,7 +140,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void xqx(crs* a)
+    internal static unsafe void FreeHandle(crs* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -151,7 +151,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudio.TabExtensionModificationMarker xqy(crt* a)
+    internal static unsafe TabsStudio.TabExtensionModificationMarker GetTarget(crt* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -160,7 +160,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void xqz(crt* a)
+    internal static unsafe void FreeHandle(crt* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -169,7 +169,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudio.TabExtensionReadOnlyImage xra(cru* a)
+    internal static unsafe TabsStudio.TabExtensionReadOnlyImage GetTarget(cru* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -178,7 +178,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void xrb(cru* a)
+    internal static unsafe void FreeHandle(cru* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -187,7 +187,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudio.TabExtensionExecutingDebuggingImage xrc(crv* a)
+    internal static unsafe TabsStudio.TabExtensionExecutingDebuggingImage GetTarget(crv* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -196,7 +196,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void xrd(crv* a)
+    internal static unsafe void FreeHandle(crv* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -205,7 +205,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudio.TabExtensionCloseButton xre(crw* a)
+    internal static unsafe TabsStudio.TabExtensionCloseButton GetTarget(crw* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -214,7 +214,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void xrf(crw* a)
+    internal static unsafe void FreeHandle(crw* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -223,7 +223,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe TabsStudio.TabExtensionGroup xrg(crx* a)
+    internal static unsafe TabsStudio.TabExtensionGroup GetTarget(crx* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -232,7 +232,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void xrh(crx* a)
+    internal static unsafe void FreeHandle(crx* a)
     {
         System.IntPtr pointer = new System.IntPtr(*((int*)(a)));
         var handle = ((System.Runtime.InteropServices.GCHandle)(pointer));
@@ -240,7 +240,7 @@ internal partial class Module1
         *((int*)(a)) = 0;
     }
 
-    internal static unsafe void* xro(vh.cos* a, uint flags)
+    internal static unsafe void* DestroyHandleObject(vh.cos* a, uint flags)
     {
         xsg(a);
         if ((1 & (int)(flags)) != (default(int)))
@@ -250,7 +250,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void* xrp(vg.cot* a, uint flags)
+    internal static unsafe void* DestroyHandleObject(vg.cot* a, uint flags)
     {
         xsh(a);
         if ((1 & (int)(flags)) != (default(int)))
@@ -260,7 +260,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void* xrq(vf.cou* a, uint flags)
+    internal static unsafe void* DestroyHandleObject(vf.cou* a, uint flags)
     {
         xsi(a);
         if ((1 & (int)(flags)) != (default(int)))
@@ -270,7 +270,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void* xrr(ve.cov* a, uint flags)
+    internal static unsafe void* DestroyHandleObject(ve.cov* a, uint flags)
     {
         xsj(a);
         if ((1 & (int)(flags)) != (default(int)))
@@ -280,7 +280,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void* xrs(vd.cow* a, uint flags)
+    internal static unsafe void* DestroyHandleObject(vd.cow* a, uint flags)
     {
         xsk(a);
         if ((1 & (int)(flags)) != (default(int)))
@@ -290,7 +290,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void* xrt(vc.cox* a, uint flags)
+    internal static unsafe void* DestroyHandleObject(vc.cox* a, uint flags)
     {
         xsl(a);
         if ((1 & (int)(flags)) != (default(int)))
@@ -300,7 +300,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void xrv(std.cry* a)
+    internal static unsafe void DeleteResource(std.cry* a)
     {
         // The owned pointer at +12 may be null. When set, the object is destroyed and then its 8
         // bytes are freed.
@@ -312,7 +312,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xrx(std.crz* a)
+    internal static unsafe void DeleteResource(std.crz* a)
     {
         vd.cow* owned = *((vd.cow**)((byte*)(a) + 12));
         if (owned != default(vd.cow*))
@@ -322,7 +322,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xrz(std.csa* a)
+    internal static unsafe void DeleteResource(std.csa* a)
     {
         ve.cov* owned = *((ve.cov**)((byte*)(a) + 12));
         if (owned != default(ve.cov*))
@@ -332,7 +332,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xsb(std.csb* a)
+    internal static unsafe void DeleteResource(std.csb* a)
     {
         vf.cou* owned = *((vf.cou**)((byte*)(a) + 12));
         if (owned != default(vf.cou*))
@@ -342,7 +342,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xsd(std.csc* a)
+    internal static unsafe void DeleteResource(std.csc* a)
     {
         vg.cot* owned = *((vg.cot**)((byte*)(a) + 12));
         if (owned != default(vg.cot*))
@@ -352,7 +352,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xsf(std.csd* a)
+    internal static unsafe void DeleteResource(std.csd* a)
     {
         vh.cos* owned = *((vh.cos**)((byte*)(a) + 12));
         if (owned != default(vh.cos*))
@@ -362,27 +362,27 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xsn(std.cry* a)
+    internal static unsafe void ReleaseResource(std.cry* a)
     {
     }
 
-    internal static unsafe void xsp(std.crz* a)
+    internal static unsafe void ReleaseResource(std.crz* a)
     {
     }
 
-    internal static unsafe void xsr(std.csa* a)
+    internal static unsafe void ReleaseResource(std.csa* a)
     {
     }
 
-    internal static unsafe void xst(std.csb* a)
+    internal static unsafe void ReleaseResource(std.csb* a)
     {
     }
 
-    internal static unsafe void xsv(std.csc* a)
+    internal static unsafe void ReleaseResource(std.csc* a)
     {
     }
 
-    internal static unsafe void xsx(std.csd* a)
+    internal static unsafe void ReleaseResource(std.csd* a)
     {
     }
 
@@ -396,17 +396,17 @@ internal partial class Module1
         yuo(((TabsManager*)((byte*)(a) + 0x60)), document_windows, non_document_windows);
     }
 
-    internal static unsafe void xtb(CoreController* a, GeneralSettings* settings)
+    internal static unsafe void SetGeneralSettings(CoreController* a, GeneralSettings* settings)
     {
         yur(((TabsManager*)((byte*)(a) + 0x60)), settings);
     }
 
-    internal static unsafe void xtc(CoreController* a, TitleSplitter* title_splitter)
+    internal static unsafe void SetTitleSplitter(CoreController* a, TitleSplitter* title_splitter)
     {
         yus(((TabsManager*)((byte*)(a) + 0x60)), title_splitter);
     }
 
-    internal static unsafe void xtd(CoreController* a, PathGrouping* path_grouping)
+    internal static unsafe void SetPathGrouping(CoreController* a, PathGrouping* path_grouping)
     {
         yut(((TabsManager*)((byte*)(a) + 0x60)), path_grouping);
     }
@@ -472,25 +472,25 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void* xuo(boost.detail.csp* a)
+    internal static unsafe void* GetUntypedDeleter(boost.detail.csp* a)
     {
         return default(void*);
     }
 
-    internal static unsafe void* xup(boost.detail.csp* a, type_info* info)
+    internal static unsafe void* GetDeleter(boost.detail.csp* a, type_info* info)
     {
         return default(void*);
     }
 
-    internal static unsafe void xuq(boost.detail.csp* a)
+    internal static unsafe void Dispose(boost.detail.csp* a)
     {
-        xuu(*((boost.signals2.detail.clc**)((byte*)(a) + 12)));
+        Delete(*((boost.signals2.detail.clc**)((byte*)(a) + 12)));
     }
 
     /// <summary>
     /// A null pointer is ignored. Otherwise the 20-byte object is destroyed before it is freed.
     /// </summary>
-    internal static unsafe void xuu(boost.signals2.detail.clc* x)
+    internal static unsafe void Delete(boost.signals2.detail.clc* x)
     {
         if (x != default(boost.signals2.detail.clc*))
         {
@@ -499,15 +499,15 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xuw(boost._bi.csk* a, boost.signals2.detail.tracked_objects_visitor* visitor)
+    internal static unsafe void VisitTrackedObjects(boost._bi.csk* a, boost.signals2.detail.tracked_objects_visitor* visitor)
     {
     }
 
-    internal static unsafe void xux(boost._bi.csl* a, boost.signals2.detail.tracked_objects_visitor* visitor)
+    internal static unsafe void VisitTrackedObjects(boost._bi.csl* a, boost.signals2.detail.tracked_objects_visitor* visitor)
     {
     }
 
-    internal static unsafe void xvb(boost.detail.function.function_buffer* function_obj_ptr, TabsContainer* container, Tab* tab)
+    internal static unsafe void InvokeFunction(boost.detail.function.function_buffer* function_obj_ptr, TabsContainer* container, Tab* tab)
     {
         xvh(((boost._bi.csl*)(function_obj_ptr)), container, tab);
     }
@@ -520,8 +520,8 @@ internal partial class Module1
 
     internal static unsafe void xvl(TestVSWindows* a, std.ls* document_windows_ref, std.ls* non_document_windows_ref)
     {
-        xxs(document_windows_ref, ((std.ls*)((byte*)(a) + 0x4)));
-        xxs(non_document_windows_ref, ((std.ls*)((byte*)(a) + 0x10)));
+        AssignWindows(document_windows_ref, ((std.ls*)((byte*)(a) + 0x4)));
+        AssignWindows(non_document_windows_ref, ((std.ls*)((byte*)(a) + 0x10)));
     }
 
     internal static unsafe void xvn(TestGroupedNativeWindows* a, HWND__** new_hv_group_id)
@@ -652,18 +652,18 @@ internal partial class Module1
         return *((byte*)(a) + 0x20) != 0;
     }
 
-    internal static unsafe VSSettings* xxg(VSSettings* a)
+    internal static unsafe VSSettings* InitVSSettings(VSSettings* a)
     {
         InitVSSettings(a, false);
         return a;
     }
 
-    internal static unsafe CoreGroupController* xxk(ExampleTabs* a)
+    internal static unsafe CoreGroupController* GetCoreGroupController(ExampleTabs* a)
     {
         return ((CoreGroupController*)((byte*)(a) + 0x88));
     }
 
-    internal static unsafe void xxl(std.css* a)
+    internal static unsafe void ReleaseStorage(std.css* a)
     {
         // A stored value of zero means nothing is held, and pfz is skipped.
         var stored = ((uint)(*((int*)((byte*)(a) + 0x4))));
@@ -673,7 +673,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xxm(std.cst* a)
+    internal static unsafe void ReleaseStorage(std.cst* a)
     {
         var stored = ((uint)(*((int*)((byte*)(a) + 0x4))));
         if (stored != (default(uint)))
@@ -682,7 +682,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.hv* xxo(std.hv* a)
+    internal static unsafe std.hv* InitTree(std.hv* a)
     {
         *((int*)(a)) = (default(int));
         *((int*)((byte*)(a) + 0x4)) = (default(int));
@@ -690,7 +690,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe void xxp(std.hu* a, std.ky* value)
+    internal static unsafe void PushBackMove(std.hu* a, std.ky* value)
     {
         // Offset +4 is the end of the used range and +8 the end of capacity. With room left, the
         // value is moved in place and the end advances by one 8-byte element. When full, xxx takes
@@ -707,7 +707,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xxq(std.hu* a, std.ky* value)
+    internal static unsafe void PushBack(std.hu* a, std.ky* value)
     {
         var last = *((std.ky**)((byte*)(a) + 0x4));
         if (*((std.ky**)((byte*)(a) + 0x8)) != last)
@@ -720,7 +720,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ls* xxs(std.ls* a, std.ls* _Right)
+    internal static unsafe std.ls* AssignWindows(std.ls* a, std.ls* _Right)
     {
         // Assigning a list to itself is skipped. Otherwise the contents of _Right are copied over
         // the range from its first to its second pointer.
@@ -732,7 +732,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.mx* xxv(std.qb* a, uint _Count)
+    internal static unsafe std.mx* AllocateTreeNodes(std.qb* a, uint _Count)
     {
         uint size = _Count * 32;
         if (_Count > 134217727)
@@ -757,7 +757,7 @@ internal partial class Module1
         return ((std.mx*)(block));
     }
 
-    internal static unsafe std.mx* xya(std.kx* a, HWND__** _Keyval)
+    internal static unsafe std.mx* LowerBound(std.kx* a, HWND__** _Keyval)
     {
         std.mx* result = *((std.mx**)(a));
         std.mx* node = *((std.mx**)((byte*)(result) + 4));
@@ -780,7 +780,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint xyc(std.hu* a, uint _Newsize)
+    internal static unsafe uint GrowTo(std.hu* a, uint _Newsize)
     {
         uint capacity = ((uint)((*((int*)((byte*)(a) + 0x8)) - *((int*)(a))) >> 3));
         uint half = ((uint)(capacity >> 1));
@@ -810,7 +810,7 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe uint xyf(std.ht* a, uint _Newsize)
+    internal static unsafe uint WindowHandlesGrowTo(std.ht* a, uint _Newsize)
     {
         uint capacity = ((uint)((*((int*)((byte*)(a) + 0x8)) - *((int*)(a))) >> 2));
         uint half = ((uint)(capacity >> 1));
@@ -831,12 +831,12 @@ internal partial class Module1
         return _Newsize;
     }
 
-    internal static unsafe void xyg(std.ht* a, HWND__** _First, HWND__** _Last, HWND__** _Dest)
+    internal static unsafe void UninitializedMoveWindowHandles(std.ht* a, HWND__** _First, HWND__** _Last, HWND__** _Dest)
     {
-        xys(_First, _Last, _Dest, ((std.na*)(a)));
+        UninitializedCopyWindowHandles(_First, _Last, _Dest, ((std.na*)(a)));
     }
 
-    internal static unsafe HWND__** xys(HWND__** _First, HWND__** _Last, HWND__** _Dest, std.na* _Al)
+    internal static unsafe HWND__** UninitializedCopyWindowHandles(HWND__** _First, HWND__** _Last, HWND__** _Dest, std.na* _Al)
     {
         // The length is in bytes. memmove allows the source and destination ranges to overlap. The
         // return value is the end of the copied range.
@@ -853,20 +853,20 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* xyy(std.csx* a)
+    internal static unsafe void* GetControlBlockStorage(std.csx* a)
     {
         return (byte*)(a) + 0x4;
     }
 
-    internal static unsafe void xzf(std.csv* a)
+    internal static unsafe void DestroyNothing(std.csv* a)
     {
     }
 
-    internal static unsafe void xzh(std.csw* a)
+    internal static unsafe void DestroyNothing(std.csw* a)
     {
     }
 
-    internal static unsafe void xzj(std.csy* a)
+    internal static unsafe void DestroyNothing(std.csy* a)
     {
     }
 
@@ -882,12 +882,12 @@ internal partial class Module1
         *((int*)((byte*)(a) + 0x4)) = ((int)(((uint)(*((int*)((byte*)(a) + 0x4))) + 8)));
     }
 
-    internal static unsafe void xzo(std.mz* a, std.mx* _Pnode)
+    internal static unsafe void FreeTreeNode(std.mz* a, std.mx* _Pnode)
     {
         pup(((std.qb*)(a)), _Pnode);
     }
 
-    internal static unsafe void xzq(std.kx* a, std.mx* _Newnode)
+    internal static unsafe void FreeUnlinkedNode(std.kx* a, std.mx* _Newnode)
     {
         std.kw* entry = (std.kw*)((byte*)(_Newnode) + 0x10);
         nrm(((std.hu*)((byte*)(entry) + 0x4)));
@@ -927,7 +927,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xzz(View* a, TabsContainerControl* tabs_container_control)
+    internal static unsafe void AddTabsContainerControl(View* a, TabsContainerControl* tabs_container_control)
     {
         // The control is added to the panel first, and then handlers (count at +0xcc) are told
         // about it, so they see it already in place.
@@ -938,7 +938,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yaa(View* a, TabsContainerControl* tabs_container_control)
+    internal static unsafe void RemoveTabsContainerControl(View* a, TabsContainerControl* tabs_container_control)
     {
         // Handlers are told before the control leaves the panel. Any exception from the removal is
         // swallowed, so removing a control that is not a child does not throw.
@@ -972,17 +972,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe System.Windows.Controls.Panel yad(View* a)
+    internal static unsafe System.Windows.Controls.Panel GetViewPanel(View* a)
     {
         return wxr(((cnj*)((byte*)(a) + 0x8)));
     }
 
-    internal static unsafe System.Windows.FrameworkElement yae(View* a)
+    internal static unsafe System.Windows.FrameworkElement GetViewElement(View* a)
     {
         return wxv(((cnl*)(a)));
     }
 
-    internal static unsafe void yaf(View* a, TabsContainerControl* tabs_container_control)
+    internal static unsafe void SelectTabsContainerControl(View* a, TabsContainerControl* tabs_container_control)
     {
         if (yax(((boost.cmz*)((byte*)(a) + 0xc)), tabs_container_control))
         {

@@ -208,7 +208,7 @@ internal partial class Module1
         while (node != *(int*)((nint)controls + 4))
         {
             ycg((pm*)((nint)container + 8)).Children.Add(
-                (System.Windows.UIElement)xpx(node));
+                (System.Windows.UIElement)GetTabExtensionElement(node));
             // Each element of controls is 48 bytes wide.
             node = node + 48;
         }
@@ -234,7 +234,7 @@ internal partial class Module1
     )
     {
         ycg((pm*)((nint)container + 8)).Children.Remove(
-            (System.Windows.UIElement)xpx(control));
+            (System.Windows.UIElement)GetTabExtensionElement(control));
     }
 
     internal static unsafe TabsStudio.OpenPreviewTabButton GetOpenPreviewTabButton(

@@ -929,7 +929,7 @@ internal partial class Module1
 
     internal static unsafe System.Windows.Media.Visual GetTabsViewVisual(TabsView* view)
     {
-        return yae(*(int*)view);
+        return GetViewElement(*(int*)view);
     }
 
     internal static unsafe View* GetView(TabsView* view)
@@ -975,24 +975,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void AttachTabControlHandlers(TabsView* view, TabControl* container)
     {
-        xpt(container).MouseDown += rax((auc*)((nint)view + 120));
-        xpt(container).MouseUp += rax((auc*)((nint)view + 124));
-        xpu(container).Click += ray((aud*)((nint)view + 128));
-        xpt(container).ToolTipOpening += rav((aua*)((nint)view + 144));
-        xpt(container).DragEnter += raw((aub*)((nint)view + 152));
-        xpt(container).DragOver += raw((aub*)((nint)view + 156));
-        xpt(container).DragLeave += raw((aub*)((nint)view + 160));
+        GetContentControl(container).MouseDown += rax((auc*)((nint)view + 120));
+        GetContentControl(container).MouseUp += rax((auc*)((nint)view + 124));
+        GetExtensionCloseButton(container).Click += ray((aud*)((nint)view + 128));
+        GetContentControl(container).ToolTipOpening += rav((aua*)((nint)view + 144));
+        GetContentControl(container).DragEnter += raw((aub*)((nint)view + 152));
+        GetContentControl(container).DragOver += raw((aub*)((nint)view + 156));
+        GetContentControl(container).DragLeave += raw((aub*)((nint)view + 160));
     }
 
     internal static unsafe void DetachTabControlHandlers(TabsView* view, TabControl* container)
     {
-        xpt(container).MouseDown -= rax((auc*)((nint)view + 120));
-        xpt(container).MouseUp -= rax((auc*)((nint)view + 124));
-        xpu(container).Click -= ray((aud*)((nint)view + 128));
-        xpt(container).ToolTipOpening -= rav((aua*)((nint)view + 144));
-        xpt(container).DragEnter -= raw((aub*)((nint)view + 152));
-        xpt(container).DragOver -= raw((aub*)((nint)view + 156));
-        xpt(container).DragLeave -= raw((aub*)((nint)view + 160));
+        GetContentControl(container).MouseDown -= rax((auc*)((nint)view + 120));
+        GetContentControl(container).MouseUp -= rax((auc*)((nint)view + 124));
+        GetExtensionCloseButton(container).Click -= ray((aud*)((nint)view + 128));
+        GetContentControl(container).ToolTipOpening -= rav((aua*)((nint)view + 144));
+        GetContentControl(container).DragEnter -= raw((aub*)((nint)view + 152));
+        GetContentControl(container).DragOver -= raw((aub*)((nint)view + 156));
+        GetContentControl(container).DragLeave -= raw((aub*)((nint)view + 160));
     }
 
     /// <summary>
