@@ -1381,7 +1381,7 @@ internal partial class Module1
         }
         boost.bwj.has_fallback_type_ fallback = default(boost.bwj.has_fallback_type_);
         boost.mpl.cd tag = default(boost.mpl.cd);
-        yjg(
+        MoveIntoAlternative(
             which, 
             num, 
             visitor, 

@@ -6,7 +6,7 @@ using System.Security;
 
 internal partial class Module1
 {
-    internal static unsafe void yjg(int internal_which, int logical_which, boost.detail.variant.move_into* visitor, void* storage, boost.mpl.cd __unnamed004, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* __unnamed006, boost.detail.variant.bxd* __unnamed007)
+    internal static unsafe void MoveIntoAlternative(int internal_which, int logical_which, boost.detail.variant.move_into* visitor, void* storage, boost.mpl.cd __unnamed004, boost.bwj.has_fallback_type_ no_backup_flag, boost.mpl.adq* __unnamed006, boost.detail.variant.bxd* __unnamed007)
     {
         switch (logical_which)
         {
@@ -29,13 +29,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yjh(TitleManager* self, std.ia* new_title, boost.hs* split_title)
+    internal static unsafe void SetTitle(TitleManager* self, std.ia* new_title, boost.hs* split_title)
     {
         nqf((std.ia*)((nint)self + 12), new_title);
         nsq((boost.optional_detail.lz*)((nint)self + 36), (boost.optional_detail.lz*)split_title);
     }
 
-    internal static unsafe TitleTransform* zwi(TitleTransform* self, TitleTransform* other)
+    internal static unsafe TitleTransform* AssignTitleTransform(TitleTransform* self, TitleTransform* other)
     {
         zsk((std.ia*)self, (std.ia*)other);
         zsk((std.ia*)((nint)self + 24), (std.ia*)((nint)other + 24));
@@ -44,26 +44,26 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool yjw(AnimationMonitor* self)
+    internal static unsafe bool IsAnimating(AnimationMonitor* self)
     {
         // Reads true while the two counters at offsets 16 and 20 differ, which is taken as an
         // animation still in progress.
         return *(int*)((nint)self + 16) != *(int*)((nint)self + 20);
     }
 
-    internal static unsafe std.cuu* yjz(std.cux* self, std.cuu* result)
+    internal static unsafe std.cuu* AnimationTabInfosEnd(std.cux* self, std.cuu* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.cuu* yka(std.cux* self, std.cuu* result)
+    internal static unsafe std.cuu* AnimationTabInfosBegin(std.cux* self, std.cuu* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe void ykc(std.cux* self, AnimationMonitor.TabInfo* value)
+    internal static unsafe void AnimationTabInfosPushBack(std.cux* self, AnimationMonitor.TabInfo* value)
     {
         uint last = (uint)(*(int*)((nint)self + 4));
         // The end pointer equals the capacity pointer only when the buffer is full; in that case
@@ -84,7 +84,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe System.Windows.Media.Animation.AnimationTimeline yke(cuy* self)
+    internal static unsafe System.Windows.Media.Animation.AnimationTimeline GetAnimationTimeline(cuy* self)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         // The field holds a GCHandle stored as a 32-bit int; the handle must still be allocated
@@ -95,7 +95,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void ykf(cuy* self)
+    internal static unsafe void FreeAnimationTimelineRoot(cuy* self)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
@@ -104,7 +104,7 @@ internal partial class Module1
         *(int*)self = 0;
     }
 
-    internal static unsafe void ykh(std.cux* self, AnimationMonitor.TabInfo* _First, AnimationMonitor.TabInfo* _Last)
+    internal static unsafe void DestroyAnimationTabInfos(std.cux* self, AnimationMonitor.TabInfo* _First, AnimationMonitor.TabInfo* _Last)
     {
         AnimationMonitor.TabInfo* current = _First;
         while ((nint)current != (nint)_Last)
@@ -114,7 +114,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint ykq(std.cux* self, uint _Newsize)
+    internal static unsafe uint AnimationTabInfosGrowTo(std.cux* self, uint _Newsize)
     {
         // Capacity is counted in 32-byte TabInfo elements, hence the shift by 5.
         uint capacity = (uint)((*(int*)((nint)self + 8) - *(int*)self) >> 5);
@@ -128,7 +128,7 @@ internal partial class Module1
         return grown >= _Newsize ? grown : _Newsize;
     }
 
-    internal static unsafe AnimationMonitor.TabInfo* ykr(std.cuz* self, uint _Count)
+    internal static unsafe AnimationMonitor.TabInfo* AllocateAnimationTabInfos(std.cuz* self, uint _Count)
     {
         uint byteCount = _Count * 32u;
         // Counts above 134217727 would wrap when multiplied by 32, so the byte count is forced to
@@ -148,7 +148,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe bkm* yks(bkm* self, bkm* r)
+    internal static unsafe bkm* CopyEventHandlerRoot(bkm* self, bkm* r)
     {
         System.IntPtr sourcePointer = new System.IntPtr(*(int*)r);
         GCHandle source = (GCHandle)sourcePointer;
@@ -160,7 +160,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe cuy* ykt(cuy* self, cuy* r)
+    internal static unsafe cuy* CopyAnimationTimelineRoot(cuy* self, cuy* r)
     {
         System.IntPtr sourcePointer = new System.IntPtr(*(int*)r);
         GCHandle source = (GCHandle)sourcePointer;
@@ -169,10 +169,10 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe AnimationMonitor.TabInfo* ykw(AnimationMonitor.TabInfo* self, AnimationMonitor.TabInfo* other)
+    internal static unsafe AnimationMonitor.TabInfo* AssignAnimationTabInfo(AnimationMonitor.TabInfo* self, AnimationMonitor.TabInfo* other)
     {
         zvn((TabArrangement*)self, (TabArrangement*)other);
-        System.Windows.Media.Animation.AnimationTimeline animation = ykx((cuy*)((nint)other + 20));
+        System.Windows.Media.Animation.AnimationTimeline animation = AnimationTimelineFromRoot((cuy*)((nint)other + 20));
         // Assignment reuses the handles this object already holds and only retargets them, so no
         // handle is allocated or freed.
         GCHandle animationHandle = (GCHandle)new System.IntPtr(*(int*)((nint)self + 20));
@@ -209,14 +209,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe System.Windows.Media.Animation.AnimationTimeline ykx(cuy* self)
+    internal static unsafe System.Windows.Media.Animation.AnimationTimeline AnimationTimelineFromRoot(cuy* self)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
         return (System.Windows.Media.Animation.AnimationTimeline)handle.Target;
     }
 
-    internal static unsafe void yla(std.cvb* self)
+    internal static unsafe void DestroyAnimationTabInfos(std.cvb* self)
     {
         AnimationMonitor.TabInfo* last = (AnimationMonitor.TabInfo*)(*(int*)((nint)self + 4));
         AnimationMonitor.TabInfo* current = (AnimationMonitor.TabInfo*)(*(int*)self);
@@ -227,7 +227,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe SuperGroupMarginInRange* ylb(SuperGroupMarginInRange* self, double super_group_margin)
+    internal static unsafe SuperGroupMarginInRange* InitSuperGroupMarginInRange(SuperGroupMarginInRange* self, double super_group_margin)
     {
         *(double*)self = super_group_margin;
         *(sbyte*)((nint)self + 8) = (sbyte)0;
@@ -235,18 +235,18 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe double ylc(SuperGroupMarginInRange* self, TabArrangement* tab)
+    internal static unsafe double WidthWithMargin(SuperGroupMarginInRange* self, TabArrangement* tab)
     {
-        // Returns this tab's extent along the row, including any leading super group margin; yld
+        // Returns this tab's extent along the row, including any leading super group margin; HeightWithMargin
         // is the same along the height.
         System.Windows.Size size = yli(tab);
-        return yle(self, tab) + size.Width;
+        return MarginBefore(self, tab) + size.Width;
     }
 
-    internal static unsafe double yld(SuperGroupMarginInRange* self, TabArrangement* tab)
+    internal static unsafe double HeightWithMargin(SuperGroupMarginInRange* self, TabArrangement* tab)
     {
         System.Windows.Size size = yli(tab);
-        return yle(self, tab) + size.Height;
+        return MarginBefore(self, tab) + size.Height;
     }
 
     /// <summary>
@@ -255,70 +255,70 @@ internal partial class Module1
     /// whether this tab ends a group and clears the first-call flag, so tabs must be passed in
     /// layout order.
     /// </summary>
-    internal static unsafe double yle(SuperGroupMarginInRange* self, TabArrangement* tab)
+    internal static unsafe double MarginBefore(SuperGroupMarginInRange* self, TabArrangement* tab)
     {
         double margin = 0.0;
-        if (*(byte*)((nint)self + 8) != 0 && !ylp(tab)
-            || ylr(tab) && *(byte*)((nint)self + 9) == 0)
+        if (*(byte*)((nint)self + 8) != 0 && !IsPreviewTab(tab)
+            || IsSuperGroupFirstTab(tab) && *(byte*)((nint)self + 9) == 0)
             margin = *(double*)self;
 
-        *(bool*)((nint)self + 8) = ylq(tab);
+        *(bool*)((nint)self + 8) = IsSuperGroupLastTab(tab);
         *(sbyte*)((nint)self + 9) = (sbyte)0;
         return margin;
     }
 
-    internal static unsafe System.Windows.FrameworkElement ylf(TabArrangement* self)
+    internal static unsafe System.Windows.FrameworkElement GetTabArrangementElement(TabArrangement* self)
     {
         return ylu((ahg*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ylg(TabArrangement* self, TabArrangement* other)
+    internal static unsafe bool SameElement(TabArrangement* self, TabArrangement* other)
     {
         return (object)ylu((ahg*)self) == (object)ylu((ahg*)other);
     }
 
-    internal static unsafe void yll(TabArrangement* self, System.Windows.Rect r)
+    internal static unsafe void SetOldRect(TabArrangement* self, System.Windows.Rect r)
     {
-        yls((ciz*)((nint)self + 12), (System.ValueType)r);
+        SetValueType((ciz*)((nint)self + 12), (System.ValueType)r);
     }
 
-    internal static unsafe System.Windows.Rect ylm(TabArrangement* self)
+    internal static unsafe System.Windows.Rect GetOldRect(TabArrangement* self)
     {
         return ylw((ciz*)((nint)self + 12));
     }
 
-    internal static unsafe void yln(TabArrangement* self, System.Windows.Rect r)
+    internal static unsafe void SetNewRect(TabArrangement* self, System.Windows.Rect r)
     {
-        yls((ciz*)((nint)self + 16), (System.ValueType)r);
+        SetValueType((ciz*)((nint)self + 16), (System.ValueType)r);
     }
 
-    internal static unsafe System.Windows.Rect ylo(TabArrangement* self)
+    internal static unsafe System.Windows.Rect GetNewRect(TabArrangement* self)
     {
         return ylw((ciz*)((nint)self + 16));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ylp(TabArrangement* self)
+    internal static unsafe bool IsPreviewTab(TabArrangement* self)
     {
         return (bool)rdr((ahg*)self).GetValue(TabsStudio.Tab.IsPreviewTabProperty);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ylq(TabArrangement* self)
+    internal static unsafe bool IsSuperGroupLastTab(TabArrangement* self)
     {
         return (bool)rdr((ahg*)self).GetValue(TabsStudio.Tab.SuperGroupIsLastTabProperty);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ylr(TabArrangement* self)
+    internal static unsafe bool IsSuperGroupFirstTab(TabArrangement* self)
     {
         return (bool)rdr((ahg*)self).GetValue(TabsStudio.Tab.SuperGroupIsFirstTabProperty);
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe ciz* yls(ciz* self, System.ValueType t)
+    internal static unsafe ciz* SetValueType(ciz* self, System.ValueType t)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
@@ -338,7 +338,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe cja* ylt(cja* self, System.ValueType t)
+    internal static unsafe cja* SetValueType(cja* self, System.ValueType t)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
@@ -355,14 +355,14 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void yma(BaseTabsLayout* self, System.Windows.Duration tabs_animation_duration)
+    internal static unsafe void SetTabsAnimationDuration(BaseTabsLayout* self, System.Windows.Duration tabs_animation_duration)
     {
         // The duration is boxed into an existing handle, so that handle must have been allocated
         // already.
-        ymq((ciu*)((nint)self + 180), (System.ValueType)tabs_animation_duration);
+        SetValueType((ciu*)((nint)self + 180), (System.ValueType)tabs_animation_duration);
     }
 
-    internal static unsafe void ymb(BaseTabsLayout* self, double buffer)
+    internal static unsafe void SetBuffer(BaseTabsLayout* self, double buffer)
     {
         *(double*)((nint)self + 136) = buffer;
     }
@@ -377,17 +377,17 @@ internal partial class Module1
         *(double*)((nint)self + 152) = priority;
     }
 
-    internal static unsafe void yme(BaseTabsLayout* self, double margin)
+    internal static unsafe void SetMargin(BaseTabsLayout* self, double margin)
     {
         *(double*)((nint)self + 160) = margin;
     }
 
-    internal static unsafe void ymf(BaseTabsLayout* self, [MarshalAs(UnmanagedType.U1)] bool short_tabs)
+    internal static unsafe void SetShortTabs(BaseTabsLayout* self, [MarshalAs(UnmanagedType.U1)] bool short_tabs)
     {
         *(bool*)((nint)self + 168) = short_tabs;
     }
 
-    internal static unsafe void ymi(boost.cvh* self)
+    internal static unsafe void ResetOptional(boost.cvh* self)
     {
         if (*(byte*)self != 0)
         {
@@ -396,13 +396,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ymk(BaseTabsLayout* self)
+    internal static unsafe void InvalidateMeasure(BaseTabsLayout* self)
     {
         sbv((jk*)((nint)self + 176)).InvalidateMeasure();
     }
 
     [SecuritySafeCritical]
-    internal static unsafe System.ValueType ymp(ciu* self)
+    internal static unsafe System.ValueType GetValueType(ciu* self)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
@@ -411,7 +411,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe ciu* ymq(ciu* self, System.ValueType t)
+    internal static unsafe ciu* SetValueType(ciu* self, System.ValueType t)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
@@ -420,14 +420,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe System.Windows.Controls.UIElementCollection ymr(civ* self)
+    internal static unsafe System.Windows.Controls.UIElementCollection GetUIElementCollection(civ* self)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
         return (System.Windows.Controls.UIElementCollection)handle.Target;
     }
 
-    internal static unsafe void yms(std.ciy* self)
+    internal static unsafe void DestroyTabArrangements(std.ciy* self)
     {
         TabArrangement* last = (TabArrangement*)(*(int*)((nint)self + 4));
         TabArrangement* current = (TabArrangement*)(*(int*)self);
@@ -442,14 +442,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe System.ValueType ymu(ciu* self)
+    internal static unsafe System.ValueType ValueTypeFromRoot(ciu* self)
     {
         System.IntPtr handlePointer = new System.IntPtr(*(int*)self);
         GCHandle handle = (GCHandle)handlePointer;
         return (System.ValueType)handle.Target;
     }
 
-    internal static unsafe void ymw(boost.optional_detail.ciw* self, TabArrangement* expr, TabArrangement* tag)
+    internal static unsafe void AssignOptionalTabArrangement(boost.optional_detail.ciw* self, TabArrangement* expr, TabArrangement* tag)
     {
         // When a value is already present it is assigned in place; otherwise it is constructed and
         // the present flag is set.
@@ -464,13 +464,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.cvl* ymx(std.cix* self, std.cvl* result)
+    internal static unsafe std.cvl* TabArrangementListsEnd(std.cix* self, std.cvl* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.cvl* ymy(std.cix* self, std.cvl* result)
+    internal static unsafe std.cvl* TabArrangementListsBegin(std.cix* self, std.cvl* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -488,17 +488,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ymz(boost._bi.cvg* self, boost.signals2.detail.tracked_objects_visitor* v)
+    internal static unsafe void VisitTrackedObjects(boost._bi.cvg* self, boost.signals2.detail.tracked_objects_visitor* v)
     {
     }
 
-    internal static unsafe uint ynf(ArrangedTabs* self)
+    internal static unsafe uint ArrangedTabsSize(ArrangedTabs* self)
     {
         // Elements are 12 bytes, so the byte span divided by 12 gives the element count.
         return (uint)((*(int*)((nint)self + 4) - *(int*)self) / 12);
     }
 
-    internal static unsafe void ynh(std.cix* self, std.ciy* value)
+    internal static unsafe void TabArrangementListsPushBack(std.cix* self, std.ciy* value)
     {
         uint last = (uint)(*(int*)((nint)self + 4));
         bool hasCapacity = *(int*)((nint)self + 8) != (int)last;
@@ -511,7 +511,7 @@ internal partial class Module1
             yni(self, last, value);
     }
 
-    internal static unsafe std.ciy* zvl(std.ciy* self, std.ciy* _Right)
+    internal static unsafe std.ciy* MoveVector(std.ciy* self, std.ciy* _Right)
     {
         *(int*)self = *(int*)_Right;
         *(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
@@ -523,7 +523,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool yno(ah.ArrangeCache.Index* self, ah.ArrangeCache.Index* other)
+    internal static unsafe bool IndexLess(ah.ArrangeCache.Index* self, ah.ArrangeCache.Index* other)
     {
         // Orders indexes by their first, then second, then third unsigned field, as a tree key
         // needs.
@@ -538,7 +538,7 @@ internal partial class Module1
         return (uint)(*(int*)((nint)self + 8)) < (uint)(*(int*)((nint)other + 8));
     }
 
-    internal static unsafe void ynq(boost.cvr* self)
+    internal static unsafe void ResetOptional(boost.cvr* self)
     {
         if (*(byte*)self != 0)
         {
@@ -548,17 +548,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ynu(ah.ArrangmentInfo* self)
+    internal static unsafe void DestroyArrangmentInfo(ah.ArrangmentInfo* self)
     {
         rno((std.baf*)self);
     }
 
-    internal static unsafe void ynw(ah.Environment* self)
+    internal static unsafe void DestroyEnvironment(ah.Environment* self)
     {
         yoh((std.cvv*)((nint)self + 44));
     }
 
-    internal static unsafe std.cvs* ynz(std.cvs* self)
+    internal static unsafe std.cvs* InitTree(std.cvs* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -566,14 +566,14 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void yoa(std.cvv* self, boost.bdm* value)
+    internal static unsafe void OptionalIndexesPushBack(std.cvv* self, boost.bdm* value)
     {
         uint last = (uint)(*(int*)((nint)self + 4));
         bool hasCapacity = *(int*)((nint)self + 8) != (int)last;
         if (hasCapacity)
         {
             boost.bdm* slot = (boost.bdm*)last;
-            yog((boost.optional_detail.bdn*)slot, (boost.optional_detail.bdn*)value);
+            AssignOptional((boost.optional_detail.bdn*)slot, (boost.optional_detail.bdn*)value);
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 8;
         }
         else
@@ -585,7 +585,7 @@ internal partial class Module1
         yoh(self);
     }
 
-    internal static unsafe std.baf* zvj(std.baf* self, std.baf* _Right)
+    internal static unsafe std.baf* MoveAssignWords(std.baf* self, std.baf* _Right)
     {
         // Self-assignment is skipped, because releasing first would destroy the data being moved.
         if ((nint)self != (nint)_Right)
@@ -601,13 +601,13 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void yoe(std.cvz* self)
+    internal static unsafe void FreeHeadNode(std.cvz* self)
     {
-        ypa((std.cwc*)self, (std.cvw*)(*(int*)self));
+        DeallocateMapNode((std.cwc*)self, (std.cvw*)(*(int*)self));
     }
 
     [SpecialName]
-    internal static unsafe boost.optional_detail.bdn* yog(boost.optional_detail.bdn* self, boost.optional_detail.bdn* rhs)
+    internal static unsafe boost.optional_detail.bdn* AssignOptional(boost.optional_detail.bdn* self, boost.optional_detail.bdn* rhs)
     {
         *(sbyte*)self = (sbyte)0;
         if (*(byte*)rhs != 0)
@@ -618,13 +618,13 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.cwb* yoi(std.cwb* self, std.cvw* _Pnode, std.cvx* _Plist)
+    internal static unsafe std.cwb* InitTreeIterator(std.cwb* self, std.cvw* _Pnode, std.cvx* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
     }
 
-    internal static unsafe void yok(std.cvv* self, boost.bdm* _First, boost.bdm* _Last)
+    internal static unsafe void DestroyOptionalIndexes(std.cvv* self, boost.bdm* _First, boost.bdm* _Last)
     {
         boost.bdm* current = _First;
         while ((nint)current != (nint)_Last)
@@ -635,24 +635,24 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void yop(std.cvu* self, std.cvw* _Rootnode)
+    internal static unsafe void EraseSubtree(std.cvu* self, std.cvw* _Rootnode)
     {
         std.cvw* node = _Rootnode;
         // The byte at offset 13 marks a sentinel node. The right subtree is erased recursively and
         // the left side iteratively, freeing each node's ArrangmentInfo before the node itself.
         while (*(sbyte*)((nint)node + 13) == 0)
         {
-            yop(self, (std.cvw*)(*(int*)((nint)node + 8)));
+            EraseSubtree(self, (std.cvw*)(*(int*)((nint)node + 8)));
             std.cvw* next = (std.cvw*)(*(int*)node);
             std.cvt* value = (std.cvt*)((nint)node + 16);
             ah.ArrangmentInfo* info = (ah.ArrangmentInfo*)((nint)value + 16);
             rno((std.baf*)info);
-            ypa((std.cwc*)self, node);
+            DeallocateMapNode((std.cwc*)self, node);
             node = next;
         }
     }
 
-    internal static unsafe std.cvw* yot(std.cwc* self, uint _Count)
+    internal static unsafe std.cvw* AllocateTreeNodes(std.cwc* self, uint _Count)
     {
         uint byteCount = _Count * 56u;
         // 76695844 is the largest count of 56-byte nodes that fits in 32 bits. Above it the byte
@@ -669,7 +669,7 @@ internal partial class Module1
         return (std.cvw*)memory;
     }
 
-    internal static unsafe std.cvw* yoz(std.cvu* self, ah.ArrangeCache.Index* _Keyval)
+    internal static unsafe std.cvw* LowerBound(std.cvu* self, ah.ArrangeCache.Index* _Keyval)
     {
         std.cvw* result = (std.cvw*)(*(int*)self);
         std.cvw* node = (std.cvw*)(*(int*)((nint)result + 4));
@@ -677,7 +677,7 @@ internal partial class Module1
         // or returns the head when none is found.
         while (*(sbyte*)((nint)node + 13) == 0)
         {
-            if (yno((ah.ArrangeCache.Index*)((nint)node + 16), _Keyval))
+            if (IndexLess((ah.ArrangeCache.Index*)((nint)node + 16), _Keyval))
             {
                 node = (std.cvw*)(*(int*)((nint)node + 8));
             }
@@ -690,12 +690,12 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ypa(std.cwc* _Al, std.cvw* _Ptr)
+    internal static unsafe void DeallocateMapNode(std.cwc* _Al, std.cvw* _Ptr)
     {
         delete((void*)_Ptr, 56u);
     }
 
-    internal static unsafe uint ypd(std.cvv* self, uint _Newsize)
+    internal static unsafe uint OptionalIndexesGrowTo(std.cvv* self, uint _Newsize)
     {
         // Capacity is counted in 8-byte elements, hence the shift by 3.
         uint capacity = (uint)((*(int*)((nint)self + 8) - *(int*)self) >> 3);
@@ -707,7 +707,7 @@ internal partial class Module1
         return grown >= _Newsize ? grown : _Newsize;
     }
 
-    internal static unsafe boost.bdm* ype(std.cwa* self, uint _Count)
+    internal static unsafe boost.bdm* AllocateOptionalIndexes(std.cwa* self, uint _Count)
     {
         uint byteCount = _Count << 3;
         // Counts above 536870911 would overflow the shift by 3, so they become uint.MaxValue.
@@ -728,7 +728,7 @@ internal partial class Module1
         return rrl(_First, _Last, _Dest, (std.bah*)self);
     }
 
-    internal static unsafe void ypj(std.cwg* self)
+    internal static unsafe void DestroyOptionalIndexes(std.cwg* self)
     {
         boost.bdm* last = (boost.bdm*)(*(int*)((nint)self + 4));
         boost.bdm* current = (boost.bdm*)(*(int*)self);
@@ -752,30 +752,30 @@ internal partial class Module1
         *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 8;
     }
 
-    internal static unsafe void ypn(std.cvz* self, std.cvw* _Pnode)
+    internal static unsafe void FreeTreeNode(std.cvz* self, std.cvw* _Pnode)
     {
-        ypa((std.cwc*)self, _Pnode);
+        DeallocateMapNode((std.cwc*)self, _Pnode);
     }
 
-    internal static unsafe void ypp(std.cvu* self, std.cvw* _Newnode)
+    internal static unsafe void FreeUnlinkedNode(std.cvu* self, std.cvw* _Newnode)
     {
         std.cvt* value = (std.cvt*)((nint)_Newnode + 16);
         ah.ArrangmentInfo* info = (ah.ArrangmentInfo*)((nint)value + 16);
         rno((std.baf*)info);
-        ypa((std.cwc*)self, _Newnode);
+        DeallocateMapNode((std.cwc*)self, _Newnode);
     }
 
-    internal static unsafe void ypv(TabArrangement* tab, System.Windows.Duration duration)
+    internal static unsafe void AnimateTab(TabArrangement* tab, System.Windows.Duration duration)
     {
-        double horizontalDistance = Math.Abs(ylm(tab).Left - ylo(tab).Left);
-        double verticalDistance = Math.Abs(ylm(tab).Top - ylo(tab).Top);
+        double horizontalDistance = Math.Abs(GetOldRect(tab).Left - GetNewRect(tab).Left);
+        double verticalDistance = Math.Abs(GetOldRect(tab).Top - GetNewRect(tab).Top);
         // Moves shorter than nax on both axes are not animated, which avoids jitter from rounding.
         if (horizontalDistance < nax && verticalDistance < nax)
             return;
 
         // A tab moving on both axes eases in and out on each axis, so the two motions start and
         // end together.
-        bool diagonal = ylm(tab).Top != ylo(tab).Top && ylm(tab).Left != ylo(tab).Left;
+        bool diagonal = GetOldRect(tab).Top != GetNewRect(tab).Top && GetOldRect(tab).Left != GetNewRect(tab).Left;
         System.Windows.Media.TranslateTransform translate = new System.Windows.Media.TranslateTransform();
         if (horizontalDistance >= nax)
         {
@@ -789,7 +789,7 @@ internal partial class Module1
             // The transform starts at the offset from the new position back to the old one and
             // animates to zero. Stop fill behavior drops the transform once it finishes, leaving
             // the tab at its laid-out spot.
-            animation.From = ylm(tab).Left - ylo(tab).Left;
+            animation.From = GetOldRect(tab).Left - GetNewRect(tab).Left;
             animation.To = 0d;
             animation.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             translate.BeginAnimation(System.Windows.Media.TranslateTransform.XProperty, animation);
@@ -803,14 +803,14 @@ internal partial class Module1
                 animation.AccelerationRatio = 0.5;
                 animation.DecelerationRatio = 0.5;
             }
-            animation.From = ylm(tab).Top - ylo(tab).Top;
+            animation.From = GetOldRect(tab).Top - GetNewRect(tab).Top;
             animation.To = 0d;
             animation.FillBehavior = System.Windows.Media.Animation.FillBehavior.Stop;
             translate.BeginAnimation(System.Windows.Media.TranslateTransform.YProperty, animation);
         }
         // A fresh transform replaces any previous one, so an unfinished earlier animation is
         // discarded.
-        ylf(tab).RenderTransform = translate;
+        GetTabArrangementElement(tab).RenderTransform = translate;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -820,9 +820,9 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ypz(TabsAnimation* self)
+    internal static unsafe bool IsAnimating(TabsAnimation* self)
     {
-        return yjw((AnimationMonitor*)((nint)self + 16));
+        return IsAnimating((AnimationMonitor*)((nint)self + 16));
     }
 
     internal static unsafe void yqa(TabsAnimation* self)
@@ -830,11 +830,11 @@ internal partial class Module1
         rfx(*(int*)((nint)self + 8));
     }
 
-    internal static unsafe void yqe(boost._bi.cwk* self, boost.signals2.detail.tracked_objects_visitor* v)
+    internal static unsafe void VisitTrackedObjects(boost._bi.cwk* self, boost.signals2.detail.tracked_objects_visitor* v)
     {
     }
 
-    internal static void yqj(System.Windows.Controls.Button button)
+    internal static void SetStandardButtonSize(System.Windows.Controls.Button button)
     {
         // These fixed padding and minimum sizes give dialog buttons the same standard size.
         System.Windows.Thickness padding = new System.Windows.Thickness(10d, 0d, 10d, 0d);
@@ -845,19 +845,19 @@ internal partial class Module1
         button.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
     }
 
-    internal static unsafe TitleSplitterManager* yqs(TitleSplitterManager* self, std.lv* title_splitting_rules)
+    internal static unsafe TitleSplitterManager* InitTitleSplitterManager(TitleSplitterManager* self, std.lv* title_splitting_rules)
     {
         yrx((TitleSplitter*)self, title_splitting_rules);
         return self;
     }
 
-    internal static unsafe std.cwn* yqw(std.ckv* self, std.cwn* result)
+    internal static unsafe std.cwn* ProfileGroupsEnd(std.ckv* self, std.cwn* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.cwn* yqx(std.ckv* self, std.cwn* result)
+    internal static unsafe std.cwn* ProfileGroupsBegin(std.ckv* self, std.cwn* result)
     {
         *(int*)result = *(int*)self;
         return result;
