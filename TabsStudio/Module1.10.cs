@@ -310,7 +310,7 @@ internal partial class Module1
 		{
 			return false;
 		}
-		// 214748364 is the element limit for 20-byte items, the same value win reports. Above it,
+		// 214748364 is the element limit for 20-byte items, the same value TabArrangementsMaxSize reports. Above it,
 		// wil is called before any allocation.
 		if (214748364U < _Newcapacity)
 		{

@@ -165,7 +165,7 @@ using System.Windows.Media.Effects;
 
 		 /// <summary>
 		 /// Same as above for 0x48-byte TitleTransform elements, with a limit of 0x38E38E3
-		 /// elements, which matches the value pay reports as the maximum size.
+		 /// elements, which matches the value TitleTransformsMaxSize reports as the maximum size.
 		 /// </summary>
 		 [return: MarshalAs(UnmanagedType.U1)]internal static unsafe bool TitleTransformsBuy(std.ib *vector, uint _Newcapacity) { TitleTransform *storage; *(uint *)vector = *(uint *)((nint)vector + 0x4) = *(uint *)((nint)vector + 0x8) = 0; if (_Newcapacity == 0) return false; if (_Newcapacity > (uint)0x38e38e3) pax(); storage = okj((std.nw *)vector, _Newcapacity); *(uint *)vector = (uint)storage; *(uint *)((nint)vector + 0x4) = (uint)storage; *(uint *)((nint)vector + 0x8) = (uint)((uint)_Newcapacity * 0x48 + (nint)storage); return true; }
 
