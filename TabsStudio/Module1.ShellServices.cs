@@ -74,7 +74,7 @@ internal partial class Module1
         // not change.
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle target = (GCHandle)intPtr;
-        target.Target = (object)t;
+        target.Target = t;
         return self;
     }
 
@@ -82,7 +82,7 @@ internal partial class Module1
     {
         // The allocated handle is owned by the native struct and stays until freed; without a free
         // the DTE object is never collected.
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)dte);
+        IntPtr intPtr = (IntPtr)GCHandle.Alloc(dte);
         *(int*)self = (int)intPtr.ToPointer();
         return self;
     }
@@ -106,7 +106,7 @@ internal partial class Module1
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle target = (GCHandle)intPtr;
-        target.Target = (object)t;
+        target.Target = t;
         return self;
     }
 
@@ -128,7 +128,7 @@ internal partial class Module1
     {
         // A handle to null is allocated first so that later setters can replace the target without
         // allocating.
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)null);
+        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
         *(int*)self = (int)intPtr.ToPointer();
         return self;
     }
@@ -188,7 +188,7 @@ internal partial class Module1
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle target = (GCHandle)intPtr;
-        target.Target = (object)t;
+        target.Target = t;
         return self;
     }
 
@@ -206,7 +206,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static bfy* AllocUIShellRoot(bfy* self)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)null);
+        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
         *(int*)self = (int)intPtr.ToPointer();
         return self;
     }
@@ -1065,12 +1065,12 @@ internal partial class Module1
         ITabsUserControl tabsUserControl = TabsUserControlFromRoot((bjr*)source);
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = (object)tabsUserControl;
+        gCHandle.Target = tabsUserControl;
         // The window handle is at offset 4 in both records.
         EnvDTE.Window window = GetWindow((bga*)((byte*)source + 4));
         IntPtr intPtr2 = new IntPtr(*(int*)((byte*)self + 4));
         GCHandle gCHandle2 = (GCHandle)intPtr2;
-        gCHandle2.Target = (object)window;
+        gCHandle2.Target = window;
         return self;
     }
 
@@ -1079,11 +1079,11 @@ internal partial class Module1
         ITabsUserControl tabsUserControl = TabsUserControlFromRoot((bjr*)source);
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = (object)tabsUserControl;
+        gCHandle.Target = tabsUserControl;
         EnvDTE.Window window = GetWindow((bga*)((byte*)source + 4));
         IntPtr intPtr2 = new IntPtr(*(int*)((byte*)self + 4));
         GCHandle gCHandle2 = (GCHandle)intPtr2;
-        gCHandle2.Target = (object)window;
+        gCHandle2.Target = window;
         return self;
     }
 
@@ -1114,7 +1114,7 @@ internal partial class Module1
     {
         IntPtr intPtr = new IntPtr(*(int*)self);
         GCHandle target = (GCHandle)intPtr;
-        target.Target = (object)t;
+        target.Target = t;
         return self;
     }
 
@@ -1132,7 +1132,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static bjp* AllocTabWindowsServiceRoot(bjp* self)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc((object)null);
+        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
         *(int*)self = (int)intPtr.ToPointer();
         return self;
     }

@@ -335,7 +335,7 @@ using System.Windows.Media.Effects;
 		 /// from AddNamedCommand2 is reported as false instead of propagating, so callers can treat
 		 /// it as a non-fatal outcome. The command is shown as a picture-and-text button.
 		 /// </summary>
-		 [return: MarshalAs(UnmanagedType.U1)]internal static unsafe bool AddNamedCommand(Commands *commands, std.ia *name, std.ia *button_text, std.ia *tooltip) { Object[] commandOptions; try { commandOptions = new Object[0]; GetCommands2((ke *)((nint)commands + 0xb4)).AddNamedCommand2(GetAddIn((ko *)((nint)commands + 0x4)), pml(name), pml(button_text), pml(tooltip), true, (object)53, ref commandOptions, (int)ecb, (int)EnvDTE80.vsCommandStyle.vsCommandStylePictAndText, EnvDTE80.vsCommandControlType.vsCommandControlTypeButton); } catch (ArgumentException) { return false; } return true; }
+		 [return: MarshalAs(UnmanagedType.U1)]internal static unsafe bool AddNamedCommand(Commands *commands, std.ia *name, std.ia *button_text, std.ia *tooltip) { Object[] commandOptions; try { commandOptions = new Object[0]; GetCommands2((ke *)((nint)commands + 0xb4)).AddNamedCommand2(GetAddIn((ko *)((nint)commands + 0x4)), pml(name), pml(button_text), pml(tooltip), true, 53, ref commandOptions, (int)ecb, (int)EnvDTE80.vsCommandStyle.vsCommandStylePictAndText, EnvDTE80.vsCommandControlType.vsCommandControlTypeButton); } catch (ArgumentException) { return false; } return true; }
 
 		 /// <summary>
 		 /// Removes the toolbar only if one is found; the clean-up in pkp runs in every case.

@@ -42,8 +42,7 @@ namespace AddIns
 		{
 			get
 			{
-				var visibility = options == null ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
-				return visibility;
+				return options == null ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
 			}
 		}
 		/// <summary>

@@ -21,8 +21,7 @@ namespace ColorThemes
 			{
 				throw new System.ArgumentOutOfRangeException( "Size of string exceeds INT_MAX." );
 			}
-			string str = new string(ptr, 0, (int)num);
-			this.name = str;
+			this.name = new string(ptr, 0, (int)num);
 
 
 			uint num2 = Module1.wbl( background );
@@ -31,8 +30,7 @@ namespace ColorThemes
 			{
 				throw new System.ArgumentOutOfRangeException( "Size of string exceeds INT_MAX." );
 			}
-			string text = new string(ptr2, 0, (int)num2);
-			background_string = text;
+			background_string = new string(ptr2, 0, (int)num2);
 
 			uint num3 = Module1.wbl( foreground );
 			char* ptr3 = Module1.wbm( foreground );
@@ -40,8 +38,7 @@ namespace ColorThemes
 			{
 				throw new System.ArgumentOutOfRangeException( "Size of string exceeds INT_MAX." );
 			}
-			string text2 = new string(ptr3, 0, (int)num3);
-			foreground_string = text2;
+			foreground_string = new string(ptr3, 0, (int)num3);
 
 
 				// When only the foreground parses as a brush, the strings swap: the foreground

@@ -20,7 +20,7 @@ namespace TabsStudio
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)self));
       // The handle is reused and only its target changes, so no new handle is allocated and the
       // old target stops being held by it.
-      handle.Target = (object)t;
+      handle.Target = t;
       return self;
     }
 
@@ -50,7 +50,7 @@ namespace TabsStudio
     {
       // A handle to null is allocated up front so that later setters can change its target without
       // allocating.
-      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(null));
       *(int*)self = handle.ToInt32();
       return self;
     }
@@ -66,14 +66,14 @@ namespace TabsStudio
     internal static unsafe bga* SetWindow(bga* self, global::EnvDTE.Window t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)self));
-      handle.Target = (object)t;
+      handle.Target = t;
       return self;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
     internal static unsafe bga* InitWindowRoot(bga* self)
     {
-      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(null));
       *(int*)self = handle.ToInt32();
       return self;
     }
@@ -187,16 +187,16 @@ namespace TabsStudio
       // at offsets 0, 4, 8 and 12. self must already hold four live handles.
       global::System.Windows.FrameworkElement first = global::TabsStudio.Module1.rds((ahg*)source);
       global::System.Runtime.InteropServices.GCHandle firstHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)self));
-      firstHandle.Target = (object)first;
+      firstHandle.Target = first;
       global::System.Windows.FrameworkElement second = global::TabsStudio.Module1.rds((ahg*)((nint)source + 4));
       global::System.Runtime.InteropServices.GCHandle secondHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)((nint)self + 4)));
-      secondHandle.Target = (object)second;
+      secondHandle.Target = second;
       global::System.Windows.FrameworkElement third = global::TabsStudio.Module1.rds((ahg*)((nint)source + 8));
       global::System.Runtime.InteropServices.GCHandle thirdHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)((nint)self + 8)));
-      thirdHandle.Target = (object)third;
+      thirdHandle.Target = third;
       global::System.Windows.Controls.Grid grid = global::TabsStudio.Module1.prm((ahj*)((nint)source + 12));
       global::System.Runtime.InteropServices.GCHandle gridHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)((nint)self + 12)));
-      gridHandle.Target = (object)grid;
+      gridHandle.Target = grid;
       return self;
     }
 
@@ -211,14 +211,14 @@ namespace TabsStudio
     internal static unsafe ahj* SetGrid(ahj* self, global::System.Windows.Controls.Grid t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)self));
-      handle.Target = (object)t;
+      handle.Target = t;
       return self;
     }
 
     [global::System.Security.SecuritySafeCritical, global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ahj* AllocGridRoot(ahj* self)
     {
-      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(null));
       *(int*)self = handle.ToInt32();
       return self;
     }
@@ -557,7 +557,7 @@ namespace TabsStudio
     internal static unsafe bkz* SetSolution(bkz* self, global::Microsoft.VisualStudio.Shell.Interop.IVsSolution t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)self));
-      handle.Target = (object)t;
+      handle.Target = t;
       return self;
     }
 
@@ -572,7 +572,7 @@ namespace TabsStudio
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
     internal static unsafe bkz* AllocSolutionRoot(bkz* self)
     {
-      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(null));
       *(int*)self = handle.ToInt32();
       return self;
     }
@@ -595,7 +595,7 @@ namespace TabsStudio
     internal static unsafe bla* SetTrackProjectDocuments(bla* self, global::Microsoft.VisualStudio.Shell.Interop.IVsTrackProjectDocuments2 t)
     {
       global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(new global::System.IntPtr(*(int*)self));
-      handle.Target = (object)t;
+      handle.Target = t;
       return self;
     }
 
@@ -610,7 +610,7 @@ namespace TabsStudio
     [global::System.Diagnostics.DebuggerStepThrough, global::System.Security.SecuritySafeCritical]
     internal static unsafe bla* AllocTrackProjectDocumentsRoot(bla* self)
     {
-      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+      global::System.IntPtr handle = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(null));
       *(int*)self = handle.ToInt32();
       return self;
     }

@@ -14,8 +14,7 @@ namespace WindowProcs
         public static unsafe int WindowProc(IntPtr hWnd, uint uMsg, uint wParam, int lParam)
         {
             // The handle is reinterpreted as a native HWND pointer without copying.
-            HWND__* @item = (HWND__*)hWnd.ToPointer();
-            return NativeHelpers.window_proc(@item, uMsg, wParam, lParam);
+            return NativeHelpers.window_proc((HWND__*)hWnd.ToPointer(), uMsg, wParam, lParam);
         }
     }
 }
