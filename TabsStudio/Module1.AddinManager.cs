@@ -738,7 +738,7 @@ internal partial class Module1 {
 		button.SetBinding(System.Windows.UIElement.VisibilityProperty, new System.Windows.Data.Binding(binding_visibility));
 		button.SetBinding(System.Windows.Controls.Primitives.ButtonBase.CommandParameterProperty, new System.Windows.Data.Binding(binding_parameter));
 		button.SetValue(System.Windows.Controls.Control.PaddingProperty, new System.Windows.Thickness(10.0, 0.0, 10.0, 0.0));
-		button.SetValue(System.Windows.Controls.Primitives.ButtonBase.CommandProperty, new ad.OptionsCommand(parent, addins_info));
+		button.SetValue(System.Windows.Controls.Primitives.ButtonBase.CommandProperty, new AddIns.OptionsCommand(parent, addins_info));
 		dataTemplate.VisualTree = button;
 		gridViewColumn.CellTemplate = dataTemplate;
 		columns.Add(gridViewColumn);
