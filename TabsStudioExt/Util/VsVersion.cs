@@ -42,10 +42,10 @@ namespace TabsStudioExt.Util
             {
                 // Takes two characters from index 6, so a version string shorter than 8 characters
                 // throws.
-                string fullVersion = dte.Version.Substring(6, 2);
-                if (fullVersion.Equals("13") || fullVersion.Equals("14") || fullVersion.Equals("15"))
+                string majorVersion = dte.Version.Substring(6, 2);
+                if (majorVersion.Equals("13") || majorVersion.Equals("14") || majorVersion.Equals("15"))
                     return Version.SSMS2016;
-                if (fullVersion.Equals("11") || fullVersion.Equals("12"))
+                if (majorVersion.Equals("11") || majorVersion.Equals("12"))
                     return Version.SSMS2012;
                 return Version.SSMS;
             }
